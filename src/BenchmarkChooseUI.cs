@@ -193,7 +193,7 @@ public class BenchmarkChooseUI : MonoBehaviour
             Info_Benchmark_GameObjects[6].SetActive(false);
         }      
         //Sponsor
-        if (bench.sponsor == BenchmarkInfo.SPONSOR.NONE)
+        if (bench.sponsor == BenchmarkInfo.SPONSOR.NULL)
         {
             Info_Benchmark_GameObjects[7].SetActive(false);
         }
@@ -771,7 +771,7 @@ public class BenchmarkChooseUI : MonoBehaviour
             {
                 fitsMoney = false;
             }
-            if (SelectedBench.sponsor != BenchmarkInfo.SPONSOR.NONE )
+            if (SelectedBench.sponsor != BenchmarkInfo.SPONSOR.NULL )
             {
                 switch (SelectedBench.sponsor)
                 {

@@ -147,7 +147,7 @@ public class BenchmarkInfo : EventInfo
     public void RefreshCashRewards() {
         // Rewards are read from a fresh copy of the template asset under spawn_dict, so repeated
         // calls scale base values instead of compounding earlier boosts.
-        BenchmarkInfo tempBenchmark = Instantiate(AllItems.instance.allEvents[spawn_dict]);
+        BenchmarkInfo tempBenchmark = (BenchmarkInfo)Instantiate(AllItems.instance.allEvents[spawn_dict]);
         if (scaleReward) {
             // When Lock is off, payouts get a 1.2 boost. E.g. a base of 1000 gives 1200, 480 and
             // 120 for places 1 to 3.

@@ -179,7 +179,7 @@ public class BenchmarkUI : MonoBehaviour
                 PCScripts[i].gameObject.SetActive(false);
             }
         }
-        if (BenchmarkScript.currentBench.sponsor != BenchmarkInfo.SPONSOR.none)
+        if (BenchmarkScript.currentBench.sponsor != BenchmarkInfo.SPONSOR.NULL)
         {
             Background_Board.GetComponent<RectTransform>().anchorMax = BenchPivots[BenchmarkScript.currentBench.backgroundID - 1].Board.GetComponent<RectTransform>().anchorMax;
             Background_Board.GetComponent<RectTransform>().anchorMin = BenchPivots[BenchmarkScript.currentBench.backgroundID - 1].Board.GetComponent<RectTransform>().anchorMin;

@@ -114,31 +114,31 @@ public class BotOC : MonoBehaviour
 				// The CPU headroom in GHz depends on the launch price. At 100 or below no tier
 				// matches, so MaxClockSpeed stays 0 and every positive offset fails the speed
 				// check.
-				if (((Product)Part).releasePrice > 1200.0)
+				if (((Item)Part).releasePrice > 1200.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 1.3f;
 				}
-				else if (((Product)Part).releasePrice > 1000.0)
+				else if (((Item)Part).releasePrice > 1000.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 1f;
 				}
-				else if (((Product)Part).releasePrice > 700.0)
+				else if (((Item)Part).releasePrice > 700.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.85f;
 				}
-				else if (((Product)Part).releasePrice > 500.0)
+				else if (((Item)Part).releasePrice > 500.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.75f;
 				}
-				else if (((Product)Part).releasePrice > 300.0)
+				else if (((Item)Part).releasePrice > 300.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.6f;
 				}
-				else if (((Product)Part).releasePrice > 200.0)
+				else if (((Item)Part).releasePrice > 200.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.5f;
 				}
-				else if (((Product)Part).releasePrice > 100.0)
+				else if (((Item)Part).releasePrice > 100.0)
 				{
 					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.3f;
 				}

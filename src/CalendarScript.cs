@@ -1356,7 +1356,7 @@ public class CalendarScript : MonoBehaviour
 				Max_Info_General[6].SetActive(false);
 			}
 
-			if (ev.sponsor == BenchmarkInfo.Sponsor.None)
+			if (ev.sponsor == BenchmarkInfo.SPONSOR.NULL)
 			{
 				Max_Info_General[7].SetActive(false);
 			}

@@ -511,7 +511,7 @@ public class Eshop_FilterUIManager : MonoBehaviour
             var info = AllItems.instance.GetItemSpec(filterType, itemWithIndex);
 
             // Only string specs are collected; number specs give no toggle options.
-            if (info.infoType == VariableType._string)
+            if (info.infoType == AllItems.PassableFilterInfo.InfoType._string)
             {
                 spec = ((AllItems.passString)info).value;
                 // List.Contains makes this quadratic in distinct values, which stays small for

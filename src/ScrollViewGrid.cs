@@ -156,7 +156,7 @@ public class ScrollViewGrid : MonoBehaviour
 			{
 				// Mode 0 passes the entry's event, mode 1 passes only the index, mode 2 sends the
 				// entry's item as a boost part.
-				benchUI.DisplayInfo(DisplayedItems[selectedID - 1].GetComponent<EventIcon>().Event, 0);
+				benchUI.DisplayInfo((BenchmarkInfo)DisplayedItems[selectedID - 1].GetComponent<EventIcon>().Event, 0);
 			}
 			else if (scrollIdentificationID == 1)
 			{

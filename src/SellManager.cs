@@ -4,7 +4,7 @@ public class SellManager : MonoBehaviour {
     
     public xyScaleAnim SellWindowAnim;
 
-    public Date DateScript;
+    public CalendarScript DateScript;
 
     public UnityEngine.UI.Text moneyYouGetForSelling, marketPricetxt;
 
@@ -76,7 +76,7 @@ public class SellManager : MonoBehaviour {
                         // The purchase was in the previous month. Days left in that month plus the
                         // current day give the elapsed days. Buying on the 28th of a 30-day month
                         // and selling on the 3rd gives 5, which is a full refund.
-                        if ((day + (DateScript.monthExample[lMonth] - lday)) <= 7)
+                        if ((day + (DateScript.monthDayTemplate[lMonth] - lday)) <= 7)
                         {
                             income = item.boughtPrice;
                         }
@@ -94,7 +94,7 @@ public class SellManager : MonoBehaviour {
                 }
                 else if (month == 1)
                 {
-                    if ((day + (DateScript.monthExample[lMonth] - lday)) <= 7)
+                    if ((day + (DateScript.monthDayTemplate[lMonth] - lday)) <= 7)
                     {
                         income = item.boughtPrice;
                     }

@@ -88,7 +88,7 @@ public class UIManager: MonoBehaviour
 
     public InputField yearField, monthField, dayField;
 
-    public Date DateScript;
+    public CalendarScript DateScript;
     int openedPC = -1, start_day = 1, start_month = 1, start_year = 2009;
 
     //CONTINUE GAME STUFF//
@@ -1365,11 +1365,11 @@ public class UIManager: MonoBehaviour
 
         // If the current day is past the month's length in monthExample, the day is pulled back to
         // that length.
-        if (DateScript.monthExample[this.start_month] < this.start_day)
+        if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthExample[this.start_month] + 2;
-            else this.start_day = DateScript.monthExample[this.start_month];
+                this.start_day = DateScript.monthDayTemplate[this.start_month] + 2;
+            else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
         }
@@ -1390,11 +1390,11 @@ public class UIManager: MonoBehaviour
         else if (start_month < 1)
             start_month = 1;
 
-        if (DateScript.monthExample[this.start_month] < this.start_day)
+        if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthExample[this.start_month] + 2;
-            else this.start_day = DateScript.monthExample[this.start_month];
+                this.start_day = DateScript.monthDayTemplate[this.start_month] + 2;
+            else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
         }
@@ -1408,11 +1408,11 @@ public class UIManager: MonoBehaviour
         // days below 1 are raised to 1.
         this.start_day = string.IsNullOrEmpty(inp.text) ? 1 : int.Parse(inp.text);
 
-        if (DateScript.monthExample[this.start_month] < this.start_day)
+        if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthExample[this.start_month] + 2;
-            else this.start_day = DateScript.monthExample[this.start_month];
+                this.start_day = DateScript.monthDayTemplate[this.start_month] + 2;
+            else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
         }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// Old-version part holder on a part prefab; only BuildRestrictions and ItemPrefabs read it.
+public class PSUInfo : MonoBehaviour
+{
+    public bool Insertable;
+    public int Index;
+}

@@ -1,0 +1,320 @@
+// Stand-in for Unity's player loop: lifecycle messages, frames, coroutines, Invoke, deferred
+// Destroy and scene loading. StandIn is the one stand-in-only API: the host registers scene
+// builders and runs frames through it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class StandIn
+    {
+        /// <summary>Registers the builder that creates scene `index` (-1: no build index) named `name`.</summary>
+        public static void RegisterScene(int index, string name, Action build) => Runtime.scenes.Add((index, name, build));
+        /// <summary>Loads a scene at once and wakes its objects, as Unity's first scene.</summary>
+        public static void LoadSceneNow(object scene) { Runtime.pendingScene = scene; Runtime.LoadPending(); }
+        /// <summary>Runs one frame of `dt` seconds.</summary>
+        public static void Frame(float dt = 1f / 60f) => Runtime.Frame(dt);
+        /// <summary>Runs frames at 60 per second for `seconds`.</summary>
+        public static void Wait(float seconds) { for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds * 60)); i++) Frame(); }
+        /// <summary>A prefab asset: a template kept out of the scene (no messages, not found by Find).</summary>
+        public static GameObject Prefab(string name) { GameObject go = new GameObject(name); Runtime.MakeAsset(go); return go; }
+        /// <summary>Destroys every object, so that a test starts from nothing.</summary>
+        public static void Reset()
+        {
+            foreach (GameObject go in Runtime.roots.ToList()) Runtime.DestroyNow(go);
+            Runtime.scenes.Clear(); Runtime.pendingScene = null; Runtime.delayed.Clear();
+            Input.pressed.Clear(); PlayerPrefs.Reload();
+        }
+        public static IEnumerable<GameObject> Roots => Runtime.roots;
+    }
+
+    internal static class Runtime
+    {
+        internal class Invocation { public string method; public float time; public float repeat; }
+
+        internal static readonly List<(int index, string name, Action build)> scenes = new List<(int, string, Action)>();
+        internal static readonly List<GameObject> roots = new List<GameObject>();
+        static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<(Object obj, float time)> delayed = new List<(Object, float)>();
+        internal static object pendingScene;
+        internal static int suspended;
+        internal static (int index, string name) active = (-1, "");
+
+        internal static void Register(GameObject go) => roots.Add(go);
+        internal static void MakeAsset(GameObject go) { roots.Remove(go); go.asset = true; }
+        internal static void AddRoot(GameObject go) { if (!go.asset && !roots.Contains(go)) roots.Add(go); }
+        internal static void RemoveRoot(GameObject go) => roots.Remove(go);
+        internal static int RootIndex(GameObject go) => roots.IndexOf(go);
+        internal static bool InScene(GameObject go) => !go.destroyed && !go.transform.root.gameObject.asset;
+
+        internal static IEnumerable<GameObject> AllGameObjects() => roots.ToList().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject);
+
+        internal static GameObject Find(string path)
+        {
+            string[] parts = path.Trim('/').Split('/');
+            foreach (GameObject root in roots.ToList())
+            {
+                if (parts.Length > 1)
+                {
+                    if (root.name != parts[0] || !root.activeInHierarchy) continue;
+                    Transform t = root.transform.Find(string.Join("/", parts.Skip(1)));
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                else
+                {
+                    Transform t = root.transform.Walk().FirstOrDefault(x => x.gameObject.name == path && x.gameObject.activeInHierarchy);
+                    if (t != null) return t.gameObject;
+                }
+            }
+            return null;
+        }
+
+        internal static MethodInfo Method(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
+                if (m != null) return m;
+            }
+            return null;
+        }
+
+        /// <summary>Calls a message method (Awake, Start, ...) by name if the object has one.</summary>
+        internal static void Message(object target, string name)
+        {
+            MethodInfo m = Method(target, name);
+            if (m == null || m.GetParameters().Length != 0) return;
+            object result = Call(target, m, null);
+            if (result is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
+        }
+
+        internal static object Call(object target, MethodInfo m, object[] args)
+        {
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException ex) when (ex.InnerException != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                return null;
+            }
+        }
+
+        internal static void ComponentAdded(Component c)
+        {
+            if (c is MonoBehaviour mb)
+            {
+                behaviours.Add(mb);
+                if (suspended == 0 && InScene(c.gameObject) && c.gameObject.activeInHierarchy) Wake(mb);
+            }
+        }
+
+        static void Wake(MonoBehaviour mb)
+        {
+            if (!mb.awoken) { mb.awoken = true; Message(mb, "Awake"); }
+            if (mb.enabled && !mb.destroyed && mb.gameObject.activeInHierarchy) Message(mb, "OnEnable");
+        }
+
+        /// <summary>Wakes every active behaviour under `go` that has not been woken, in creation order.</summary>
+        internal static void WakeTree(GameObject go)
+        {
+            HashSet<GameObject> tree = new HashSet<GameObject>(go.transform.Walk().Select(t => t.gameObject));
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (!mb.awoken && !mb.destroyed && tree.Contains(mb.gameObject) && mb.gameObject.activeInHierarchy) Wake(mb);
+        }
+
+        internal static void ActiveChanged(GameObject go, bool nowActive)
+        {
+            if (suspended > 0 || !InScene(go)) return;
+            foreach (Transform t in go.transform.Walk().ToList())
+            {
+                if (t.gameObject.activeInHierarchy != nowActive) continue;
+                foreach (MonoBehaviour mb in t.gameObject.components.OfType<MonoBehaviour>().ToList())
+                {
+                    if (mb.destroyed) continue;
+                    if (nowActive) Wake(mb);
+                    else if (mb.awoken)
+                    {
+                        mb.StopAllCoroutines();
+                        if (mb.enabled) Message(mb, "OnDisable");
+                    }
+                }
+            }
+        }
+
+        internal static void EnabledChanged(Behaviour b, bool enabled)
+        {
+            if (!(b is MonoBehaviour mb) || suspended > 0 || !InScene(b.gameObject)) return;
+            if (enabled) Wake(mb);
+            else if (mb.awoken) Message(mb, "OnDisable");
+        }
+
+        internal static void QueueDestroy(Object obj, float t) => delayed.Add((obj, t));
+
+        internal static void DestroyNow(Object obj)
+        {
+            if (obj.destroyed) return;
+            if (obj is GameObject go)
+            {
+                foreach (Transform t in go.transform.Walk().Reverse().ToList())
+                    foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c, true);
+                if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+                roots.Remove(go);
+                foreach (Transform t in go.transform.Walk().ToList()) t.gameObject.destroyed = true;
+            }
+            else if (obj is Transform) throw new UnityException("Destroying the transform component is not permitted");
+            else if (obj is Component c) DestroyComponent(c, false);
+            else obj.destroyed = true;
+        }
+
+        static void DestroyComponent(Component c, bool withObject)
+        {
+            if (c.destroyed) return;
+            if (c is MonoBehaviour mb && mb.awoken)
+            {
+                mb.StopAllCoroutines();
+                if (mb.enabled && c.gameObject.activeInHierarchy) Message(mb, "OnDisable");
+                Message(mb, "OnDestroy");
+            }
+            if (c is MonoBehaviour b) behaviours.Remove(b);
+            if (!withObject) c.gameObject.components.Remove(c);
+            c.destroyed = true;
+        }
+
+        static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.enabled && InScene(mb.gameObject) && mb.gameObject.activeInHierarchy;
+
+        internal static void Frame(float dt)
+        {
+            Time.deltaTime = dt;
+            Time.time += dt;
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.started) Message(mb, "FixedUpdate");
+            foreach (Rigidbody2D rb in AllGameObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody2D>()).ToList())
+                rb.transform.position += (Vector3)(rb.velocity * dt);
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.started) Message(mb, "Update");
+            foreach (MonoBehaviour mb in behaviours.ToList())
+            {
+                if (mb.destroyed || !InScene(mb.gameObject) || !mb.gameObject.activeInHierarchy) continue;
+                foreach (Invocation inv in mb.invokes.ToList())
+                {
+                    inv.time -= dt;
+                    if (inv.time > 0 || !mb.invokes.Contains(inv)) continue;
+                    if (inv.repeat >= 0) inv.time += Math.Max(inv.repeat, dt); else mb.invokes.Remove(inv);
+                    MethodInfo m = Method(mb, inv.method);
+                    if (m != null) Call(mb, m, null);
+                }
+                foreach (Coroutine c in mb.coroutines.ToList()) c.Advance(mb, dt);
+                mb.coroutines.RemoveAll(c => c.done);
+            }
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.started) Message(mb, "LateUpdate");
+            Animator.Tick(dt);
+            for (int i = 0; i < delayed.Count; i++)
+            {
+                (Object obj, float t) = delayed[i];
+                delayed[i] = (obj, t - dt);
+            }
+            foreach ((Object obj, float t) in delayed.Where(d => d.time <= 0).ToList())
+            {
+                delayed.Remove((obj, t));
+                DestroyNow(obj);
+            }
+            Input.pressed.Clear();
+            PlayerPrefs.Save();
+            LoadPending();
+        }
+
+        internal static void LoadPending()
+        {
+            if (pendingScene == null) return;
+            object wanted = pendingScene;
+            pendingScene = null;
+            var scene = scenes.FirstOrDefault(s => wanted is int i ? s.index == i : s.name == (string)wanted);
+            if (scene.build == null) throw new ArgumentException("Scene '" + wanted + "' couldn't be loaded because it has not been added to the build settings");
+            foreach (GameObject go in roots.ToList()) if (!go.keepOnLoad) DestroyNow(go);
+            delayed.RemoveAll(d => d.obj.destroyed);
+            active = (scene.index, scene.name);
+            List<GameObject> before = roots.ToList();
+            suspended++;
+            try { scene.build(); }
+            finally { suspended--; }
+            foreach (GameObject root in roots.Except(before).ToList()) WakeTree(root);
+        }
+    }
+
+    public sealed class Coroutine
+    {
+        internal readonly IEnumerator routine;
+        readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        float wait;
+        Coroutine waitingFor;
+        internal bool done;
+
+        internal Coroutine(IEnumerator routine) { this.routine = routine; stack.Push(routine); }
+
+        internal void Advance(MonoBehaviour owner, float dt)
+        {
+            if (done) return;
+            if (waitingFor != null && !waitingFor.done) return;
+            wait -= dt;
+            if (wait > 0) return;
+            Step(owner);
+        }
+
+        internal void Step(MonoBehaviour owner)
+        {
+            wait = 0; waitingFor = null;
+            while (!done)
+            {
+                IEnumerator top = stack.Peek();
+                if (!top.MoveNext())
+                {
+                    stack.Pop();
+                    if (stack.Count == 0) done = true;
+                    continue;
+                }
+                object y = top.Current;
+                if (y is WaitForSeconds w) wait = w.seconds;
+                else if (y is Coroutine c) waitingFor = c;
+                else if (y is IEnumerator nested) { stack.Push(nested); continue; }
+                return;
+            }
+        }
+    }
+
+    public class YieldInstruction { }
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public static class Time
+    {
+        public static float deltaTime = 1f / 60f;
+        public static float time;
+        public static float timeScale = 1f;
+        public static float fixedDeltaTime => deltaTime;
+        public static float unscaledDeltaTime => deltaTime;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public int buildIndex;
+        public string name;
+    }
+
+    public static class SceneManager
+    {
+        public static void LoadScene(int sceneBuildIndex) => Runtime.pendingScene = sceneBuildIndex;
+        public static void LoadScene(string sceneName) => Runtime.pendingScene = sceneName;
+        public static Scene GetActiveScene() => new Scene { buildIndex = Runtime.active.index, name = Runtime.active.name };
+    }
+}

@@ -1,0 +1,272 @@
+// Stand-in for Unity's services: PlayerPrefs (a file in persistentDataPath), Application, Debug,
+// Resources (JSON assets under Resources/), Input, Sprite, audio, Animator and Rigidbody2D.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, object> prefs;
+        static string loadedFrom;
+        static bool dirty;
+
+        static string FilePath => Path.Combine(Application.persistentDataPath, "playerprefs.json");
+
+        static Dictionary<string, object> Prefs
+        {
+            get
+            {
+                if (prefs == null || loadedFrom != FilePath) Reload();
+                return prefs;
+            }
+        }
+
+        internal static void Reload()
+        {
+            Save();
+            loadedFrom = FilePath;
+            prefs = new Dictionary<string, object>();
+            if (!File.Exists(loadedFrom)) return;
+            foreach (JsonProperty p in JsonDocument.Parse(File.ReadAllText(loadedFrom)).RootElement.EnumerateObject())
+            {
+                JsonElement v = p.Value[1];
+                switch (p.Value[0].GetString())
+                {
+                    case "i": prefs[p.Name] = v.GetInt32(); break;
+                    case "f": prefs[p.Name] = v.GetSingle(); break;
+                    default: prefs[p.Name] = v.GetString(); break;
+                }
+            }
+        }
+
+        static void Set(string key, object value)
+        {
+            Prefs[key] = value;
+            dirty = true;
+        }
+
+        /// <summary>Stand-in: written at the end of every frame, as Unity writes them on quit.</summary>
+        public static void Save()
+        {
+            if (prefs == null || !dirty) return;
+            dirty = false;
+            Directory.CreateDirectory(Path.GetDirectoryName(loadedFrom));
+            File.WriteAllText(loadedFrom, JsonSerializer.Serialize(prefs.ToDictionary(p => p.Key,
+                p => new object[] { p.Value is int ? "i" : p.Value is float ? "f" : "s", p.Value })));
+        }
+
+        public static void SetInt(string key, int value) => Set(key, value);
+        public static void SetFloat(string key, float value) => Set(key, value);
+        public static void SetString(string key, string value) => Set(key, value ?? "");
+        public static int GetInt(string key, int defaultValue = 0) => Prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0f) => Prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => Prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+        public static bool HasKey(string key) => Prefs.ContainsKey(key);
+        public static void DeleteKey(string key) { if (Prefs.Remove(key)) dirty = true; }
+        public static void DeleteAll() { Prefs.Clear(); dirty = true; }
+    }
+
+    public static class Application
+    {
+        public static string persistentDataPath =>
+            Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") is string p && p != "" ? p
+            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "game-save");
+        public static string version = "1.0";
+        public static bool isQuitting;
+        public static void OpenURL(string url) => Console.WriteLine("[OpenURL] " + url);
+        public static void Quit() => isQuitting = true;
+    }
+
+    public interface ILogger { bool logEnabled { get; set; } }
+    public class Logger : ILogger { public bool logEnabled { get; set; } = true; }
+
+    public static class Debug
+    {
+        public static ILogger unityLogger = new Logger();
+        public static void Log(object message) { if (unityLogger.logEnabled) Console.Error.WriteLine(message); }
+        public static void LogWarning(object message) => Log(message);
+        public static void LogError(object message) => Log(message);
+    }
+
+    /// <summary>Assets: every .json under Resources/ (beside the binaries) is an array of assets,
+    /// each an object naming its class in "m_Script" with its serialized fields by name.</summary>
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object[]> loaded = new Dictionary<string, Object[]>();
+
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            string dir = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            if (!Directory.Exists(dir)) return new Object[0];
+            return Directory.GetFiles(dir, "*.json", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal)
+                .SelectMany(Load).Where(systemTypeInstance.IsInstanceOfType).ToArray();
+        }
+
+        static Object[] Load(string file)
+        {
+            if (loaded.TryGetValue(file, out Object[] assets)) return assets;
+            List<Object> list = new List<Object>();
+            foreach (JsonElement e in JsonDocument.Parse(File.ReadAllText(file)).RootElement.EnumerateArray())
+            {
+                string script = e.GetProperty("m_Script").GetString();
+                Type t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(script)).FirstOrDefault(x => x != null)
+                    ?? throw new InvalidDataException(file + ": no class " + script);
+                Object asset = (Object)Activator.CreateInstance(t);
+                asset.name = Path.GetFileNameWithoutExtension(file) + list.Count;
+                foreach (JsonProperty p in e.EnumerateObject())
+                {
+                    if (p.Name == "m_Script") continue;
+                    FieldInfo f = Field(t, p.Name) ?? throw new InvalidDataException(file + ": " + script + " has no field " + p.Name);
+                    f.SetValue(asset, Convert(p.Value, f.FieldType));
+                }
+                list.Add(asset);
+            }
+            foreach (Object asset in list) Runtime.Message(asset, "Awake");
+            return loaded[file] = list.ToArray();
+        }
+
+        static FieldInfo Field(Type t, string name)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        static object Convert(JsonElement v, Type t)
+        {
+            if (t.IsArray)
+            {
+                Type et = t.GetElementType();
+                Array a = Array.CreateInstance(et, v.GetArrayLength());
+                int i = 0;
+                foreach (JsonElement x in v.EnumerateArray()) a.SetValue(Convert(x, et), i++);
+                return a;
+            }
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                System.Collections.IList l = (System.Collections.IList)Activator.CreateInstance(t);
+                foreach (JsonElement x in v.EnumerateArray()) l.Add(Convert(x, t.GetGenericArguments()[0]));
+                return l;
+            }
+            if (t.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(t, v.GetString()) : Enum.ToObject(t, v.GetInt32());
+            if (t == typeof(string)) return v.GetString();
+            if (t == typeof(bool)) return v.GetBoolean();
+            return System.Convert.ChangeType(v.GetDouble(), t);
+        }
+    }
+
+    public enum KeyCode { None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Mouse0 = 323 }
+
+    public struct Touch { public Vector2 position; }
+
+    public static class Input
+    {
+        internal static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+        /// <summary>Stand-in: the host presses a key for the next frame.</summary>
+        public static void Press(KeyCode key) => pressed.Add(key);
+        public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
+        public static bool GetKey(KeyCode key) => pressed.Contains(key);
+        public static int touchCount => 0;
+        public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
+    }
+
+    public class Sprite : Object { }
+    public class AudioClip : Object { }
+
+    public static class AudioListener { public static bool pause; public static float volume = 1f; }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool mute, loop, playOnAwake = true;
+        [NonSerialized] bool playing;
+        public bool isPlaying => playing && !AudioListener.pause;
+        public void Play() => playing = true;
+        public void Stop() => playing = false;
+        public void Pause() => playing = false;
+        public void PlayOneShot(AudioClip c) { }
+        public void PlayOneShot(AudioClip c, float volumeScale) { }
+    }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity;
+        public float gravityScale = 1f;
+        public bool isKinematic;
+    }
+
+    public class Collision2D
+    {
+        public GameObject gameObject;
+        public Transform transform => gameObject.transform;
+    }
+
+    /// <summary>Records parameters and the state played. A clip's animation events are attached by
+    /// the scene with AddEvent and fire, after the clip's delay, on the animator's GameObject.</summary>
+    public class Animator : Behaviour
+    {
+        [Serializable]
+        public class ClipEvent { public string key; public string method; public float delay; public Object argument; }
+
+        public List<ClipEvent> events = new List<ClipEvent>();
+        public bool fireEvents = true;
+        public float speed = 1f;
+        [NonSerialized] public string state = "";
+        [NonSerialized] public Dictionary<string, object> parameters = new Dictionary<string, object>();
+        [NonSerialized] List<(ClipEvent e, float left)> pending = new List<(ClipEvent, float)>();
+        static readonly List<Animator> ticking = new List<Animator>();
+
+        public void AddEvent(string key, string method, float delay = 0f, Object argument = null) =>
+            events.Add(new ClipEvent { key = key, method = method, delay = delay, argument = argument });
+
+        void Fire(string key)
+        {
+            pending = pending ?? new List<(ClipEvent, float)>();
+            List<ClipEvent> mine = (events ?? new List<ClipEvent>()).Where(e => e.key == key).ToList();
+            if (mine.Count == 0) return;
+            pending.Clear();
+            foreach (ClipEvent e in mine) pending.Add((e, e.delay));
+            if (!ticking.Contains(this)) ticking.Add(this);
+        }
+
+        public void Play(string stateName) => Play(stateName, -1);
+        public void Play(string stateName, int layer) { state = stateName; Fire(stateName); }
+        public void SetTrigger(string name) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = true; Fire(name); }
+        public void ResetTrigger(string name) => parameters?.Remove(name);
+        public void SetBool(string name, bool value) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = value; Fire(name + "=" + value.ToString().ToLower()); }
+        public bool GetBool(string name) => parameters != null && parameters.TryGetValue(name, out object v) && v is bool b && b;
+        public void SetFloat(string name, float value) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = value; }
+        public void SetInteger(string name, int value) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = value; }
+
+        internal static void Tick(float dt)
+        {
+            foreach (Animator a in ticking.ToList())
+            {
+                if (a.destroyed || !Runtime.InScene(a.gameObject)) { ticking.Remove(a); continue; }
+                if (!a.isActiveAndEnabled) continue;
+                for (int i = 0; i < a.pending.Count; i++) a.pending[i] = (a.pending[i].e, a.pending[i].left - dt * a.speed);
+                foreach (var p in a.pending.Where(p => p.left <= 0).ToList())
+                {
+                    a.pending.Remove(p);
+                    if (!a.fireEvents) continue;
+                    foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>())
+                    {
+                        MethodInfo m = Runtime.Method(mb, p.e.method);
+                        if (m != null) Runtime.Call(mb, m, m.GetParameters().Length == 1 ? new object[] { p.e.argument } : null);
+                    }
+                }
+                if (a.pending.Count == 0) ticking.Remove(a);
+            }
+        }
+    }
+}

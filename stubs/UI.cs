@@ -1,0 +1,250 @@
+// Stand-in for UnityEngine.Events, UnityEngine.EventSystems and UnityEngine.UI: the controls the
+// game's scripts use. Setting a control's value to a new one fires onValueChanged, as in Unity.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    /// <summary>A listener set in the inspector: a method by name on a target, with an optional
+    /// argument; without one, a dynamic listener gets the event's value.</summary>
+    [Serializable]
+    public class PersistentCall { public Object target; public string method; public object argument; public bool hasArgument; }
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        public List<PersistentCall> persistentCalls = new List<PersistentCall>();
+        [NonSerialized] List<Delegate> runtime;
+        protected List<Delegate> Runtime => runtime ?? (runtime = new List<Delegate>());
+
+        public void AddPersistentListener(Object target, string method) =>
+            persistentCalls.Add(new PersistentCall { target = target, method = method });
+        public void AddPersistentListener(Object target, string method, object argument) =>
+            persistentCalls.Add(new PersistentCall { target = target, method = method, argument = argument, hasArgument = true });
+        public int GetPersistentEventCount() => persistentCalls.Count;
+        public void RemoveAllListeners() => Runtime.Clear();
+
+        protected void InvokeAll(object[] value)
+        {
+            foreach (PersistentCall c in persistentCalls.ToList())
+            {
+                if (c.target == null) continue;
+                MethodInfo m = UnityEngine.Runtime.Method(c.target, c.method) ?? throw new MissingMethodException(c.target.GetType().Name, c.method);
+                object[] args = m.GetParameters().Length == 0 ? null : c.hasArgument ? new[] { c.argument } : value;
+                UnityEngine.Runtime.Call(c.target, m, args);
+            }
+            foreach (Delegate d in Runtime.ToList()) d.DynamicInvoke(value);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => Runtime.Add(call);
+        public void RemoveListener(UnityAction call) => Runtime.Remove(call);
+        public void Invoke() => InvokeAll(new object[0]);
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) => Runtime.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => Runtime.Remove(call);
+        public void Invoke(T0 arg0) => InvokeAll(new object[] { arg0 });
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData { public Vector2 position; }
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+        public bool raycastTarget = true;
+    }
+
+    public class Text : Graphic
+    {
+        [SerializeField] string m_Text = "";
+        public int fontSize = 14;
+        public bool resizeTextForBestFit;
+        public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
+    }
+
+    public class Image : Graphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite;
+        public Type type;
+        public float fillAmount = 1f;
+        public bool preserveAspect;
+    }
+
+    public struct ColorBlock
+    {
+        public Color normalColor, highlightedColor, pressedColor, selectedColor, disabledColor;
+        public float colorMultiplier, fadeDuration;
+        public static ColorBlock defaultColorBlock => new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.white, selectedColor = Color.white, disabledColor = Color.white, colorMultiplier = 1 };
+    }
+
+    public class Selectable : Behaviour
+    {
+        public bool interactable = true;
+        public ColorBlock colors = ColorBlock.defaultColorBlock;
+        public Graphic targetGraphic;
+        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
+        public void Select() { }
+    }
+
+    public class Button : Selectable
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+
+    public class Toggle : Selectable
+    {
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        [SerializeField] bool m_IsOn;
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        public bool isOn { get { return m_IsOn; } set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
+        public void SetIsOnWithoutNotify(bool value) => m_IsOn = value;
+    }
+
+    public class InputField : Selectable
+    {
+        [Serializable] public class SubmitEvent : UnityEvent<string> { }
+        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+        [SerializeField] string m_Text = "";
+        public Text textComponent;
+        public Graphic placeholder;
+        public int characterLimit;
+        public OnChangeEvent onValueChanged = new OnChangeEvent();
+        public SubmitEvent onEndEdit = new SubmitEvent();
+        public string text
+        {
+            get { return m_Text; }
+            set
+            {
+                value = value ?? "";
+                if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
+                if (m_Text == value) return;
+                m_Text = value;
+                if (textComponent != null) textComponent.text = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+        public void SetTextWithoutNotify(string value) { m_Text = value ?? ""; if (textComponent != null) textComponent.text = m_Text; }
+    }
+
+    public class Dropdown : Selectable
+    {
+        [Serializable] public class DropdownEvent : UnityEvent<int> { }
+        [Serializable] public class OptionData { public string text; public Sprite image; public OptionData() { } public OptionData(string text) { this.text = text; } }
+        [SerializeField] int m_Value;
+        public Text captionText;
+        public List<OptionData> options = new List<OptionData>();
+        public DropdownEvent onValueChanged = new DropdownEvent();
+        public int value
+        {
+            get { return m_Value; }
+            set
+            {
+                value = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1);
+                if (m_Value == value) return;
+                m_Value = value;
+                RefreshShownValue();
+                onValueChanged.Invoke(value);
+            }
+        }
+        public void RefreshShownValue() { if (captionText != null && m_Value < options.Count) captionText.text = options[m_Value].text; }
+        public void ClearOptions() { options.Clear(); m_Value = 0; }
+        public void AddOptions(List<string> list) => options.AddRange(list.Select(s => new OptionData(s)));
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        [SerializeField] float m_Value, m_Min, m_Max = 1f;
+        public bool wholeNumbers;
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue { get { return m_Min; } set { m_Min = value; this.value = m_Value; } }
+        public float maxValue { get { return m_Max; } set { m_Max = value; this.value = m_Value; } }
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                value = Mathf.Clamp(value, m_Min, m_Max);
+                if (wholeNumbers) value = Mathf.Round(value);
+                if (m_Value == value) return;
+                m_Value = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+    }
+
+    public class ScrollRect : Behaviour
+    {
+        public RectTransform content, viewport;
+        public bool horizontal = true, vertical = true;
+        public Vector2 velocity;
+        public float horizontalNormalizedPosition, verticalNormalizedPosition;
+    }
+
+    public class GridLayoutGroup : Behaviour
+    {
+        public Vector2 cellSize = new Vector2(100, 100);
+        public Vector2 spacing;
+        public int constraintCount;
+    }
+
+    public class HorizontalLayoutGroup : Behaviour { public float spacing; }
+    public class ContentSizeFitter : Behaviour { }
+    public class LayoutElement : Behaviour { }
+}
+
+namespace UnityEngine
+{
+    public class CanvasGroup : Behaviour
+    {
+        public float alpha = 1f;
+        public bool interactable = true, blocksRaycasts = true;
+    }
+
+    public class Canvas : Behaviour
+    {
+        public int sortingOrder;
+        public bool overrideSorting;
+    }
+}
+
+namespace TMPro
+{
+    // Stand-in for TextMesh Pro's text and input field.
+    using UnityEngine.UI;
+
+    public class TMP_Text : Text { }
+    public class TextMeshProUGUI : TMP_Text { }
+    public class TMP_InputField : InputField { }
+}
+
+// Stand-ins for the ad and purchasing plug-ins: the game only names their namespaces.
+namespace UnityEngine.Advertisements { public static class Advertisement { } }
+namespace UnityEngine.Purchasing { public interface IStoreListener { } }
