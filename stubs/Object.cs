@@ -72,9 +72,9 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
-        public GameObject(string name, params Type[] types) : this(name, false)
+        public GameObject(string name, params Type[] types) : this(name, types.Contains(typeof(RectTransform)))
         {
-            foreach (Type t in types) AddComponent(t);
+            foreach (Type t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
         }
         internal GameObject(string name, bool rect)
         {

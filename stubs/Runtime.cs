@@ -26,7 +26,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in Runtime.roots.ToList()) Runtime.DestroyNow(go);
             Runtime.scenes.Clear(); Runtime.pendingScene = null; Runtime.delayed.Clear();
-            Input.pressed.Clear(); PlayerPrefs.Reload();
+            Input.pressed.Clear(); PlayerPrefs.Reload(); Resources.Unload();
         }
         public static IEnumerable<GameObject> Roots => Runtime.roots;
     }

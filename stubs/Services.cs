@@ -73,9 +73,17 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string persistentDataPath =>
-            Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") is string p && p != "" ? p
-            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "game-save");
+        /// <summary>The folder named by PERSISTENT_DATA_PATH (made if missing), as Unity's always exists.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                string p = Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH");
+                if (string.IsNullOrEmpty(p)) p = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "game-save");
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
         public static string version = "1.0";
         public static bool isQuitting;
         public static void OpenURL(string url) => Console.WriteLine("[OpenURL] " + url);
@@ -98,6 +106,8 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, Object[]> loaded = new Dictionary<string, Object[]>();
+
+        internal static void Unload() => loaded.Clear();
 
         public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
