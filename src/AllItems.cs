@@ -1590,7 +1590,7 @@ public class AllItems : MonoBehaviour
         return BenchScore;
     }
 
-    private float MineBitcoinAmmount(Item[] PC, int buildPower)
+    public float MineBitcoinAmmount(Item[] PC, int buildPower)
     {
         int MiningGPUCount = 0;
         float BitcoinGain = 0;

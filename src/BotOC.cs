@@ -10,7 +10,7 @@ public class BotOC : MonoBehaviour
 {
 	private int OCSliderValue;
 
-	private int infoBeforeOC;
+	protected int infoBeforeOC;
 
 	private int maxTemp;
 
@@ -24,13 +24,13 @@ public class BotOC : MonoBehaviour
 
 	private int Power;
 
-	private int temp;
+	protected int temp;
 
-	private int OCTDP;
+	protected int OCTDP;
 
 	private Item PartReference;
 
-	private Item part;
+	protected Item part;
 
 	public bool OCFinished;
 
