@@ -6,5 +6,7 @@ public static class Scenes
     public static void RegisterAll()
     {
         StandIn.RegisterScene(0, "Home", Home.Build);
+        StandIn.RegisterScene(1, "Shop", Shop.Build);
+        StandIn.RegisterScene(3, "Web", Web.Build);
     }
 }

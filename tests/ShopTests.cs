@@ -1,0 +1,79 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>Issue 10: the menu between places, the local shop, the web start page.</summary>
+public class ShopTests : GameTest
+{
+    /// <summary>Scene 1 with the tutorial off, its stock made as a new game makes it.</summary>
+    void OpenShop(float money)
+    {
+        StandIn.LoadSceneNow(1);
+        PlayerPrefs.SetInt(AllItems.instance.currentSaveName + "tutStage", -1);
+        AllItems.instance.money = money;
+        AllItems.instance.GenerateItemStockParts();
+        StandIn.Wait(0.1f);
+    }
+
+    /// <summary>Runs typed commands as the player types them in the host; none may fail.</summary>
+    static void Type(params string[] lines)
+    {
+        StringWriter output = new StringWriter();
+        Shell shell = new Shell(output);
+        foreach (string line in lines) shell.Run(line);
+        Assert.DoesNotContain("error", output.ToString());
+    }
+
+    static PartButton[] Buttons() => Object.FindObjectsOfType<PartButton>();
+
+    static Item ItemOf(PartButton button) => button.GetComponentInChildren<ItemFrame>().item;
+
+    [Fact]
+    public void ShopListsTheStockAndShowsSpecsPerPartType()
+    {
+        OpenShop(0);
+        Assert.Equal(AllItems.instance.ItemsInStock.Sum(l => l.Count), Buttons().Length);
+        Buying buying = GameObject.Find("StoreBuyer").GetComponent<Buying>();
+        foreach ((int type, string first, int rows) in new[] { (0, "VRAM: ", 5), (1, "Type: ", 3), (4, "Power: ", 1) })
+        {
+            Buttons().First(b => ItemOf(b).type == type).GetComponent<Button>().onClick.Invoke();
+            Assert.Equal(first, buying.PartSpecstext[0].text);
+            Assert.Equal(rows, buying.PartSpecstext.Count(t => t.transform.parent.gameObject.activeSelf));
+        }
+        Assert.True(GameObject.Find("BuyWindow").activeInHierarchy);
+    }
+
+    [Fact]
+    public void BuyingCratesThePartAndSavesIt()
+    {
+        OpenShop(10000);
+        PartButton button = Buttons()[0];
+        Item item = ItemOf(button);
+        int stock = AllItems.instance.ItemsInStock[item.type].Count, buttons = Buttons().Length;
+        button.PartSelected();
+        Type("click BuyButton");
+        StandIn.Wait(0.5f);
+        Assert.Equal(10000 - item.currentPrice, AllItems.instance.money, 2);
+        Assert.Equal(stock - 1, AllItems.instance.ItemsInStock[item.type].Count);
+        Assert.Equal(buttons - 1, Buttons().Length);
+        Assert.Null(GameObject.Find("BuyWindow"));
+        Restart(1);
+        Assert.Equal(item.name, AllItems.instance.ItemsInBoxes.Single().name);
+        Assert.Equal(buttons - 1, Buttons().Length);
+    }
+
+    [Theory]
+    [InlineData(0f, 1)]
+    [InlineData(-0.01f, 0)]
+    public void BuysOnlyWhenTheBalanceCoversThePrice(float margin, int crates)
+    {
+        OpenShop(0);
+        Buttons()[0].PartSelected();
+        AllItems.instance.money = (float)ItemOf(Buttons()[0]).currentPrice + margin;
+        GameObject.Find("StoreBuyer").GetComponent<Buying>().Buy();
+        Assert.Equal(crates, AllItems.instance.ItemsInBoxes.Count);
+    }
+}
