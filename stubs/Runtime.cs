@@ -25,10 +25,12 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in Runtime.roots.ToList()) Runtime.DestroyNow(go);
-            Runtime.scenes.Clear(); Runtime.pendingScene = null; Runtime.delayed.Clear();
+            Runtime.scenes.Clear(); Runtime.pendingScene = null; Runtime.delayed.Clear(); Errors.Clear();
             Input.pressed.Clear(); PlayerPrefs.Reload(); Resources.Unload();
         }
         public static IEnumerable<GameObject> Roots => Runtime.roots;
+        /// <summary>Exceptions thrown by lifecycle messages, logged as Unity logs them.</summary>
+        public static readonly List<Exception> Errors = new List<Exception>();
     }
 
     internal static class Runtime
@@ -87,8 +89,17 @@ namespace UnityEngine
         {
             MethodInfo m = Method(target, name);
             if (m == null || m.GetParameters().Length != 0) return;
-            object result = Call(target, m, null);
-            if (result is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
+            try
+            {
+                object result = Call(target, m, null);
+                if (result is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
+            }
+            catch (Exception e) when (!(e is OutOfMemoryException))
+            {
+                // As in Unity, an exception in a message is logged and the game goes on.
+                StandIn.Errors.Add(e);
+                Console.Error.WriteLine(e.GetType().Name + " in " + target.GetType().Name + "." + name + ": " + e.Message);
+            }
         }
 
         internal static object Call(object target, MethodInfo m, object[] args)
