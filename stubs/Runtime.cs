@@ -89,14 +89,19 @@ namespace UnityEngine
         {
             MethodInfo m = Method(target, name);
             if (m == null || m.GetParameters().Length != 0) return;
-            try
+            Guard(target, name, () =>
             {
                 object result = Call(target, m, null);
                 if (result is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
-            }
-            catch (Exception e) when (!(e is OutOfMemoryException))
+            });
+        }
+
+        /// <summary>As in Unity, an exception in a message, Invoke, coroutine or animation event is logged and the game goes on.</summary>
+        internal static void Guard(object target, string name, Action action)
+        {
+            try { action(); }
+            catch (Exception e)
             {
-                // As in Unity, an exception in a message is logged and the game goes on.
                 StandIn.Errors.Add(e);
                 Console.Error.WriteLine(e.GetType().Name + " in " + target.GetType().Name + "." + name + ": " + e.Message);
             }
@@ -216,9 +221,9 @@ namespace UnityEngine
                     if (inv.time > 0 || !mb.invokes.Contains(inv)) continue;
                     if (inv.repeat >= 0) inv.time += Math.Max(inv.repeat, dt); else mb.invokes.Remove(inv);
                     MethodInfo m = Method(mb, inv.method);
-                    if (m != null) Call(mb, m, null);
+                    if (m != null) Guard(mb, inv.method, () => Call(mb, m, null));
                 }
-                foreach (Coroutine c in mb.coroutines.ToList()) c.Advance(mb, dt);
+                foreach (Coroutine c in mb.coroutines.ToList()) Guard(mb, "coroutine", () => { try { c.Advance(mb, dt); } catch { c.done = true; throw; } });
                 mb.coroutines.RemoveAll(c => c.done);
             }
             foreach (MonoBehaviour mb in behaviours.ToList())

@@ -272,7 +272,7 @@ namespace UnityEngine
                     foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>())
                     {
                         MethodInfo m = Runtime.Method(mb, p.e.method);
-                        if (m != null) Runtime.Call(mb, m, m.GetParameters().Length == 1 ? new object[] { p.e.argument } : null);
+                        if (m != null) Runtime.Guard(mb, p.e.method, () => Runtime.Call(mb, m, m.GetParameters().Length == 1 ? new object[] { p.e.argument } : null));
                     }
                 }
                 if (a.pending.Count == 0) ticking.Remove(a);
