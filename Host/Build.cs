@@ -53,10 +53,6 @@ public static class Build
     {
         AllItems all = Add<AllItems>("AllItems");
         all.RepXPTemplate = new[] { 0, 100, 300, 600, 1000, 1500, 2200, 3000, 4000, 5500, 7500 };
-        all.sprites = new Sprite[0];
-        all.allEventsStrings = new System.Collections.Generic.List<string>();
-        all.allOpponentsStrings = new System.Collections.Generic.List<string>();
-        all.ItemsInCart_Generalised = new System.Collections.Generic.List<AllItems.ItemInfo_Generalised>();
         return all;
     }
 }

@@ -23,6 +23,7 @@ namespace UnityEngine
                 Object copy = (Object)Activator.CreateInstance(so.GetType());
                 map[so] = copy;
                 CopyFields(so, copy, map);
+                FillDefaults(copy);
                 copy.name = so.name + "(Clone)";
                 Runtime.Message(copy, "Awake");
                 return (T)copy;
@@ -34,7 +35,7 @@ namespace UnityEngine
             {
                 root = CloneTree(source, map);
                 foreach (var pair in map.ToList())
-                    if (pair.Key is Component) CopyFields(pair.Key, pair.Value, map);
+                    if (pair.Key is Component) { CopyFields(pair.Key, pair.Value, map); FillDefaults(pair.Value); }
                 root.name = source.name + "(Clone)";
                 if (parent != null) root.transform.SetParent(parent, worldPositionStays);
             }
@@ -63,6 +64,22 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (IsSerialized(f)) f.SetValue(to, Copy(f.GetValue(from), map));
+        }
+
+        /// <summary>As Unity's serializer does, gives null serialized arrays, lists, strings and
+        /// serializable classes an empty value.</summary>
+        internal static void FillDefaults(object o, int depth = 0)
+        {
+            for (Type t = o.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if (!IsSerialized(f) || f.GetValue(o) != null || typeof(Object).IsAssignableFrom(ft) || ft.IsValueType) continue;
+                    object value = ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0)
+                        : ft == typeof(string) ? "" : ft.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(ft) : RuntimeHelpers.GetUninitializedObject(ft);
+                    f.SetValue(o, value);
+                    if (depth < 7 && !(value is IList) && !(value is string)) FillDefaults(value, depth + 1);
+                }
         }
 
         static bool IsStandIn(Type t) => t.Assembly == typeof(Object).Assembly;

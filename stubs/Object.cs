@@ -113,6 +113,7 @@ namespace UnityEngine
             }
             if (typeof(Transform).IsAssignableFrom(t)) return transform;
             Component c = (Component)Activator.CreateInstance(t);
+            Cloner.FillDefaults(c);
             c.gameObject = this;
             components.Add(c);
             Runtime.ComponentAdded(c);

@@ -134,6 +134,7 @@ namespace UnityEngine
                     FieldInfo f = Field(t, p.Name) ?? throw new InvalidDataException(file + ": " + script + " has no field " + p.Name);
                     f.SetValue(asset, Convert(p.Value, f.FieldType));
                 }
+                Cloner.FillDefaults(asset);
                 list.Add(asset);
             }
             foreach (Object asset in list) Runtime.Message(asset, "Awake");
