@@ -134,6 +134,7 @@ namespace UnityEngine
                     FieldInfo f = Field(t, p.Name) ?? throw new InvalidDataException(file + ": " + script + " has no field " + p.Name);
                     f.SetValue(asset, Convert(p.Value, f.FieldType));
                 }
+                Cloner.FillDefaults(asset);
                 list.Add(asset);
             }
             foreach (Object asset in list) Runtime.Message(asset, "Awake");
@@ -272,7 +273,7 @@ namespace UnityEngine
                     foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>())
                     {
                         MethodInfo m = Runtime.Method(mb, p.e.method);
-                        if (m != null) Runtime.Call(mb, m, m.GetParameters().Length == 1 ? new object[] { p.e.argument } : null);
+                        if (m != null) Runtime.Guard(mb, p.e.method, () => Runtime.Call(mb, m, m.GetParameters().Length == 1 ? new object[] { p.e.argument } : null));
                     }
                 }
                 if (a.pending.Count == 0) ticking.Remove(a);
