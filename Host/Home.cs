@@ -192,9 +192,9 @@ public static partial class Home
         mode.onValueChanged.AddPersistentListener(ui, "GameModeChanged", mode);
         ui.SandboxStuff = B.Text("Sandbox", w, "Sandbox: unlimited money").gameObject;
         ui.SandboxStuff.SetActive(false);
-        ui.yearField = Field("Year", w, "2009", "ChangedYear");
-        ui.monthField = Field("Month", w, "1", "ChangedMonth");
-        ui.dayField = Field("Day", w, "1", "ChangedDay");
+        ui.yearField = Field("StartYear", w, "2009", "ChangedYear");
+        ui.monthField = Field("StartMonth", w, "1", "ChangedMonth");
+        ui.dayField = Field("StartDay", w, "1", "ChangedDay");
         Toggle tut = B.Add<Toggle>("Tutorial", w);
         tut.isOn = true;
         tut.onValueChanged.AddPersistentListener(ui, "ChangedTutorialMode", tut);
