@@ -1,4 +1,5 @@
 using UnityEngine;
+using B = Build;
 
 /// <summary>Scene 3: the web start page, a bar of links to the other places.</summary>
 public static class Web
@@ -7,11 +8,11 @@ public static class Web
 
     public static void Build()
     {
-        global::Build.AllItems();
-        Transform canvas = global::Build.Obj("Canvas").transform;
-        UIManager_WebBar bar = global::Build.Add<UIManager_WebBar>("WebBar", canvas);
+        B.AllItems();
+        Transform canvas = B.Obj("Canvas").transform;
+        UIManager_WebBar bar = B.Add<UIManager_WebBar>("WebBar", canvas);
         foreach ((string link, int scene) in new[] { ("Home", 0), ("Eshop", 4), ("Email", 5) })
-            global::Build.Text("Label", global::Build.Button(link, bar.transform, bar, "LoadScene", scene).transform, link);
+            B.Text("Label", B.Button(link, bar.transform, bar, "LoadScene", scene).transform, link);
         tutorial = Shop.Tutorial(canvas);
     }
 }

@@ -76,7 +76,7 @@ public class Buying : MonoBehaviour
         // The price label is found by hierarchy position: child 5 of the window, then its child 1.
         // Reordering those children breaks this lookup.
         Text price = windowAnim.gameObject.transform.GetChild(5).GetChild(1).GetComponent<Text>();
-        price.text = "Cost: " + selectedItem.currentPrice;
+        price.text = "Cost: " + (float)selectedItem.currentPrice;
 
         TempTxt.text = selectedItem.temp + " C";
         PowerTxt.text = selectedItem.power + " W";

@@ -60,9 +60,35 @@ public class ShopTests : GameTest
         Assert.Equal(stock - 1, AllItems.instance.ItemsInStock[item.type].Count);
         Assert.Equal(buttons - 1, Buttons().Length);
         Assert.Null(GameObject.Find("BuyWindow"));
-        Restart(1);
+        Restart(0);
         Assert.Equal(item.name, AllItems.instance.ItemsInBoxes.Single().name);
-        Assert.Equal(buttons - 1, Buttons().Length);
+        Assert.Equal("1", GameObject.Find("CrateCount").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void MenuTakesThePlayerBetweenPlacesBehindTheDoors()
+    {
+        StandIn.LoadSceneNow(0);
+        PlayerPrefs.SetInt(AllItems.instance.currentSaveName + "tutStage", -1);
+        StandIn.Frame();
+        Type("call Menu Dropdown1.Open", "wait 0.5", "click Store");
+        Animator door = GameObject.Find("DoorL").GetComponent<Animator>();
+        Assert.True(door.GetBool("Close"));
+        Type("wait 1.1");
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.True(GameObject.Find("DoorL").GetComponent<Animator>().GetBool("Open"));
+        Type("wait 0.1", "call Menu Dropdown1.Open", "wait 0.5", "click Build");
+        Assert.Equal(1, PlayerPrefs.GetInt("Open"));
+        Type("wait 1.1");
+        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(0, PlayerPrefs.GetInt("Open"));
+        Assert.True(GameObject.Find("DoorR").GetComponent<Animator>().GetBool("Open"));
+        Type("wait 1.5");
+        Assert.Null(GameObject.Find("DoorR"));
+        Type("call Menu Dropdown1.Open", "wait 0.5", "click Web", "wait 0.1");
+        Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+        Type("click Home", "wait 0.1");
+        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
     }
 
     [Theory]
