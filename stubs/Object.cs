@@ -123,7 +123,9 @@ namespace UnityEngine
         public Component GetComponent(Type t) => components.FirstOrDefault(t.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        // Called on an inactive object, it still searches the object and its active children (the
+        // e-shop names its page buttons' texts right after hiding the buttons).
+        public T GetComponentInChildren<T>(bool includeInactive) => transform.Walk(includeInactive).SelectMany(t => t.gameObject.components.OfType<T>()).FirstOrDefault();
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             transform.Walk().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
@@ -290,6 +292,12 @@ namespace UnityEngine
             yield return this;
             foreach (Transform c in children.ToList())
                 foreach (Transform d in c.Walk()) yield return d;
+        }
+        internal IEnumerable<Transform> Walk(bool all)
+        {
+            yield return this;
+            foreach (Transform c in children.ToList().Where(c => all || c.gameObject.activeSelf))
+                foreach (Transform d in c.Walk(all)) yield return d;
         }
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }

@@ -72,11 +72,13 @@ namespace UnityEngine
             return null;
         }
 
-        internal static MethodInfo Method(object target, string name)
+        /// <summary>A method by name; with `arg`, the overload whose one parameter takes it, as the inspector stores it.</summary>
+        internal static MethodInfo Method(object target, string name, object arg = null)
         {
             for (Type t = target.GetType(); t != null; t = t.BaseType)
             {
-                MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
+                MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == name && (arg == null || x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsInstanceOfType(arg)));
                 if (m != null) return m;
             }
             return null;

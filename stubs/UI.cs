@@ -34,7 +34,7 @@ namespace UnityEngine.Events
             foreach (PersistentCall c in persistentCalls.ToList())
             {
                 if (c.target == null) continue;
-                MethodInfo m = UnityEngine.Runtime.Method(c.target, c.method) ?? throw new MissingMethodException(c.target.GetType().Name, c.method);
+                MethodInfo m = UnityEngine.Runtime.Method(c.target, c.method, c.hasArgument ? c.argument : null) ?? throw new MissingMethodException(c.target.GetType().Name, c.method);
                 object[] args = m.GetParameters().Length == 0 ? null : c.hasArgument ? new[] { c.argument } : value;
                 UnityEngine.Runtime.Call(c.target, m, args);
             }
