@@ -122,7 +122,7 @@ public static partial class EShop
         filter.asignOnly_toggleSpecTemplates = new (FilterType, string)[] {
             (FilterType.gpu_memoryType, "DDR2,DDR3,GDDR2,GDDR3,GDDR5,GDDR5X,HBM,HBM2,GDDR6"), (FilterType.ram_dimm, Dimms),
             (FilterType.mobo_cpuSocket, Sockets), (FilterType.mobo_dimmType, Dimms), (FilterType.mobo_sataType, "SATA 1,SATA 2,SATA 3"),
-            (FilterType.data_type, "HDD,SSD"), (FilterType.cpu_socket, Sockets), (FilterType.cpu_hyperthreading, "True,False"),
+            (FilterType.data_type, "HDD,SSD,NVMe"), (FilterType.cpu_socket, Sockets), (FilterType.cpu_hyperthreading, "True,False"),
             (FilterType.cpu_igpu, "True,False") }
             .Select(t => new Eshop_FilterUIManager.ToggleSpecTemplate { name = t.Item1.ToString(), filterType = t.Item1, value = t.Item2.Split(',').ToList() }).ToArray();
         Btn("Back", filters.transform, "ShopInventory", shop, "PressedBackFromFilters");

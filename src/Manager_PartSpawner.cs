@@ -112,6 +112,7 @@ public class Manager_PartSpawner : MonoBehaviour
     }
     private void ChangedMaxItemSlotCount()
     {
+        pageID = 0;
         DestroyUnnecesarySlots(maxItemSlotCount);
         GenerateSlots(maxItemSlotCount);
         DisplayItems(EshopManagerScript.DisplayedItems_Indexes, EshopManagerScript.selectedItemType);
