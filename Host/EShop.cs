@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using TMPro;
@@ -39,7 +38,6 @@ public static partial class EShop
         screens.assignOnly_UIScreens = new[] { select, list, filters, cartScreen };
         screens.current_UIScreen = select;
 
-        shop.ItemsInCart_Gen = new List<AllItems.ItemInfo_Generalised>();
         shop.UIManager_Cart = cart;
         shop.UIManager_Filter = filter;
         shop.partSpawnerManager = spawner;
@@ -49,9 +47,8 @@ public static partial class EShop
         // Top bar: web navigation (leaving keeps the cart) and the cart button with its count.
         Transform bar = B.Obj("TopBar", canvas).transform;
         UIManager_WebBar web = B.Add<UIManager_WebBar>("WebBar", bar);
-        UnityEvent leave = new UnityEvent();
-        leave.AddPersistentListener(shop, "TransferCartInfo");
-        typeof(UIManager_WebBar).GetField("Events_onLoadOtherScene", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(web, leave);
+        ((UnityEvent)typeof(UIManager_WebBar).GetField("Events_onLoadOtherScene", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(web))
+            .AddPersistentListener(shop, "TransferCartInfo");
         B.Button("Home", web.transform, web, "LoadScene", 0);
         B.Button("Web", web.transform, web, "LoadScene", 3);
         shop.Text_cartItemCount = Tmp("Count", Btn("CartButton", bar, "Cart", shop, "PressedToOpenCart").transform, "0");
@@ -118,7 +115,6 @@ public static partial class EShop
         UI_ToggleContainer toggle = filter.Prefab_toggle.AddComponent<UI_ToggleContainer>();
         toggle.toggle = filter.Prefab_toggle.AddComponent<Toggle>();
         toggle.label = Tmp("Label", filter.Prefab_toggle.transform);
-        filter.allToggles = new List<UI_ToggleContainer>();
         filter.asignOnly_toggleSpecTemplates = new (FilterType, string)[] {
             (FilterType.gpu_memoryType, "DDR2,DDR3,GDDR2,GDDR3,GDDR5,GDDR5X,HBM,HBM2,GDDR6"), (FilterType.ram_dimm, Dimms),
             (FilterType.mobo_cpuSocket, Sockets), (FilterType.mobo_dimmType, Dimms), (FilterType.mobo_sataType, "SATA 1,SATA 2,SATA 3"),

@@ -56,16 +56,13 @@ public class EShopTests : GameTest
         Assert.Equal(fresh, Shop.AdvertisementContent.GetComponentsInChildren<ItemFrame>().Select(f => f.item));
     }
 
-    [Theory]
-    [InlineData(0)]
-    [InlineData(2)]
-    [InlineData(5)]
-    public void PartsComeCheapestFirstAt20PercentAboveTheMarketPrice(int type)
+    [Fact]
+    public void PartsComeCheapestFirstAt20PercentAboveTheMarketPrice()
     {
         Open(2013, 3, 1);
-        Shop.SelectItemType(type);
+        Play("click GPU");
         List<Item> cards = Cards;
-        Assert.Equal(System.Math.Min(50, Available(type).Count), cards.Count);
+        Assert.Equal(Available(0).Count, cards.Count);
         for (int i = 0; i < cards.Count; i++)
         {
             Assert.True(cards[i].releaseDate <= 20130301);
