@@ -8,5 +8,6 @@ public static class Scenes
         StandIn.RegisterScene(0, "Home", Home.Build);
         StandIn.RegisterScene(1, "Shop", Shop.Build);
         StandIn.RegisterScene(3, "Web", Web.Build);
+        StandIn.RegisterScene(4, "EShop", EShop.Build);
     }
 }
