@@ -243,7 +243,7 @@ public static partial class Home
         Transform backup = B.Obj("BackupInfo", canvas).transform;
         ui.LoadBackupTxt = B.Text("Text", backup);
         ui.LoadBackupConfirm = B.Obj("BackupConfirm", backup, false);
-        B.Button("Load", ui.LoadBackupConfirm.transform, ui, "LoadBackup");
+        B.Button("LoadBackup", ui.LoadBackupConfirm.transform, ui, "LoadBackup");
 
         Button mute = B.Button("Mute", canvas);
         ui.MuteScript = mute.gameObject.AddComponent<MuteUnmute>();

@@ -2226,6 +2226,7 @@ public class AllItems : MonoBehaviour
         SaveItemSlots();
         SaveShippment();
         SaveItemStock();
+        SaveOtherData();
     }
 
     public void SaveBackup()
@@ -2361,9 +2362,9 @@ public class AllItems : MonoBehaviour
 
     public void BckpLoadInfo()
     {
-        PlayerPrefs.SetInt("year", PlayerPrefs.GetInt("BckpYear"));
-        PlayerPrefs.SetInt("month", PlayerPrefs.GetInt("BckpMonth"));
-        PlayerPrefs.SetInt("day", PlayerPrefs.GetInt("BckpDay"));
+        otherData.year = PlayerPrefs.GetInt("BckpYear");
+        otherData.month = PlayerPrefs.GetInt("BckpMonth");
+        otherData.day = PlayerPrefs.GetInt("BckpDay");
     }
 
     private void BckpLoadShopStock()
@@ -2706,9 +2707,9 @@ public class AllItems : MonoBehaviour
     public void BckpSaveInfo()
     {
         PlayerPrefs.SetFloat("BckpCSH", PlayerPrefs.GetFloat("money"));
-        PlayerPrefs.SetInt("BckpYear", PlayerPrefs.GetInt("year"));
-        PlayerPrefs.SetInt("BckpMonth", PlayerPrefs.GetInt("month"));
-        PlayerPrefs.SetInt("BckpDay", PlayerPrefs.GetInt("day"));
+        PlayerPrefs.SetInt("BckpYear", otherData.year);
+        PlayerPrefs.SetInt("BckpMonth", otherData.month);
+        PlayerPrefs.SetInt("BckpDay", otherData.day);
     }
 
     public void BckpSaveShippment()

@@ -352,6 +352,10 @@ public class CalendarScript : MonoBehaviour
 		TryToGenerateEmail();
 
 		AllItems.instance.SaveAll();
+		if (current_day == 1)
+		{
+			AllItems.instance.SaveBackup();
+		}
 	}
 
 

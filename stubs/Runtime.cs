@@ -259,6 +259,9 @@ namespace UnityEngine
             try { scene.build(); }
             finally { suspended--; }
             foreach (GameObject root in roots.Except(before).ToList()) WakeTree(root);
+            // Start runs before the player can act on the new scene, as before Unity's next frame's input.
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
         }
     }
 
