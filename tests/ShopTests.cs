@@ -8,14 +8,13 @@ using Xunit;
 /// <summary>Issue 10: the menu between places, the local shop, the web start page.</summary>
 public class ShopTests : GameTest
 {
-    /// <summary>Scene 1 with the tutorial off, its stock made as a new game makes it.</summary>
+    /// <summary>A new game with the tutorial off (its stock made at setup), then scene 1.</summary>
     void OpenShop(float money)
     {
-        StandIn.LoadSceneNow(1);
-        PlayerPrefs.SetInt(AllItems.instance.currentSaveName + "tutStage", -1);
+        Load(0);
+        Type("set Tutorial false", "click Continue");
         AllItems.instance.money = money;
-        AllItems.instance.GenerateItemStockParts();
-        StandIn.Wait(0.1f);
+        Load(1);
     }
 
     /// <summary>Runs typed commands as the player types them in the host; none may fail.</summary>
