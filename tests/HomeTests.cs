@@ -154,8 +154,7 @@ public class HomeTests : GameTest
         Assert.Equal((0, 1400f), (All.Bitcoins, All.money));
 
         Do("click HACK_GENERATEPC");
-        All.PrepareForLoad();
-        All.LoadAll();
+        Restart(0);
         Assert.Equal(All.allItems[5][342].name, All.ItemsInSlots[0][5].name);
         Assert.Equal(27, All.ItemsInSlots[0].Count(i => i != null));
         Assert.Equal(10, All.ItemsInSlots[1].Count(i => i != null));
