@@ -243,7 +243,11 @@ namespace UnityEngine
             }
             Input.pressed.Clear();
             PlayerPrefs.Save();
+            if (pendingScene == null) return;
             LoadPending();
+            // The game's scene load starts its objects before the player can act on it, as Unity's next frame does.
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
         }
 
         internal static void LoadPending()
@@ -261,9 +265,6 @@ namespace UnityEngine
             try { scene.build(); }
             finally { suspended--; }
             foreach (GameObject root in roots.Except(before).ToList()) WakeTree(root);
-            // Start runs before the player can act on the new scene, as before Unity's next frame's input.
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
         }
     }
 
