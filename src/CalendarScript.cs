@@ -146,7 +146,7 @@ public class CalendarScript : MonoBehaviour
 			{
 				// Each stored event's spawn date is rolled forward before any calendar day lists
 				// are filled from it.
-				AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]] = Event_UpdateToDate(AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]], current_day);
+				AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]] = Event_UpdateToDate(AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]], date);
 			}
 		}
 

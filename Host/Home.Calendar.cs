@@ -1,0 +1,132 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>Scene 0: the calendar (mini and month views, next day) and the shipment crates.</summary>
+public static partial class Home
+{
+    public static UnboxManager unbox;
+
+    static partial void Calendar()
+    {
+        CalendarScript c = calendar;
+        Transform t = c.transform;
+        c.monthDayTemplate = new[] { 31, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
+        c.Events = new System.Collections.Generic.List<EventInfo>();
+        c.Events2 = new System.Collections.Generic.List<EventInfo>();
+        c.EventGameObjects = new System.Collections.Generic.List<GameObject>();
+        c.Event2GameObjects = new System.Collections.Generic.List<GameObject>();
+        c.moreItemsReleased = global::Build.Blank;
+
+        // Mini calendar: the calendar object holds today's benchmark icons; its retract clip calls back.
+        c.Mini_EventsAnimator = c.gameObject.AddComponent<Animator>();
+        c.Mini_EventsAnimator.AddEvent("GoBack", "EventBackroundRetracted", 0.25f);
+        c.Mini_DayTxt = global::Build.Text("Day", t);
+        TextSizeAnim pulse = c.Mini_DayTxt.gameObject.AddComponent<TextSizeAnim>();
+        pulse.text = c.Mini_DayTxt;
+        pulse.startSize = 10;
+        pulse.targetSize = c.Mini_DayTxt.fontSize = 40;
+        pulse.method = new UnityEngine.Events.UnityEvent();
+        pulse.method.AddPersistentListener(c, "Mini_Refresh");
+        pulse.method2 = new UnityEngine.Events.UnityEvent();
+        pulse.method2.AddPersistentListener(c, "DayAnimCompleted");
+        c.Mini_Day_TextAnim = pulse;
+        c.Mini_Events2Animator = global::Build.Add<Animator>("Events2", t);
+        c.Events2Content = c.Mini_Events2Animator.gameObject;
+        c.Mail_Button = global::Build.Button("Mail", t, c, "PressedOnUnredMail").gameObject;
+        c.Mail_Button.SetActive(false);
+        global::Build.Button("NextDay", t, c, "NextDay");
+        global::Build.Button("OpenCalendar", t, c, "Max_OpenCalendar");
+
+        c.EventPrefab = global::Build.Prefab("EventIcon");
+        Cell(c.EventPrefab).AddComponent<EventIcon>();
+        c.CalendarDayPrefab = global::Build.Prefab("CalendarDay");
+        Cell(c.CalendarDayPrefab).AddComponent<AsignArray>().Asigned = new[] { global::Build.Text("Number", c.CalendarDayPrefab.transform).gameObject };
+
+        // Month calendar: scaled shut until opened.
+        Transform max = global::Build.Obj("MonthCalendar", t).transform;
+        max.localScale = new Vector3(0, 0, 1);
+        c.Max_Calendar = max.gameObject;
+        global::Build.Button("Close", max, max.gameObject.AddComponent<xyScaleAnim>(), "GoBack");
+        c.Max_DateText = global::Build.Text("Date", max);
+        c.Max_PreviousMonthButton = global::Build.Button("PreviousMonth", max, c, "Max_PreviousMonth");
+        c.Max_NextMonthButton = global::Build.Button("NextMonth", max, c, "Max_NextMonth");
+        c.Max_CalendarContent = global::Build.Obj("Days", max).transform;
+        c.Max_CalendarDayColors = new[] { Color.white, new Color(.5f, .5f, .5f), Color.green, new Color(1, 1, 0), new Color(.3f, .3f, .3f), new Color(.4f, .6f, 1) };
+        c.Max_EventContent = global::Build.Obj("Events", max).transform;
+        c.Max_ChosenIndicator = global::Build.Obj("Chosen", max, false);
+        c.Max_EventTitle = global::Build.Text("EventTitle", max);
+        Transform info = global::Build.Obj("EventInfo", max, false).transform;
+        c.Max_AllEventInfo = info.gameObject;
+        // Child kinds per info group: T text, I image; a leading '+' gives the group its own Image.
+        string[] general = { "Highscore+T", "Type+T", "Difficulty IT", "Opponents T", "Cost TT", "Budget T", "TDP IT", "Sponsor T" };
+        c.Max_Info_General = new GameObject[8];
+        for (int i = 0; i < 8; i++) c.Max_Info_General[i] = Group(general[i], info);
+        c.Max_Info_Rewards = new GameObject[9];
+        for (int i = 0; i < 9; i++) c.Max_Info_Rewards[i] = Group(new[] { "Cash", "BTC", "Item" }[i % 3] + (i / 3 + 1) + (i % 3 == 2 ? " I" : " T"), info);
+
+        // Shipments and crates.
+        unbox = global::Build.Add<UnboxManager>("UnboxManager", canvas);
+        Transform u = unbox.transform;
+        ui.unboxScript = c.UnboxScript = unbox;
+        unbox.InventoryScript = inventory;
+        unbox.UnboxingSound1a = unbox.gameObject.AddComponent<AudioSource>();
+        unbox.UnboxingSound1b = unbox.gameObject.AddComponent<AudioSource>();
+        unbox.UnboxingSound2b = unbox.gameObject.AddComponent<AudioSource>();
+        unbox.UnboxIcon = global::Build.Button("UnboxIcon", u, unbox, "PressedOnShippmentButton").gameObject;
+        unbox.CrateCountTxt = global::Build.Text("CrateCount", unbox.UnboxIcon.transform);
+        unbox.ShipmentText = global::Build.Text("Text", global::Build.Obj("Shipment", u).transform);
+        unbox.ScreenTint = global::Build.Button("ScreenTint", u, unbox, "PressedOnScreenUnboxing").gameObject;
+        unbox.ScreenTint.SetActive(false);
+        for (int n = 1; n <= 2; n++)
+        {
+            Transform crate = global::Build.Obj("Crate" + n, u, false).transform;
+            GameObject front = Group("Front T", crate);
+            Animator part = global::Build.Image("Part", crate).gameObject.AddComponent<Animator>();
+            global::Build.Image("CaseFront", part.transform);
+            global::Build.Image("CasePanel", part.transform);
+            Animator tool = global::Build.Add<Animator>(n == 1 ? "Crowbar" : "Knife", crate);
+            Animator panel = global::Build.Add<Animator>("Panel", crate);
+            GameObject confirm = global::Build.Obj("OpenConfirm", crate, false);
+            if (n == 1)
+            {
+                unbox.Unboxing1_Front = front;
+                unbox.PartFromBox = part.gameObject;
+                unbox.Box1PartAnim = part;
+                unbox.Anim1_Crowbar = tool;
+                unbox.Anim1_Panel = panel;
+                unbox.OpenBoxConfirm = confirm;
+            }
+            else
+            {
+                unbox.Unboxing2_Front = front;
+                unbox.Box2PartAnim = part;
+                unbox.Anim2_Knife = tool;
+                unbox.Anim2_Panel = panel;
+                unbox.OpenBoxConfirm2 = confirm;
+            }
+        }
+    }
+
+    /// <summary>A prefab's root: Button + Image, as a tappable cell.</summary>
+    static GameObject Cell(GameObject prefab)
+    {
+        prefab.AddComponent<RectTransform>();
+        prefab.AddComponent<Image>().sprite = global::Build.Blank;
+        prefab.AddComponent<Button>().targetGraphic = prefab.GetComponent<Image>();
+        return prefab;
+    }
+
+    /// <summary>An info group from "Name[+] KINDS": '+' an own Image; children T Text "Value"/I Image "Icon".</summary>
+    static GameObject Group(string spec, Transform parent)
+    {
+        string[] s = spec.Split('+', ' ');
+        GameObject g = global::Build.Obj(s[0], parent);
+        if (spec.Contains("+")) g.AddComponent<Image>().sprite = global::Build.Blank;
+        foreach (char k in s[1])
+        {
+            if (k == 'T') global::Build.Text("Value", g.transform);
+            else global::Build.Image("Icon", g.transform);
+        }
+        return g;
+    }
+}
