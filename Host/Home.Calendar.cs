@@ -1,26 +1,27 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using B = Build;
 
 /// <summary>Scene 0: the calendar (mini and month views, next day) and the shipment crates.</summary>
 public static partial class Home
 {
-    public static UnboxManager unbox;
-
     static partial void Calendar()
     {
         CalendarScript c = calendar;
         Transform t = c.transform;
         c.monthDayTemplate = new[] { 31, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
-        c.Events = new System.Collections.Generic.List<EventInfo>();
-        c.Events2 = new System.Collections.Generic.List<EventInfo>();
-        c.EventGameObjects = new System.Collections.Generic.List<GameObject>();
-        c.Event2GameObjects = new System.Collections.Generic.List<GameObject>();
-        c.moreItemsReleased = global::Build.Blank;
+        c.Events = new List<EventInfo>();
+        c.Events2 = new List<EventInfo>();
+        c.EventGameObjects = new List<GameObject>();
+        c.Event2GameObjects = new List<GameObject>();
+        c.moreItemsReleased = B.Blank;
 
         // Mini calendar: the calendar object holds today's benchmark icons; its retract clip calls back.
         c.Mini_EventsAnimator = c.gameObject.AddComponent<Animator>();
         c.Mini_EventsAnimator.AddEvent("GoBack", "EventBackroundRetracted", 0.25f);
-        c.Mini_DayTxt = global::Build.Text("Day", t);
+        c.Mini_DayTxt = B.Text("Day", t);
         TextSizeAnim pulse = c.Mini_DayTxt.gameObject.AddComponent<TextSizeAnim>();
         pulse.text = c.Mini_DayTxt;
         pulse.startSize = 10;
@@ -30,32 +31,32 @@ public static partial class Home
         pulse.method2 = new UnityEngine.Events.UnityEvent();
         pulse.method2.AddPersistentListener(c, "DayAnimCompleted");
         c.Mini_Day_TextAnim = pulse;
-        c.Mini_Events2Animator = global::Build.Add<Animator>("Events2", t);
+        c.Mini_Events2Animator = B.Add<Animator>("Events2", t);
         c.Events2Content = c.Mini_Events2Animator.gameObject;
-        c.Mail_Button = global::Build.Button("Mail", t, c, "PressedOnUnredMail").gameObject;
+        c.Mail_Button = B.Button("Mail", t, c, "PressedOnUnredMail").gameObject;
         c.Mail_Button.SetActive(false);
-        global::Build.Button("NextDay", t, c, "NextDay");
-        global::Build.Button("OpenCalendar", t, c, "Max_OpenCalendar");
+        B.Button("NextDay", t, c, "NextDay");
+        B.Button("OpenCalendar", t, c, "Max_OpenCalendar");
 
-        c.EventPrefab = global::Build.Prefab("EventIcon");
+        c.EventPrefab = B.Prefab("EventIcon");
         Cell(c.EventPrefab).AddComponent<EventIcon>();
-        c.CalendarDayPrefab = global::Build.Prefab("CalendarDay");
-        Cell(c.CalendarDayPrefab).AddComponent<AsignArray>().Asigned = new[] { global::Build.Text("Number", c.CalendarDayPrefab.transform).gameObject };
+        c.CalendarDayPrefab = B.Prefab("CalendarDay");
+        Cell(c.CalendarDayPrefab).AddComponent<AsignArray>().Asigned = new[] { B.Text("Number", c.CalendarDayPrefab.transform).gameObject };
 
         // Month calendar: scaled shut until opened.
-        Transform max = global::Build.Obj("MonthCalendar", t).transform;
+        Transform max = B.Obj("MonthCalendar", t).transform;
         max.localScale = new Vector3(0, 0, 1);
         c.Max_Calendar = max.gameObject;
-        global::Build.Button("Close", max, max.gameObject.AddComponent<xyScaleAnim>(), "GoBack");
-        c.Max_DateText = global::Build.Text("Date", max);
-        c.Max_PreviousMonthButton = global::Build.Button("PreviousMonth", max, c, "Max_PreviousMonth");
-        c.Max_NextMonthButton = global::Build.Button("NextMonth", max, c, "Max_NextMonth");
-        c.Max_CalendarContent = global::Build.Obj("Days", max).transform;
+        B.Button("Close", max, max.gameObject.AddComponent<xyScaleAnim>(), "GoBack");
+        c.Max_DateText = B.Text("Date", max);
+        c.Max_PreviousMonthButton = B.Button("PreviousMonth", max, c, "Max_PreviousMonth");
+        c.Max_NextMonthButton = B.Button("NextMonth", max, c, "Max_NextMonth");
+        c.Max_CalendarContent = B.Obj("Days", max).transform;
         c.Max_CalendarDayColors = new[] { Color.white, new Color(.5f, .5f, .5f), Color.green, new Color(1, 1, 0), new Color(.3f, .3f, .3f), new Color(.4f, .6f, 1) };
-        c.Max_EventContent = global::Build.Obj("Events", max).transform;
-        c.Max_ChosenIndicator = global::Build.Obj("Chosen", max, false);
-        c.Max_EventTitle = global::Build.Text("EventTitle", max);
-        Transform info = global::Build.Obj("EventInfo", max, false).transform;
+        c.Max_EventContent = B.Obj("Events", max).transform;
+        c.Max_ChosenIndicator = B.Obj("Chosen", max, false);
+        c.Max_EventTitle = B.Text("EventTitle", max);
+        Transform info = B.Obj("EventInfo", max, false).transform;
         c.Max_AllEventInfo = info.gameObject;
         // Child kinds per info group: T text, I image; a leading '+' gives the group its own Image.
         string[] general = { "Highscore+T", "Type+T", "Difficulty IT", "Opponents T", "Cost TT", "Budget T", "TDP IT", "Sponsor T" };
@@ -64,29 +65,29 @@ public static partial class Home
         c.Max_Info_Rewards = new GameObject[9];
         for (int i = 0; i < 9; i++) c.Max_Info_Rewards[i] = Group(new[] { "Cash", "BTC", "Item" }[i % 3] + (i / 3 + 1) + (i % 3 == 2 ? " I" : " T"), info);
 
+        // The chooser's place and program-type art and difficulty colours, shared by the event details.
+        chooser.Images_Score = Enumerable.Repeat(B.Blank, 4).ToArray();
+        chooser.Images_Type = Enumerable.Repeat(B.Blank, 12).ToArray();
+        chooser.Green = Color.green;
+        chooser.Red = Color.red;
+
         // Shipments and crates.
-        unbox = global::Build.Add<UnboxManager>("UnboxManager", canvas);
         Transform u = unbox.transform;
-        ui.unboxScript = c.UnboxScript = unbox;
-        unbox.InventoryScript = inventory;
         unbox.UnboxingSound1a = unbox.gameObject.AddComponent<AudioSource>();
         unbox.UnboxingSound1b = unbox.gameObject.AddComponent<AudioSource>();
         unbox.UnboxingSound2b = unbox.gameObject.AddComponent<AudioSource>();
-        unbox.UnboxIcon = global::Build.Button("UnboxIcon", u, unbox, "PressedOnShippmentButton").gameObject;
-        unbox.CrateCountTxt = global::Build.Text("CrateCount", unbox.UnboxIcon.transform);
-        unbox.ShipmentText = global::Build.Text("Text", global::Build.Obj("Shipment", u).transform);
-        unbox.ScreenTint = global::Build.Button("ScreenTint", u, unbox, "PressedOnScreenUnboxing").gameObject;
+        unbox.ScreenTint = B.Button("ScreenTint", u, unbox, "PressedOnScreenUnboxing").gameObject;
         unbox.ScreenTint.SetActive(false);
         for (int n = 1; n <= 2; n++)
         {
-            Transform crate = global::Build.Obj("Crate" + n, u, false).transform;
+            Transform crate = B.Obj("Crate" + n, u, false).transform;
             GameObject front = Group("Front T", crate);
-            Animator part = global::Build.Image("Part", crate).gameObject.AddComponent<Animator>();
-            global::Build.Image("CaseFront", part.transform);
-            global::Build.Image("CasePanel", part.transform);
-            Animator tool = global::Build.Add<Animator>(n == 1 ? "Crowbar" : "Knife", crate);
-            Animator panel = global::Build.Add<Animator>("Panel", crate);
-            GameObject confirm = global::Build.Obj("OpenConfirm", crate, false);
+            Animator part = B.Image("Part", crate).gameObject.AddComponent<Animator>();
+            B.Image("CaseFront", part.transform);
+            B.Image("CasePanel", part.transform);
+            Animator tool = B.Add<Animator>(n == 1 ? "Crowbar" : "Knife", crate);
+            Animator panel = B.Add<Animator>("Panel", crate);
+            GameObject confirm = B.Obj("OpenConfirm", crate, false);
             if (n == 1)
             {
                 unbox.Unboxing1_Front = front;
@@ -111,7 +112,7 @@ public static partial class Home
     static GameObject Cell(GameObject prefab)
     {
         prefab.AddComponent<RectTransform>();
-        prefab.AddComponent<Image>().sprite = global::Build.Blank;
+        prefab.AddComponent<Image>().sprite = B.Blank;
         prefab.AddComponent<Button>().targetGraphic = prefab.GetComponent<Image>();
         return prefab;
     }
@@ -120,12 +121,12 @@ public static partial class Home
     static GameObject Group(string spec, Transform parent)
     {
         string[] s = spec.Split('+', ' ');
-        GameObject g = global::Build.Obj(s[0], parent);
-        if (spec.Contains("+")) g.AddComponent<Image>().sprite = global::Build.Blank;
+        GameObject g = B.Obj(s[0], parent);
+        if (spec.Contains("+")) g.AddComponent<Image>().sprite = B.Blank;
         foreach (char k in s[1])
         {
-            if (k == 'T') global::Build.Text("Value", g.transform);
-            else global::Build.Image("Icon", g.transform);
+            if (k == 'T') B.Text("Value", g.transform);
+            else B.Image("Icon", g.transform);
         }
         return g;
     }

@@ -51,7 +51,6 @@ public static partial class Home
         Joins();
         Rep();
         Slots();
-        CalendarStart();
         Setup();
         SaveBar();
         Settings();
@@ -155,30 +154,6 @@ public static partial class Home
         B.Text("Name", item.transform);
         B.Image("Enhanced", item.transform, false);
         inventory.ItemButtonsContent = B.Obj("Inventory", canvas).transform;
-    }
-
-    /// <summary>What CalendarScript's Start and NextDay reach: the day, the event icons, the mail button.</summary>
-    static void CalendarStart()
-    {
-        CalendarScript c = calendar;
-        c.monthDayTemplate = new[] { 31, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
-        c.Events = new List<EventInfo>();
-        c.Events2 = new List<EventInfo>();
-        c.EventGameObjects = new List<GameObject>();
-        c.Event2GameObjects = new List<GameObject>();
-        c.Mini_EventsAnimator = c.gameObject.AddComponent<Animator>();
-        c.Mini_DayTxt = B.Text("Day", c.transform);
-        c.Mini_Day_TextAnim = c.Mini_DayTxt.gameObject.AddComponent<TextSizeAnim>();
-        c.Mini_Day_TextAnim.text = c.Mini_DayTxt;
-        c.Mini_Events2Animator = B.Add<Animator>("Events2", c.transform);
-        c.Events2Content = c.Mini_Events2Animator.gameObject;
-        c.Mail_Button = B.Button("Mail", c.transform, c, "PressedOnUnredMail").gameObject;
-        c.Mail_Button.SetActive(false);
-        c.Max_CalendarContent = B.Obj("Days", c.transform).transform;
-        c.EventPrefab = B.Prefab("EventIcon");
-        c.EventPrefab.AddComponent<RectTransform>();
-        c.EventPrefab.AddComponent<Image>();
-        c.EventPrefab.AddComponent<EventIcon>();
     }
 
     /// <summary>The new-game window: mode, start date, tutorial, continue.</summary>

@@ -153,6 +153,8 @@ public class CalendarScript : MonoBehaviour
 		// If new save is made, this prepares everything as it should be
 		AllItems.instance.PrepareCalendarForLoad();
 		Calendar_Refresh_EventSpawnInfo(current_year, current_month, current_day);
+		monthDayTemplate[2] = checkIfLeapYear(current_year) ? 29 : 28;
+		monthStartsWith = ((int)new DateTime(current_year, current_month, 1).DayOfWeek + 6) % 7 + 1;
 
 
 		ItemReleaseDates = AllItems.instance.LoadAllItemReleaseInfo();
@@ -574,7 +576,7 @@ public class CalendarScript : MonoBehaviour
 					if (max_dateInFuture > monthDayTemplate[current_month])
 					{
 						max_dateInFuture -= monthDayTemplate[current_month];
-						max_dateInFuture += (current_year * 10000) + ((current_month + 1) * 100);
+						max_dateInFuture += AllItems.instance.FormatDate(current_year + current_month / 12, current_month % 12 + 1, 0);
 					}
 					else
 					{
@@ -690,7 +692,7 @@ public class CalendarScript : MonoBehaviour
 					if (max_dateInFuture > monthDayTemplate[current_month])
 					{
 						max_dateInFuture -= monthDayTemplate[current_month];
-						max_dateInFuture += (current_year * 10000) + ((current_month + 1) * 100);
+						max_dateInFuture += AllItems.instance.FormatDate(current_year + current_month / 12, current_month % 12 + 1, 0);
 					}
 					else
 					{

@@ -104,6 +104,7 @@ public class UnboxManager : MonoBehaviour
                 if (tutorial.tutStage == 15)
                     tutorial.NextStage();
                 CheckShippmentIndicator();
+                RecheckItemsInBoxes();
             }
         }
         CheckShippmentIndicator();
