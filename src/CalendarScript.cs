@@ -354,6 +354,10 @@ public class CalendarScript : MonoBehaviour
 		TryToGenerateEmail();
 
 		AllItems.instance.SaveAll();
+		if (current_day == 1)
+		{
+			AllItems.instance.SaveBackup();
+		}
 	}
 
 
