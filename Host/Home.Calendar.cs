@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,10 +11,6 @@ public static partial class Home
         CalendarScript c = calendar;
         Transform t = c.transform;
         c.monthDayTemplate = new[] { 31, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
-        c.Events = new List<EventInfo>();
-        c.Events2 = new List<EventInfo>();
-        c.EventGameObjects = new List<GameObject>();
-        c.Event2GameObjects = new List<GameObject>();
         c.moreItemsReleased = B.Blank;
 
         // Mini calendar: the calendar object holds today's benchmark icons; its retract clip calls back.
@@ -26,9 +21,7 @@ public static partial class Home
         pulse.text = c.Mini_DayTxt;
         pulse.startSize = 10;
         pulse.targetSize = c.Mini_DayTxt.fontSize = 40;
-        pulse.method = new UnityEngine.Events.UnityEvent();
         pulse.method.AddPersistentListener(c, "Mini_Refresh");
-        pulse.method2 = new UnityEngine.Events.UnityEvent();
         pulse.method2.AddPersistentListener(c, "DayAnimCompleted");
         c.Mini_Day_TextAnim = pulse;
         c.Mini_Events2Animator = B.Add<Animator>("Events2", t);

@@ -24,10 +24,15 @@ public class CalendarTests : GameTest
     static string[] Icons() => Cal.EventGameObjects.Where(g => g.activeSelf).Select(g => g.GetComponent<EventIcon>().Event.name).ToArray();
 
     [Fact]
-    public void NextDayMovesTheDateRestocksShowsTodayQueuesMailAndSaves()
+    public void NextDayMovesTheDateRestocksShowsTodayMinesQueuesMailAndSaves()
     {
         Load(0);
+        Home.ui.HACK_GENERATEPC();
+        Restart(0);
+        PlayerPrefs.SetFloat("PCS1_BitcoinMine0", 1);
         Cal.HACK_SkipDays(3);
+        Assert.True(All.Bitcoins > 0);
+        Assert.Equal(All.Bitcoins, All.otherData.build_stat_btc[0]);
         StandIn.Wait(2);
         Assert.Equal("4", Cal.Mini_DayTxt.text);
         Assert.Equal(new[] { "Kintel Inside Cup" }, Icons());
