@@ -146,13 +146,15 @@ public class CalendarScript : MonoBehaviour
 			{
 				// Each stored event's spawn date is rolled forward before any calendar day lists
 				// are filled from it.
-				AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]] = Event_UpdateToDate(AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]], current_day);
+				AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]] = Event_UpdateToDate(AllItems.instance.allEvents[AllItems.instance.allEventsStrings[i]], date);
 			}
 		}
 
 		// If new save is made, this prepares everything as it should be
 		AllItems.instance.PrepareCalendarForLoad();
 		Calendar_Refresh_EventSpawnInfo(current_year, current_month, current_day);
+		monthDayTemplate[2] = checkIfLeapYear(current_year) ? 29 : 28;
+		monthStartsWith = ((int)new DateTime(current_year, current_month, 1).DayOfWeek + 6) % 7 + 1;
 
 
 		ItemReleaseDates = AllItems.instance.LoadAllItemReleaseInfo();
@@ -578,7 +580,7 @@ public class CalendarScript : MonoBehaviour
 					if (max_dateInFuture > monthDayTemplate[current_month])
 					{
 						max_dateInFuture -= monthDayTemplate[current_month];
-						max_dateInFuture += (current_year * 10000) + ((current_month + 1) * 100);
+						max_dateInFuture += AllItems.instance.FormatDate(current_year + current_month / 12, current_month % 12 + 1, 0);
 					}
 					else
 					{
@@ -694,7 +696,7 @@ public class CalendarScript : MonoBehaviour
 					if (max_dateInFuture > monthDayTemplate[current_month])
 					{
 						max_dateInFuture -= monthDayTemplate[current_month];
-						max_dateInFuture += (current_year * 10000) + ((current_month + 1) * 100);
+						max_dateInFuture += AllItems.instance.FormatDate(current_year + current_month / 12, current_month % 12 + 1, 0);
 					}
 					else
 					{
