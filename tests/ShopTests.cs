@@ -15,6 +15,7 @@ public class ShopTests : GameTest
         Type("set Tutorial false", "click Continue");
         AllItems.instance.money = money;
         Load(1);
+        StandIn.Frame();
     }
 
     /// <summary>Runs typed commands as the player types them in the host; none may fail.</summary>
