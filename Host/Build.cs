@@ -45,6 +45,40 @@ public static class Build
         return b;
     }
 
+    /// <summary>
+    /// A RepresentOnePC view: an Image per drawn slot (case with front and panel, cooler with air and
+    /// water), two CPU pictures, a drive bay per case, the socket, PCIe, DIMM, CPU socket and GPU-cooler groups.
+    /// </summary>
+    public static RepresentOnePC PCView(string name, Transform parent, bool active = true)
+    {
+        RepresentOnePC pc = Add<RepresentOnePC>(name, parent, active);
+        Transform t = pc.transform;
+        GameObject Group(string n, int count)
+        {
+            GameObject g = Obj(n, t);
+            for (int i = 0; i < count; i++) Image(n + i, g.transform, false);
+            return g;
+        }
+        pc.EmptyCase = pc.Sprites_EkBlock = Blank;
+        pc.PCParts = new GameObject[28];
+        for (int i = 0; i < 28; i++)
+            if (i != 3 && i != 5 && (i < 13 || i > 17) && i != 24) pc.PCParts[i] = i == 19 ? Group("Cooler", 2) : Image("Part" + i, t, i == 6).gameObject;
+        AsignGameObjects c = pc.PCParts[6].AddComponent<AsignGameObjects>();
+        c.Obj_1 = Image("Front", pc.PCParts[6].transform).gameObject;
+        c.Obj_2 = Image("Panel", pc.PCParts[6].transform).gameObject;
+        c.Obj_1.AddComponent<DeactivateSelf>();
+        c.Obj_2.AddComponent<DeactivateSelf>();
+        pc.InsertedCPUs1 = new[] { Image("CPU0", t, false).gameObject, Image("CPU1", t, false).gameObject };
+        pc.CaseDataSlots1 = new GameObject[Resources.LoadAll("Items/Cases", typeof(Item)).Length];
+        for (int i = 0; i < pc.CaseDataSlots1.Length; i++) (pc.CaseDataSlots1[i] = Group("Bays" + (i + 1), 6)).SetActive(false);
+        pc.InsertedSocket = Image("Socket", t, false).gameObject;
+        pc.PCIESlotGroup = Group("PCIe", 3);
+        pc.DIMMSlotGroup = Group("DIMMs", 2);
+        pc.CPUSlotGroup = Group("CPUSockets", 2);
+        pc.GPUCoolerExtGroup = Group("GPUCoolerExt", 3);
+        return pc;
+    }
+
     /// <summary>A prefab asset: a template outside the scene.</summary>
     public static GameObject Prefab(string name) => StandIn.Prefab(name);
 
