@@ -781,7 +781,7 @@ public class UIManager: MonoBehaviour
 
         for (int i = 0; i < 3; i++)
         {
-            AllItems.instance.otherData.PCName[i] = string.Empty;
+            AllItems.instance.otherData.PCName[openedPC] = string.Empty;
             AllItems.instance.otherData.build_stat_btc[openedPC] = 0;
             AllItems.instance.otherData.build_stat_highscore[openedPC] = 0;
             AllItems.instance.SaveOtherData();
