@@ -50,7 +50,10 @@ public class ChooserTests : GameTest
         Assert.Equal("PC NR.1", Chooser.Title2.text);
         Assert.Equal("PC works", Chooser.PCFitsText.text);
         Click("ConfirmPC");
-        Assert.True(Chooser.Button_GoToBenchmark.interactable);
+        Click("Canvas/BenchmarkChooser/Close");
+        Assert.False(Chooser.gameObject.activeSelf);
+        Click("Benchmark");
+        Assert.Equal("PC works", Chooser.PCFitsText.text);
         Click("Go");
         AllItems all = AllItems.instance;
         Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
