@@ -6,5 +6,7 @@ public static class Scenes
     public static void RegisterAll()
     {
         StandIn.RegisterScene(0, "Home", Home.Build);
+        StandIn.RegisterScene(2, "Benchmark", Bench.Build);
+        StandIn.RegisterScene(-1, "BotTest", BotTestScene.Build);
     }
 }

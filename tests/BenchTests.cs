@@ -1,0 +1,204 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class BenchTests : GameTest
+{
+    /// <summary>Puts a working PC in build 0 and enters the event as the calendar and chooser hand it over.</summary>
+    BenchmarkUI Enter(string dict, int difficulty = 1, int year = 2009)
+    {
+        Build.AllItems();
+        AllItems all = AllItems.instance;
+        all.otherData.year = year;
+        int[,] parts = { { 0, 0, 1 }, { 1, 1, 1 }, { 2, 2, 0 }, { 3, 3, 0 }, { 4, 4, 3 }, { 5, 5, 4 }, { 6, 6, 0 }, { 19, 9, 0 }, { 24, 12, 0 } };
+        for (int i = 0; i < parts.GetLength(0); i++) all.ItemsInSlots[0][parts[i, 0]] = Object.Instantiate(all.allItems[parts[i, 1]][parts[i, 2]]);
+        all.otherData.buildPower[0] = all.ItemsInSlots[0].Where((p, s) => p != null && s != 4).Sum(p => p.power);
+        BenchmarkInfo bench = (BenchmarkInfo)Object.Instantiate(all.allEvents[dict]);
+        bench.difficulty = difficulty;
+        bench.GetOpponents();
+        bench.RefreshCashRewards();
+        bench.RefreshItemRewards();
+        bench.RefreshOpponentDifficulty();
+        bench.MixOpponents();
+        all.benchmark = bench;
+        bool noPC = bench.type == EventInfo.EVENT_TYPE.B_BETTING || bench.type == EventInfo.EVENT_TYPE.B_GUESS;
+        all.PlayerPC = noPC ? null : all.ItemsInSlots[0].ToArray();
+        all.selectedPC = 0;
+        if (noPC) bench.Opponents[0] = null;
+        Load(2);
+        return Object.FindObjectOfType<BenchmarkUI>();
+    }
+
+    static void Until(Func<bool> done) { for (int i = 0; i < 900 && !done(); i++) StandIn.Wait(0.1f); }
+
+    /// <summary>Press and hold the background until the indicator fills.</summary>
+    static void Skip(BenchmarkUI ui) { ui.SkipScenePressed(); StandIn.Wait(1); }
+
+    static bool Rewarded(BenchmarkUI ui) => ui.RewardWindowAnim.gameObject.activeSelf;
+
+    [Theory]
+    [InlineData("bench_open")]
+    [InlineData("bench_rvidia")]
+    [InlineData("bench_potato")]
+    [InlineData("bench_eco")]
+    [InlineData("bench_fps_dollar")]
+    [InlineData("bench_fps_watt")]
+    [InlineData("bench_btc")]
+    public void EventRunsToRewardsLeaderboardAndHome(string dict)
+    {
+        BenchmarkUI ui = Enter(dict);
+        Benchmark2 b = ui.BenchmarkScript;
+        Until(() => ui.BoostChooseWindow.activeSelf);
+        ui.SkipPartBoost();
+        Skip(ui);
+        Until(() => Rewarded(ui));
+        int place = b.Opponents[0].place, cash = b.currentBench.cashRewards[place - 1];
+        Assert.Equal(400 + cash, AllItems.instance.money);
+        Assert.Equal(place, ((BenchmarkInfo)AllItems.instance.allEvents[dict]).placeHistory[0]);
+        Assert.True(File.Exists(Path.Combine(SaveFolder, "PCS1_AE.dat")));
+        ui.DoubleReward();
+        Assert.Equal(400 + 2 * cash, AllItems.instance.money);
+
+        Skip(ui);
+        Assert.Equal(b.Opponents.Count, ui.LeaderboardContent.transform.childCount);
+        Assert.Equal(place, b.Opponents.FindIndex(o => o.name == "you") + 1);
+        float[] scores = b.Opponents.Select(o => o.benchScore).ToArray();
+        Assert.Equal(dict == "bench_eco" ? scores.OrderBy(s => s) : scores.OrderByDescending(s => s), scores);
+        ui.LeaderboardContent.transform.GetChild(1).GetComponent<AsignArray>().Asigned[5].GetComponent<Button>().onClick.Invoke();
+        Assert.Equal(b.Opponents[1].name, ui.CheckPC_Title.text);
+        Assert.Equal(b.Opponents[1].PC.Count(p => p != null), ui.CheckPCContent.transform.childCount);
+
+        ui.GoHome();
+        StandIn.Frame();
+        Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(1, PlayerPrefs.GetInt("PCS1_NextDay"));
+    }
+
+    [Fact]
+    public void BoostedPartIsScoredForThisEventOnly()
+    {
+        BenchmarkUI ui = Enter("bench_open");
+        Until(() => ui.BoostChooseWindow.activeSelf);
+        StandIn.Frame();
+        GPU own = (GPU)AllItems.instance.ItemsInSlots[0][0];
+        ui.PlayMiniGame();
+        PaddleScript paddle = ui.MiniGames[1].GetComponent<MiniGameHandler2>().Paddle;
+        bool paddleGame = ui.MiniGames[1].activeSelf;
+        StandIn.Wait(0.05f);
+        if (paddleGame) paddle.StopNow();
+        else ui.MiniGames[0].GetComponentInChildren<Button>().onClick.Invoke();
+        StandIn.Frame();
+        GPU boosted = (GPU)ui.ItemInfoWindow.GetComponent<ItemInfoSlot>().Item;
+        Assert.Equal(own.ClockSpeed + (paddleGame ? paddle.score : 0), boosted.ClockSpeed);
+        ui.CloseItemInfo();
+        Until(() => Rewarded(ui));
+        Opponent me = ui.BenchmarkScript.Opponents[0];
+        Assert.Same(boosted, me.PC[0]);
+        Assert.Equal((int)ui.BenchmarkScript.BenchmarkPC(me.PC), me.benchScore);
+        Assert.Same(own, AllItems.instance.ItemsInSlots[0][0]);
+    }
+
+    [Fact]
+    public void BettingPaysOnTheVotedPCsPlace()
+    {
+        BenchmarkUI ui = Enter("bench_betting", 5);
+        Until(() => ui.PCScripts.All(p => !p.gameObject.activeSelf || p.GetComponent<AsignArray>().Asigned[1].activeSelf));
+        ui.PCScripts[2].GetComponent<AsignArray>().Asigned[1].GetComponent<Button>().onClick.Invoke();
+        ui.VoteConfirmButton.GetComponent<Button>().onClick.Invoke();
+        Until(() => Rewarded(ui));
+        Opponent voted = ui.BenchmarkScript.Opponents[2];
+        int place = 1 + ui.BenchmarkScript.Opponents.Count(o => o.benchScore > voted.benchScore);
+        Assert.Equal(place, ui.player_place);
+        Assert.Equal(400 + ui.BenchmarkScript.currentBench.cashRewards[place - 1], AllItems.instance.money);
+    }
+
+    [Fact]
+    public void GuessCountsRightAnswers()
+    {
+        BenchmarkUI ui = Enter("bench_guess", 3);
+        int rounds = ui.BenchmarkScript.Opponents.Count;
+        for (int r = 0; r < rounds; r++)
+        {
+            Until(() => ui.Guess_Window.activeSelf);
+            ui.Guess_Slider.value = ui.BenchmarkScript.Opponents[0].buildPower + (r == 0 ? 200 : 0);
+            Assert.Equal((ui.Guess_Slider.value - 50) + " w - " + ui.Guess_Slider.value + " w", ui.Guess_Value.text);
+            ui.Guess_Confirm();
+            Assert.Equal(r > 0, ui.Guess_Correct.activeSelf);
+            Skip(ui);
+        }
+        Assert.True(Rewarded(ui));
+        Assert.Equal(2, ui.BenchmarkScript.Opponents[0].place);
+        Assert.Equal((rounds - 1) + "/ " + rounds, ui.RewardWindowAnim.GetComponent<AsignArray>().Asigned[1].GetComponentInChildren<Text>().text);
+    }
+
+    [Theory]
+    [InlineData("bench_budget", 2013, 10)]
+    [InlineData("bench_rmd", 2013, 10)]
+    [InlineData("bench_rvidia", 2018, 10)]
+    [InlineData("bench_mortar", 2013, 8)]
+    [InlineData("bench_kintel", 2018, 10)]
+    public void BotsKeepBudgetPowerAndSponsor(string dict, int year, int difficulty)
+    {
+        Benchmark2 b = Enter(dict, difficulty, year).BenchmarkScript;
+        BenchmarkInfo.SPONSOR sponsor = b.currentBench.sponsor;
+        string brand = sponsor.ToString().ToLower();
+        int[] gpus = { 0, 25, 26, 27 }, drives = { 3, 13, 14, 15, 16, 17 };
+        int[] brandSlots = sponsor == BenchmarkInfo.SPONSOR.RMD ? gpus.Append(5).ToArray()
+            : sponsor == BenchmarkInfo.SPONSOR.RVIDIA ? gpus
+            : sponsor == BenchmarkInfo.SPONSOR.KINTEL ? drives.Append(5).ToArray()
+            : sponsor == BenchmarkInfo.SPONSOR.MORTAR ? drives.Concat(new[] { 1, 7, 8, 9, 10, 11, 4 }).ToArray() : new int[0];
+        Assert.True(b.Opponents.Count > 2);
+        foreach (Opponent bot in b.Opponents.Skip(1))
+        {
+            Assert.True(bot.buildPrice <= b.currentBench.budgetLimit, bot.name + " spent " + bot.buildPrice);
+            Assert.True(bot.PC[4].power >= bot.buildPower, bot.name + " draws " + bot.buildPower);
+            foreach (Item part in brandSlots.Select(s => bot.PC[s]).Where(p => p != null))
+                Assert.StartsWith(brand, part.name.ToLower());
+        }
+    }
+
+    [Theory]
+    [InlineData("bench_btc", 1)]
+    [InlineData("bench_btc", 2)]
+    [InlineData("bench_btc", 4)]
+    [InlineData("bench_math", 1)]
+    [InlineData("bench_math", 3)]
+    public void RewardsFollowThePlace(string dict, int place)
+    {
+        BenchmarkUI ui = Enter(dict, 5);
+        Benchmark2 b = ui.BenchmarkScript;
+        AllItems all = AllItems.instance;
+        int n = b.Opponents.Count, xp = all.RepXP;
+        for (int i = 1; i < n; i++) b.Opponents[i].benchScore = i * 100;
+        b.Opponents[0].benchScore = (n - place) * 100 + 50;
+        ui.OpenWindow_Rewards();
+        BenchmarkInfo e = b.currentBench;
+        Assert.Equal(place, b.Opponents[0].place);
+        Assert.Equal(400 + e.cashRewards[place - 1], all.money);
+        Assert.Equal(e.btcRewards.Length >= place ? e.btcRewards[place - 1] : 0, all.Bitcoins);
+        Assert.Equal(xp + e.repRewards[place - 1], all.RepXP);
+        Assert.Equal(dict == "bench_math" && place == 1 ? new[] { e.itemRewards[0] } : new Item[0], all.ItemsInBoxes);
+    }
+
+    [Fact]
+    public void BotTestBuildsOneBotForTheTypedDateAndDifficulties()
+    {
+        Load("BotTest");
+        BotTest bt = Object.FindObjectOfType<BotTest>();
+        bt.I_benchDifficulty.text = "5";
+        bt.I_oppDifficulty.text = "80";
+        bt.I_year.text = "2014";
+        bt.GetComponentInChildren<Button>().onClick.Invoke();
+        StandIn.Frame();
+        Assert.Equal(2014, AllItems.instance.otherData.year);
+        Assert.Equal(bt.bot.PC.Count(p => p != null), bt.botContent.childCount);
+        Assert.Equal(bt.bot.buildPower.ToString(), bt.botPowerTxt.text);
+        Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.benchScore > 0);
+        Assert.All(bt.bot.PC.Where(p => p != null), p => Assert.True(p.releaseDate < 20140101));
+    }
+}
