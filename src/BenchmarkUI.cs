@@ -41,6 +41,7 @@ public class BenchmarkUI : MonoBehaviour
 
     //BOOSTING//
     public Item BoostedItem;
+    int boostSlot;
     public GameObject ItemInfoWindow, LoadIndicator, Aura;
     int UIstageID;
 
@@ -383,6 +384,7 @@ public class BenchmarkUI : MonoBehaviour
         // The chosen part is copied so the boost changes the copy and leaves the item in the
         // player's PC untouched.
         BoostedItem = Instantiate(item) as Item;
+        boostSlot = Array.IndexOf(BenchmarkScript.playerPC, item);
     }
 
     public void SkipPartBoost()
@@ -501,6 +503,8 @@ public class BenchmarkUI : MonoBehaviour
                 tempitem.ClockSpeed = Math.Round(tempitem.ClockSpeed, 2);
                 break;
         }
+        // This event's PC takes the boosted copy in the chosen part's slot.
+        BenchmarkScript.playerPC[boostSlot] = BoostedItem;
         OpenItemInfo(BoostedItem, true);
     }
 
@@ -640,7 +644,7 @@ public class BenchmarkUI : MonoBehaviour
             big = BenchmarkScript.Opponents[i].benchScore;
             PCSliders[i].gameObject.SetActive(true);
             PCSliders[i].GetComponent<Rotate>().GoForward();
-            PCSliders[i].maxValue = 300;
+            PCSliders[i].maxValue = Mathf.Max(300, big);
             StartCoroutine(IncreaseNumbers3(big, i, UnityEngine.Random.Range(0.7f, 1f)));
         }
     }
@@ -797,6 +801,11 @@ public class BenchmarkUI : MonoBehaviour
 
     void BenchmarkEnded()
     {
+        // Sliders that finish in the same frame each end here; only the first opens the rewards.
+        if (UIstageID == 9)
+        {
+            return;
+        }
         UIstageID = 7;
         bool ended = true;
         // Every slider coroutine calls this when it finishes, but only the last one to reach its
