@@ -239,6 +239,7 @@ public class BotTest : MonoBehaviour
                 {
                     AvailableItems[i].Add(Instantiate(AllItems.instance.AvailableItems[i][j]));
                     AvailableItems[i][j].GetNewerPrice();
+                    AvailableItems[i][j].boughtPrice = AvailableItems[i][j].currentPrice;
                 }
             }
         }
