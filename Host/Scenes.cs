@@ -8,5 +8,7 @@ public static class Scenes
         StandIn.RegisterScene(0, "Home", Home.Build);
         StandIn.RegisterScene(1, "Shop", Shop.Build);
         StandIn.RegisterScene(3, "Web", Web.Build);
+        StandIn.RegisterScene(2, "Benchmark", Bench.Build);
+        StandIn.RegisterScene(-1, "BotTest", BotTestScene.Build);
     }
 }
