@@ -10,5 +10,6 @@ public static class Scenes
         StandIn.RegisterScene(3, "Web", Web.Build);
         StandIn.RegisterScene(2, "Benchmark", Bench.Build);
         StandIn.RegisterScene(-1, "BotTest", BotTestScene.Build);
+        StandIn.RegisterScene(4, "EShop", EShop.Build);
     }
 }
