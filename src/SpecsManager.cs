@@ -13,7 +13,8 @@ public class SpecsManager : MonoBehaviour
     /// <summary>
     /// slot is an inventory button (ItemFrame on child 1) when inInventory, else a PC slot
     /// (ItemFrame on child 0). An inventory part can be inserted when it is insertable into the
-    /// opened PC; a part in a slot can be sold, and a GPU, RAM or CPU overclocked.
+    /// opened PC; a part in a slot can be sold when no other part sits on it (its slot is
+    /// interactable), and a GPU, RAM or CPU overclocked.
     /// </summary>
     public void PartSpecs(GameObject slot, bool insertable, bool inInventory, bool pcOpened)
     {
@@ -24,7 +25,7 @@ public class SpecsManager : MonoBehaviour
         InsertButton.SetActive(inInventory && insertable && pcOpened);
         UnableToInsertInfo.SetActive(inInventory && !insertable && pcOpened);
         SellFromInventoryButton.SetActive(inInventory);
-        SellFromSlotButton.SetActive(!inInventory);
+        SellFromSlotButton.SetActive(!inInventory && slot.GetComponent<SlotInfo>().interactable);
         OverclockButton.SetActive(!inInventory && (type == 0 || type == 1 || type == 5));
     }
 }
