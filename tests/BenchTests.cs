@@ -59,6 +59,7 @@ public class BenchTests : GameTest
         Until(() => Rewarded(ui));
         int place = b.Opponents[0].place, cash = b.currentBench.cashRewards[place - 1];
         Assert.Equal(400 + cash, AllItems.instance.money);
+        Assert.Equal(1, PlayerPrefs.GetInt("PCS1_NextDay"));
         Assert.Equal(place, ((BenchmarkInfo)AllItems.instance.allEvents[dict]).placeHistory[0]);
         Assert.True(File.Exists(Path.Combine(SaveFolder, "PCS1_AE.dat")));
         ui.DoubleReward();
@@ -76,7 +77,6 @@ public class BenchTests : GameTest
         ui.GoHome();
         StandIn.Frame();
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
-        Assert.Equal(1, PlayerPrefs.GetInt("PCS1_NextDay"));
     }
 
     [Fact]
