@@ -24,7 +24,7 @@ public class ChooserTests : GameTest
             all.ItemsInSlots[0][parts[i]] = parts[i + 1] < 0 ? null : Object.Instantiate(all.allItems[parts[i + 1]][parts[i + 2]]);
         all.SaveAll();
         Restart(0);
-        Home.dropdown.Open();
+        Home.tutorial.dropdown.Open();
         StandIn.Frame();
         if (Benchmark.interactable) Click("Benchmark");
     }
