@@ -6,5 +6,6 @@ public static class Scenes
     public static void RegisterAll()
     {
         StandIn.RegisterScene(0, "Home", Home.Build);
+        StandIn.RegisterScene(5, "EMail", Mail.Build);
     }
 }
