@@ -134,12 +134,14 @@ public class SpawnLetters : MonoBehaviour
             PlayerPrefsX.SetBoolArray(save + pair.Key, pair.Value);
         }
         PlayerPrefs.SetInt(save + "laiskai", count);
+        // The home mail button shows while this is set.
+        PlayerPrefsX.SetBool(save + "unredEmail", Array.IndexOf(bools["unredMail"], true) >= 0);
     }
 
     public void ReadLetter(int letterIndex)
     {
         bools["unredMail"][letterIndex] = false;
-        PlayerPrefsX.SetBoolArray(save + "unredMail", bools["unredMail"]);
+        Save();
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ public class MailTests : GameTest
         Assert.Equal(2, List.childCount);
         Assert.Equal(0, PlayerPrefs.GetInt("PCS1_ungeneratedLetters"));
         Assert.Equal(new[] { 10, 10, 0 }, PlayerPrefsX.GetIntArray("PCS1_mailIDs").Take(3));
+        Assert.True(PlayerPrefsX.GetBool("PCS1_unredEmail"));
 
         letter first = List.GetChild(0).GetComponent<letter>();
         List.GetChild(0).GetComponent<Button>().onClick.Invoke();
@@ -29,6 +30,7 @@ public class MailTests : GameTest
         List.GetChild(1).Find("Delete").GetComponent<Button>().onClick.Invoke();
         StandIn.Frame();
         Assert.Equal(0, Panel.localScale.y);
+        Assert.False(PlayerPrefsX.GetBool("PCS1_unredEmail"));
         Restart(5);
         Assert.Equal(1, List.childCount);
         Assert.Equal(first.message, List.GetChild(0).GetComponent<letter>().message);
