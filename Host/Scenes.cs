@@ -6,6 +6,7 @@ public static class Scenes
     public static void RegisterAll()
     {
         StandIn.RegisterScene(0, "Home", Home.Build);
+        StandIn.RegisterScene(4, "EShop", EShop.Build);
         StandIn.RegisterScene(5, "EMail", Mail.Build);
     }
 }
