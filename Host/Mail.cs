@@ -1,35 +1,36 @@
 using UnityEngine;
 using UnityEngine.UI;
+using B = Build;
 
 /// <summary>Scene 5: the e-mail. The letter list, the letter panel and the phrases a customer's request is made of.</summary>
 public static class Mail
 {
     public static void Build()
     {
-        global::Build.AllItems();
-        Transform canvas = global::Build.Obj("Canvas").transform;
-        global::Build.Button("Home", canvas, global::Build.Add<UIManager_WebBar>("WebBar", canvas), "LoadScene", 0);
-        SpawnLetters s = global::Build.Add<SpawnLetters>("SpawnLetters", canvas);
-        s.LetterList = global::Build.Obj("Letters", canvas).transform;
+        B.AllItems();
+        Transform canvas = B.Obj("Canvas").transform;
+        B.Button("Home", canvas, B.Add<UIManager_WebBar>("WebBar", canvas), "LoadScene", 0);
+        SpawnLetters s = B.Add<SpawnLetters>("SpawnLetters", canvas);
+        s.LetterList = B.Obj("Letters", canvas).transform;
 
-        Transform panel = global::Build.Obj("LetterContent", canvas).transform;
+        Transform panel = B.Obj("LetterContent", canvas).transform;
         panel.localScale = new Vector3(1, 0, 1);
-        global::Build.Text("Body", global::Build.Obj("Message", panel).transform);
-        s.rewardtxt = global::Build.Text("Reward", panel);
-        s.minBenchtxt = global::Build.Text("MinBench", panel);
-        s.untiltxt = global::Build.Text("Until", panel);
-        Text Row(int n) => global::Build.Text("Text", global::Build.Obj("Request" + n, panel, false).transform);
+        B.Text("Body", B.Obj("Message", panel).transform);
+        s.rewardtxt = B.Text("Reward", panel);
+        s.minBenchtxt = B.Text("MinBench", panel);
+        s.untiltxt = B.Text("Until", panel);
+        Text Row(int n) => B.Text("Text", B.Obj("Request" + n, panel, false).transform);
         s.MoreRequests1txt = Row(1);
         s.MoreRequests2txt = Row(2);
         s.MoreRequests3txt = Row(3);
-        Button close = global::Build.Button("Close", panel);
+        Button close = B.Button("Close", panel);
         close.onClick.AddPersistentListener(close.gameObject.AddComponent<letter>(), "CloseLetter");
 
-        s.LetterPrefab = global::Build.Prefab("Letter");
+        s.LetterPrefab = B.Prefab("Letter");
         letter l = s.LetterPrefab.AddComponent<letter>();
-        s.LetterPrefab.AddComponent<Image>().sprite = global::Build.Blank;
+        s.LetterPrefab.AddComponent<Image>().sprite = B.Blank;
         s.LetterPrefab.AddComponent<Button>().onClick.AddPersistentListener(l, "Clicked");
-        global::Build.Button("Delete", s.LetterPrefab.transform, l, "DeleteLetter");
+        B.Button("Delete", s.LetterPrefab.transform, l, "DeleteLetter");
 
         s.Welcomes = new[] { "Hi!", "Hello,", "Good day," };
         s.Names = new[] { "I am Tom.", "My name is Ann.", "This is Raj." };
