@@ -11,5 +11,6 @@ public static class Scenes
         StandIn.RegisterScene(2, "Benchmark", Bench.Build);
         StandIn.RegisterScene(-1, "BotTest", BotTestScene.Build);
         StandIn.RegisterScene(4, "EShop", EShop.Build);
+        StandIn.RegisterScene(5, "EMail", Mail.Build);
     }
 }
