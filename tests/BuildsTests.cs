@@ -25,6 +25,7 @@ public class BuildsTests : GameTest
     {
         button.GetComponent<Button>().onClick.Invoke();
         StandIn.Frame();
+        Assert.Empty(StandIn.Errors);
     }
 
     static void Insert()
