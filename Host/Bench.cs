@@ -9,7 +9,7 @@ using B = Build;
 /// one PC template cloned per participant, backgrounds, boost window, mini-games, item info,
 /// check-PC, leaderboard, rewards, skip indicator, vote and guess controls.
 /// </summary>
-public static class Bench
+public static partial class Bench
 {
     /// <summary>Slot order of the build animation and of the check-PC list; slot 12 holds nothing, so it goes last (never animated).</summary>
     public static readonly int[] BuildSteps = { 6, 2, 5, 19, 24, 1, 7, 8, 9, 10, 11, 0, 25, 26, 27, 18, 20, 4, 3, 13, 14, 15, 16, 17, 21, 22, 23, 12 };
@@ -139,7 +139,10 @@ public static class Bench
         ui.Guess_AnswerText = B.Text("Text", ui.Guess_AnswerWindow.transform);
         ui.Guess_ChoiceWindow = B.Obj("Choice", u, false);
         ui.Guess_ChoiceText = B.Text("Text", ui.Guess_ChoiceWindow.transform);
+        Tutorial(canvas);
     }
+
+    static partial void Tutorial(Transform canvas);
 
     /// <summary>The reward window: its AsignArray lists the bars (3 and 6 unused); [9] is the difficulty panel.</summary>
     static void Reward(BenchmarkUI ui)

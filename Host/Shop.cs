@@ -55,6 +55,8 @@ public static class Shop
 
         tutorial = buying.tutorial = Tutorial(canvas);
         tutorial.dropdown = menu;
+        // A purchase redraws the tutorial's checklist (stage 19).
+        buy.GetChild(0).GetComponent<Button>().onClick.AddPersistentListener(tutorial, "RefreshStage");
     }
 
     /// <summary>A part picture: an Image with the case front and panel on children 0 and 1.</summary>
@@ -75,13 +77,7 @@ public static class Shop
         return column;
     }
 
-    /// <summary>The tutorial panel as far as the scene runs with the tutorial off.</summary>
-    public static TutorialManager Tutorial(Transform canvas)
-    {
-        TutorialManager tutorial = B.Add<TutorialManager>("TutorialManager", canvas);
-        tutorial.Anim = B.Add<MoveScaleAnchored>("TutorialPanel", canvas);
-        tutorial.Anim.container = tutorial.Anim.GetComponent<RectTransform>();
-        tutorial.animButtonTxt = B.Text("Minimise", tutorial.Anim.transform);
-        return tutorial;
-    }
+    /// <summary>The tutorial: window 0 is its panel here, a pointer (named what it points at) on the web page.</summary>
+    public static TutorialManager Tutorial(Transform canvas, string window = "Panel") =>
+        Home.TutorialPanel(B.Add<TutorialManager>("TutorialManager", canvas), window);
 }

@@ -13,6 +13,6 @@ public static class Web
         UIManager_WebBar bar = B.Add<UIManager_WebBar>("WebBar", canvas);
         foreach ((string link, int scene) in new[] { ("Home", 0), ("Eshop", 4), ("Email", 5) })
             B.Text("Label", B.Button(link, bar.transform, bar, "LoadScene", scene).transform, link);
-        tutorial = Shop.Tutorial(canvas);
+        tutorial = Shop.Tutorial(canvas, "Eshop");
     }
 }

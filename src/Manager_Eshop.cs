@@ -116,8 +116,8 @@ public class Manager_Eshop : MonoBehaviour
         {
             switch (item.type)
             {
-                case (int)ItemType.gpu:
-                    // Any stage from 6 to 9 is forced to 9 before NextStage, so adding a GPU early
+                case (int)ItemType.mobo:
+                    // Any stage from 6 to 9 is forced to 9 before NextStage, so adding a board early
                     // or late still ends the tutorial on the same next stage.
                     if(Manager_Tutorial.tutStage == 6 || Manager_Tutorial.tutStage == 7 || Manager_Tutorial.tutStage == 8 || Manager_Tutorial.tutStage == 9)
                     {
@@ -125,14 +125,14 @@ public class Manager_Eshop : MonoBehaviour
                         Manager_Tutorial.NextStage();
                     }
                     break;
-                case (int)ItemType.psu:
+                case (int)ItemType.cpu:
                     if(Manager_Tutorial.tutStage == 10 || Manager_Tutorial.tutStage == 11)
                     {
                         Manager_Tutorial.tutStage = 11;
                         Manager_Tutorial.NextStage();
                     }
                     break;
-                case (int)ItemType.pcCase:
+                case (int)ItemType.ram:
                     if(Manager_Tutorial.tutStage == 12 || Manager_Tutorial.tutStage == 13)
                     {
                         Manager_Tutorial.tutStage = 13;
