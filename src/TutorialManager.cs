@@ -668,6 +668,7 @@ public class TutorialManager : MonoBehaviour
         {
             windows.SetActive(false);
         }
+        tutStage = -1;
         PlayerPrefs.SetInt(AllItems.instance.currentSaveName + "tutStage", -1);
         blur.SetActive(false);
     }
