@@ -89,6 +89,8 @@ public class ShopTests : GameTest
         Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
         Type("click Home", "wait 0.1");
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Type("call Menu Dropdown1.Open", "wait 0.5", "click Email", "wait 0.1");
+        Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
     }
 
     [Theory]
