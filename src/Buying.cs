@@ -467,8 +467,10 @@ public class Buying : MonoBehaviour
             // The original is removed from stock before the copy is made. From this point, the
             // boxes list and PartBought both work with the copy.
             AllItems.instance.ItemsInStock[SelectedItem.type].Remove(SelectedItem);
-            // boughtPrice and buyDate are set on the original before this copy is made.
+            // boughtPrice is set on the original before this copy is made; buyDate is not
+            // serialized, so the copy gets it again.
             SelectedItem = Instantiate(SelectedItem);
+            SelectedItem.buyDate = year * 10000 + month * 100 + day;
             AllItems.instance.ItemsInBoxes.Add(SelectedItem);
             
             AllItems.instance.money -= (float)SelectedItem.currentPrice;

@@ -206,6 +206,35 @@ public class BuildsTests : GameTest
     }
 
     [Fact]
+    public void PartsBoughtInEitherShopSellBackAtThePricePaidWithinAWeek()
+    {
+        Load(0);
+        Shell shell = new Shell(new System.IO.StringWriter());
+        shell.Run("set Tutorial false");
+        shell.Run("click Continue");
+        All.money = 10000;
+        Load(1);
+        StandIn.Frame();
+        UnityEngine.Object.FindObjectsOfType<PartButton>()[0].PartSelected();
+        GameObject.Find("StoreBuyer").GetComponent<Buying>().Buy();
+        Load(4);
+        foreach (string line in new[] { "click CPU", "click Canvas/ShopInventory/Grid/Content/Card(Clone)[0]/Buy", "click CartButton", "click BuyAll" }) shell.Run(line);
+        Load(0);
+        Home.calendar.NextDay();
+        Home.unbox.UnboxAll();
+        StandIn.Frame();
+
+        Item[] bought = All.ItemsInInventory.SelectMany(row => row).ToArray();
+        Assert.Equal(2, bought.Length);
+        foreach (Item part in bought)
+        {
+            Tap(Box(part.type, i => i == part));
+            UI.SellPartFromInv();
+            Assert.Equal("You will get: " + part.boughtPrice + " $", Home.sell.moneyYouGetForSelling.text);
+        }
+    }
+
+    [Fact]
     public void OverclockAWorkingBuildsGpuAndWarnOnABrokenOne()
     {
         Load(0);
