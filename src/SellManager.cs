@@ -92,7 +92,7 @@ public class SellManager : MonoBehaviour {
                         income = Mathf.Round((float)income * 100) / 100;
                     }
                 }
-                else if (month == 1)
+                else if (month == 1 && lMonth == 12 && year == lYear + 1)
                 {
                     if ((day + (DateScript.monthDayTemplate[lMonth] - lday)) <= 7)
                     {

@@ -191,6 +191,7 @@ public class BuildsTests : GameTest
     [InlineData(20090105, 2009, 3, 1, false)]
     [InlineData(20091228, 2010, 1, 2, true)]
     [InlineData(20091220, 2010, 1, 2, false)]
+    [InlineData(20090628, 2010, 1, 2, false)]
     public void FullRefundWithinSevenDaysOfTheBuyAcrossAMonthEnd(int bought, int year, int month, int day, bool full)
     {
         Load(0);
