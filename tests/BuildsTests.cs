@@ -241,16 +241,21 @@ public class BuildsTests : GameTest
         Load(0);
         UI.HACK_GENERATEPC();
         All.ItemsInSlots[1][3] = null;
+        for (int i = 0; i < 28; i++) All.ItemsInSlots[2][i] = UnityEngine.Object.Instantiate(All.ItemsInSlots[0][i]);
+        All.ItemsInSlots[2][4] = New<PSU>(4, p => true);
         All.SaveAll();
         Restart(0);
 
-        Tap(Room(1));
-        Tap(Slot(1, 0));
-        UI.Overclock();
-        Assert.True(UI.WarningWindow.activeSelf);
-        Assert.Contains("doesn't have all necessary parts", UI.WarningText.text);
+        foreach ((int pc, string warning) in new[] { (1, "doesn't have all necessary parts"), (2, "PSU doesn't supply enough power") })
+        {
+            Tap(Room(pc));
+            Tap(Slot(pc, 0));
+            UI.Overclock();
+            Assert.True(UI.WarningWindow.activeSelf);
+            Assert.Contains(warning, UI.WarningText.text);
+        }
 
-        UI.PreviousPC();
+        UI.NextPC();
         Tap(Slot(0, 0));
         UI.Overclock();
         StandIn.Frame();
