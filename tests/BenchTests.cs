@@ -75,8 +75,9 @@ public class BenchTests : GameTest
         Assert.Equal(b.Opponents[1].PC.Count(p => p != null), ui.CheckPCContent.transform.childCount);
 
         ui.GoHome();
-        StandIn.Frame();
+        StandIn.Wait(3);
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(2, AllItems.instance.otherData.day);
     }
 
     [Fact]
