@@ -191,6 +191,7 @@ public class BuildsTests : GameTest
     [InlineData(20090105, 2009, 3, 1, false)]
     [InlineData(20091228, 2010, 1, 2, true)]
     [InlineData(20091220, 2010, 1, 2, false)]
+    [InlineData(20090628, 2010, 1, 2, false)]
     public void FullRefundWithinSevenDaysOfTheBuyAcrossAMonthEnd(int bought, int year, int month, int day, bool full)
     {
         Load(0);
@@ -206,21 +207,55 @@ public class BuildsTests : GameTest
     }
 
     [Fact]
+    public void PartsBoughtInEitherShopSellBackAtThePricePaidWithinAWeek()
+    {
+        Load(0);
+        Shell shell = new Shell(new System.IO.StringWriter());
+        shell.Run("set Tutorial false");
+        shell.Run("click Continue");
+        All.money = 10000;
+        Load(1);
+        StandIn.Frame();
+        UnityEngine.Object.FindObjectsOfType<PartButton>()[0].PartSelected();
+        GameObject.Find("StoreBuyer").GetComponent<Buying>().Buy();
+        Load(4);
+        foreach (string line in new[] { "click CPU", "click Canvas/ShopInventory/Grid/Content/Card(Clone)[0]/Buy", "click CartButton", "click BuyAll" }) shell.Run(line);
+        Load(0);
+        Home.calendar.NextDay();
+        Home.unbox.UnboxAll();
+        StandIn.Frame();
+
+        Item[] bought = All.ItemsInInventory.SelectMany(row => row).ToArray();
+        Assert.Equal(2, bought.Length);
+        foreach (Item part in bought)
+        {
+            Tap(Box(part.type, i => i == part));
+            UI.SellPartFromInv();
+            Assert.Equal("You will get: " + part.boughtPrice + " $", Home.sell.moneyYouGetForSelling.text);
+        }
+    }
+
+    [Fact]
     public void OverclockAWorkingBuildsGpuAndWarnOnABrokenOne()
     {
         Load(0);
         UI.HACK_GENERATEPC();
         All.ItemsInSlots[1][3] = null;
+        for (int i = 0; i < 28; i++) All.ItemsInSlots[2][i] = UnityEngine.Object.Instantiate(All.ItemsInSlots[0][i]);
+        All.ItemsInSlots[2][4] = New<PSU>(4, p => true);
         All.SaveAll();
         Restart(0);
 
-        Tap(Room(1));
-        Tap(Slot(1, 0));
-        UI.Overclock();
-        Assert.True(UI.WarningWindow.activeSelf);
-        Assert.Contains("doesn't have all necessary parts", UI.WarningText.text);
+        foreach ((int pc, string warning) in new[] { (1, "doesn't have all necessary parts"), (2, "PSU doesn't supply enough power") })
+        {
+            Tap(Room(pc));
+            Tap(Slot(pc, 0));
+            UI.Overclock();
+            Assert.True(UI.WarningWindow.activeSelf);
+            Assert.Contains(warning, UI.WarningText.text);
+        }
 
-        UI.PreviousPC();
+        UI.NextPC();
         Tap(Slot(0, 0));
         UI.Overclock();
         StandIn.Frame();
