@@ -8,6 +8,7 @@ public static partial class Home
     {
         tutorial.dropdown = Dropdown(canvas);
         tutorial.dropdown.BenchmarkChooseScript = chooser;
+        calendar.Mail_Button.GetComponent<UnityEngine.UI.Button>().onClick.AddPersistentListener(tutorial.dropdown, "Email");
     }
 
     /// <summary>The menu button; its child 0 holds the place buttons (child 1: Benchmark); the two doors.</summary>
