@@ -19,11 +19,6 @@ public class SlotInfo : MonoBehaviour
 
     public Color NormalColor, AvailableColor, LockedColor, SelectedColor;
 
-    /// <summary>
-    /// Shown on a part that other parts keep in place.
-    /// </summary>
-    public GameObject LockIcon;
-
     public void RefreshColor()
     {
         Color[] colors = { NormalColor, AvailableColor, LockedColor, SelectedColor };
@@ -41,10 +36,6 @@ public class SlotInfo : MonoBehaviour
         else if (state == 2)
         {
             state = 0;
-        }
-        if (LockIcon != null)
-        {
-            LockIcon.SetActive(!interactable && item != null);
         }
         RefreshColor();
     }
