@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class BotOC : MonoBehaviour
 {
-	private int OCSliderValue;
+	protected int OCSliderValue;
 
 	protected int infoBeforeOC;
 

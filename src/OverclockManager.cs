@@ -25,8 +25,8 @@ public class OverclockManager : BotOC
         Current_buildPower = AllItems.instance.otherData.buildPower[pc];
         Overclock(part, AllItems.instance.ItemsInSlots[pc].ToArray());
         // A CPU without a ceiling has no headroom, so the slider stays at stock.
-        OCSlider.maxValue = Mathf.Max(Clock(true) - infoBeforeOC, 0);
-        OCSlider.value = Clock(false) - infoBeforeOC;
+        OCSlider.maxValue = Mathf.Max(MaxClock() - infoBeforeOC, 0);
+        OCSlider.value = OCSliderValue - infoBeforeOC;
         SliderChanged(OCSlider.value);
         UIScript.OpenWindowWithScaleAnim(OCWindow);
     }
@@ -58,18 +58,18 @@ public class OverclockManager : BotOC
     }
 
     /// <summary>
-    /// The part's clock (max: its ceiling) in MHz; CPU clocks are held in GHz.
+    /// The part's clock ceiling in MHz; CPU clocks are held in GHz.
     /// </summary>
-    int Clock(bool max)
+    int MaxClock()
     {
         switch (part.type)
         {
             case 0:
-                return max ? ((GPU)part).MaxClockSpeed : ((GPU)part).ClockSpeed;
+                return ((GPU)part).MaxClockSpeed;
             case 1:
-                return max ? ((RAM)part).MaxFrequency : ((RAM)part).Frequency;
+                return ((RAM)part).MaxFrequency;
             default:
-                return (int)((max ? ((CPU)part).MaxClockSpeed : ((CPU)part).ClockSpeed) * 1000);
+                return (int)(((CPU)part).MaxClockSpeed * 1000);
         }
     }
 }
