@@ -170,7 +170,7 @@ public class Manager_Eshop : MonoBehaviour
                 // The price is refreshed again at purchase, while the amount charged below is the
                 // cart total, so the two can differ.
                 item.boughtPrice = item.currentPrice;
-                item.buyDate = AllItems.instance.otherData.year * 10000 + AllItems.instance.otherData.month * 100 + AllItems.instance.otherData.day;
+                item.buyDate = AllItems.instance.FormatDate(AllItems.instance.otherData.year, AllItems.instance.otherData.month, AllItems.instance.otherData.day);
                 AllItems.instance.ItemsInShippment.Add(item);
             }
             //pay for the items

@@ -1383,7 +1383,7 @@ public class UIManager: MonoBehaviour
         start_month = string.IsNullOrEmpty(inp.text) ? 1 : int.Parse(inp.text);
 
 
-        // The month is clamped to 1 to 12 before it is used to index monthExample.
+        // The month is clamped to 1 to 12 before it is used to index monthDayTemplate.
         if (start_month > 12)
             start_month = 12;
 
