@@ -18,8 +18,7 @@ public static partial class Bench
 
     public static void Build()
     {
-        B.AllItems();
-        Transform canvas = B.Obj("Canvas").transform;
+        Transform canvas = B.Scene();
         Benchmark2 engine = B.Add<Benchmark2>("Benchmark", canvas);
         engine.Steps = BotSteps;
         engine.bestTempMOBO = BestBoard();
@@ -45,9 +44,9 @@ public static partial class Bench
             }
             pivots.Board = B.Obj("Board", pivots.transform).GetComponent<RectTransform>();
         }
-        ui.SponsorBoards = Sprites(4);
-        ui.TrophySprites = Sprites(4);
-        ui.LeaderboardBarSprites = Sprites(3);
+        ui.SponsorBoards = B.Sprites(4);
+        ui.TrophySprites = B.Sprites(4);
+        ui.LeaderboardBarSprites = B.Sprites(3);
         ui.colors = new[] { new Color(1, 0.84f, 0), new Color(0.75f, 0.75f, 0.75f), new Color(0.8f, 0.5f, 0.2f), Color.white };
 
         RepresentOnePC pc = PC("PC", B.Obj("PCs", u).transform, ui);
@@ -62,16 +61,13 @@ public static partial class Bench
 
         ui.BoostChooseWindow = B.Obj("BoostWindow", u, false);
         Transform w = ui.BoostChooseWindow.transform;
-        ScrollViewGrid scroll = ui.BoostWindowScroll = B.Add<ScrollViewGrid>("Scroll", w);
-        scroll.scrollIdentificationID = 2;
+        ScrollViewGrid scroll = ui.BoostWindowScroll = B.Carousel("Scroll", w, 2);
         scroll.BenchmarkUI = ui;
-        scroll.scrollObject = scroll.gameObject.AddComponent<ScrollRect>();
-        scroll.content = ui.BoostWindowContent = B.Add<HorizontalLayoutGroup>("Content", scroll.transform).gameObject;
-        scroll.center = B.Obj("Center", w);
+        ui.BoostWindowContent = scroll.content;
         B.Button("Skip", w, ui, "SkipPartBoost");
         B.Button("Play", w, ui, "PlayMiniGame");
         ui.BoostWindowSlotPref = B.Prefab("BoostSlot");
-        ui.BoostWindowSlotPref.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 130);
+        ui.BoostWindowSlotPref.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 130);
         ui.BoostWindowSlotPref.AddComponent<Image>();
         ui.BoostWindowSlotPref.AddComponent<AssignItem>();
 
@@ -86,7 +82,7 @@ public static partial class Bench
         paddleGame.Paddle.gameObject.AddComponent<Rigidbody2D>();
         B.Button("Stop", paddleGame.transform, paddleGame.Paddle, "StopNow");
 
-        ItemInfoSlot info = InfoSlot(B.Add<ItemInfoSlot>("ItemInfo", u, false));
+        ItemInfoSlot info = B.InfoSlot(B.Add<ItemInfoSlot>("ItemInfo", u, false));
         ui.ItemInfoWindow = info.gameObject;
         Flip(ui.ItemInfoWindow);
         B.Button("Close", info.transform, ui, "CloseItemInfo");
@@ -99,8 +95,7 @@ public static partial class Bench
         ui.CheckPC_Price = B.Text("Price", c);
         ui.CheckPCContent = B.Obj("Content", B.Obj("Viewport", B.Add<ScrollRect>("ScrollView", c).transform).transform);
         B.Button("Back", c, ui, "Back_CheckPC");
-        GameObject slotPref = B.Prefab("CheckPCSlot");
-        ui.CheckPC_ItemSlotPref = InfoSlot(slotPref.AddComponent<ItemInfoSlot>()).gameObject;
+        ui.CheckPC_ItemSlotPref = B.InfoSlot(B.Prefab("CheckPCSlot").AddComponent<ItemInfoSlot>()).gameObject;
 
         ui.LeaderboardAnim = B.Add<InfoTextAnim>("Leaderboard", u, false);
         ui.LeaderboardContent = B.Obj("Content", ui.LeaderboardAnim.transform);
@@ -196,10 +191,7 @@ public static partial class Bench
     static GameObject Pulse(string name, Transform parent, string text)
     {
         Text t = B.Text(name, parent, text);
-        TextSizeAnim anim = t.gameObject.AddComponent<TextSizeAnim>();
-        anim.text = t;
-        anim.startSize = 30;
-        anim.targetSize = 40;
+        B.Pulse(t, 30, 40);
         t.gameObject.SetActive(false);
         return t.gameObject;
     }
@@ -213,61 +205,19 @@ public static partial class Bench
         return r;
     }
 
-    static Sprite[] Sprites(int n) => Enumerable.Repeat(B.Blank, n).ToArray();
-
     /// <summary>The board used to score the player's drives: a SATA 3 board from the catalogue.</summary>
     public static Item BestBoard() => Resources.LoadAll("Items/MOBOs", typeof(Item)).Cast<MOBO>().FirstOrDefault(m => m.SATA == "SATA 3");
 
-    /// <summary>Fills an ItemInfoSlot: name, image with two case overlays, nine spec bars (label, value), more/less info.</summary>
-    public static ItemInfoSlot InfoSlot(ItemInfoSlot slot)
-    {
-        Transform t = slot.transform;
-        slot.NameTxt = B.Text("Name", t);
-        slot.ItemImage = B.Image("Image", t);
-        foreach (string n in new[] { "Front", "Panel" }) B.Image(n, slot.ItemImage.transform).gameObject.AddComponent<DeactivateSelf>();
-        slot.overclockedIcon = B.Image("Overclocked", t, false).gameObject;
-        slot.lessInfoWindow = B.Obj("LessInfo", t);
-        slot.MoreInfoAnim = B.Add<xyScaleAnim>("MoreInfo", t);
-        slot.SpecsContentBars = new GameObject[9];
-        for (int i = 0; i < 9; i++)
-        {
-            slot.SpecsContentBars[i] = B.Obj("Bar" + i, slot.MoreInfoAnim.transform);
-            B.Text("Label", slot.SpecsContentBars[i].transform, i == 0 ? "Score" : i == 1 ? "Price" : i == 8 ? "Power" : "");
-            B.Text("Value", slot.SpecsContentBars[i].transform);
-        }
-        slot.MoreInfoButton = B.Button("MoreInfoButton", t, slot, "MoreInfo");
-        return slot;
-    }
-
     /// <summary>
-    /// The PC view template: 28 part slots (the case with its front and panel, the cooler with air
-    /// and water views), CPU variants, board slot groups, one drive bay per case; the check and
-    /// vote buttons; the build callback; then the name plate and the score slider, last.
+    /// The PC view template: the PC drawing; the case panel again for the vote; the check and vote
+    /// buttons; the build callback; then the name plate and the score slider, last.
     /// </summary>
     static RepresentOnePC PC(string name, Transform parent, BenchmarkUI ui)
     {
-        RepresentOnePC pc = B.Add<RepresentOnePC>(name, parent);
+        RepresentOnePC pc = B.PCView(name, parent);
         Transform t = pc.transform;
-        pc.EmptyCase = pc.Sprites_EkBlock = B.Blank;
         pc.PCBuildSteps = BuildSteps;
-        pc.PCParts = Enumerable.Range(0, 28).Select(i => B.Image("Slot" + i, t, i == 6).gameObject).ToArray();
-        AsignGameObjects sides = pc.PCParts[6].AddComponent<AsignGameObjects>();
-        sides.Obj_1 = B.Image("Front", pc.PCParts[6].transform).gameObject;
-        sides.Obj_2 = B.Image("Panel", pc.PCParts[6].transform).gameObject;
-        sides.Obj_1.AddComponent<DeactivateSelf>();
-        sides.Obj_2.AddComponent<DeactivateSelf>();
-        pc.gameObject.AddComponent<AsignGameObjects>().Obj_2 = sides.Obj_2;
-        B.Image("Air", pc.PCParts[19].transform, false);
-        B.Image("Water", pc.PCParts[19].transform, false);
-        pc.InsertedSocket = B.Image("Socket", t, false).gameObject;
-        pc.InsertedCPUs1 = new[] { B.Image("CPU0", t, false).gameObject, B.Image("CPU1", t, false).gameObject };
-        pc.DIMMSlotGroup = Group("DIMMs", t, 2);
-        pc.PCIESlotGroup = Group("PCIEs", t, 3);
-        pc.CPUSlotGroup = Group("Sockets", t, 2);
-        pc.GPUCoolerExtGroup = Group("GPUCoolerExt", t, 3);
-        int cases = Mathf.Max(1, Resources.LoadAll("Items/Cases", typeof(Item)).Length);
-        pc.CaseDataSlots1 = Enumerable.Range(1, cases).Select(i => Group("Bay" + i, t, 6)).ToArray();
-        foreach (GameObject bay in pc.CaseDataSlots1) bay.SetActive(false);
+        pc.gameObject.AddComponent<AsignGameObjects>().Obj_2 = pc.PCParts[6].GetComponent<AsignGameObjects>().Obj_2;
 
         Assign_Int id = pc.gameObject.AddComponent<Assign_Int>();
         AsignArray buttons = pc.gameObject.AddComponent<AsignArray>();
@@ -279,18 +229,7 @@ public static partial class Bench
         B.Text("Text", B.Obj("Name", t, false).transform);
         Slider score = B.Add<Slider>("Score", t, false);
         Flip(score.gameObject);
-        TextSizeAnim label = B.Text("Text", score.transform).gameObject.AddComponent<TextSizeAnim>();
-        label.text = label.GetComponent<Text>();
-        label.startSize = 20;
-        label.targetSize = 26;
+        B.Pulse(B.Text("Text", score.transform), 20, 26);
         return pc;
-    }
-
-    /// <summary>An object with n inactive Image children.</summary>
-    static GameObject Group(string name, Transform parent, int n)
-    {
-        GameObject group = B.Obj(name, parent);
-        for (int i = 0; i < n; i++) B.Image(name + i, group.transform, false);
-        return group;
     }
 }

@@ -12,16 +12,10 @@ public static class BotTestScene
 {
     public static void Build()
     {
-        B.AllItems();
-        Transform canvas = B.Obj("Canvas").transform;
+        Transform canvas = B.Scene();
         BotTest bt = B.Add<BotTest>("BotTest", canvas);
         Transform t = bt.transform;
-        InputField[] fields = new[] { "BenchDifficulty", "OppDifficulty", "OCDifficulty", "Day", "Month", "Year" }.Select(n =>
-        {
-            InputField f = B.Add<InputField>(n, t);
-            f.textComponent = B.Text("Text", f.transform);
-            return f;
-        }).ToArray();
+        InputField[] fields = new[] { "BenchDifficulty", "OppDifficulty", "OCDifficulty", "Day", "Month", "Year" }.Select(n => B.Input(n, t)).ToArray();
         bt.I_benchDifficulty = fields[0];
         bt.I_oppDifficulty = fields[1];
         bt.I_OCDifficulty = fields[2];
@@ -38,6 +32,6 @@ public static class BotTestScene
         bt.botPowerTxt = B.Text("Power", t);
         bt.botScoreTxt = B.Text("Score", t);
         bt.botContent = B.Obj("Content", B.Obj("Viewport", B.Add<ScrollRect>("ScrollView", t).transform).transform).transform;
-        bt.ItemInfoWindow = Bench.InfoSlot(B.Prefab("ItemSlot").AddComponent<ItemInfoSlot>()).gameObject;
+        bt.ItemInfoWindow = B.InfoSlot(B.Prefab("ItemSlot").AddComponent<ItemInfoSlot>()).gameObject;
     }
 }

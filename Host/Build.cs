@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -45,42 +46,124 @@ public static class Build
         return b;
     }
 
-    /// <summary>
-    /// A RepresentOnePC view: an Image per drawn slot (case with front and panel, cooler with air and
-    /// water), two CPU pictures, a drive bay per case, the socket, PCIe, DIMM, CPU socket and GPU-cooler groups.
-    /// </summary>
+    /// <summary>A text the player types into: an InputField showing its text on a child Text.</summary>
+    public static InputField Input(string name, Transform parent)
+    {
+        InputField f = Add<InputField>(name, parent);
+        f.textComponent = Text("Text", f.transform);
+        return f;
+    }
+
+    /// <summary>A money display: a Text that its Cash writes the balance into.</summary>
+    public static Cash Cash(string name, Transform parent)
+    {
+        Text t = Text(name, parent);
+        Cash cash = t.gameObject.AddComponent<Cash>();
+        cash.cashText = t;
+        return cash;
+    }
+
+    /// <summary>A TextSizeAnim pulsing a text's font size between two sizes.</summary>
+    public static TextSizeAnim Pulse(Text text, int startSize, int targetSize)
+    {
+        TextSizeAnim anim = text.gameObject.AddComponent<TextSizeAnim>();
+        anim.text = text;
+        anim.startSize = startSize;
+        anim.targetSize = targetSize;
+        return anim;
+    }
+
+    public static Sprite[] Sprites(int n) => Enumerable.Repeat(Blank, n).ToArray();
+
+    /// <summary>A part picture: an Image whose children 0 and 1 are the case front and panel, each hiding itself when empty.</summary>
+    public static Image Frame(string name, Transform parent)
+    {
+        Image frame = Image(name, parent);
+        Image("Front", frame.transform).gameObject.AddComponent<DeactivateSelf>();
+        Image("Panel", frame.transform).gameObject.AddComponent<DeactivateSelf>();
+        return frame;
+    }
+
+    /// <summary>A ScrollViewGrid carousel: its ScrollRect, a Content row and the Center mark.</summary>
+    public static ScrollViewGrid Carousel(string name, Transform parent, int id, float spacing = 0)
+    {
+        ScrollViewGrid g = Add<ScrollViewGrid>(name, parent);
+        g.scrollIdentificationID = id;
+        g.scrollObject = g.gameObject.AddComponent<ScrollRect>();
+        g.content = Add<HorizontalLayoutGroup>("Content", g.transform).gameObject;
+        g.content.GetComponent<HorizontalLayoutGroup>().spacing = spacing;
+        g.center = Obj("Center", g.transform);
+        return g;
+    }
+
+    /// <summary>Fills an ItemInfoSlot: name, picture, overclocked icon, less-info window, the more-info window with nine spec bars (label, value), the more-info button.</summary>
+    public static ItemInfoSlot InfoSlot(ItemInfoSlot slot)
+    {
+        Transform t = slot.transform;
+        slot.NameTxt = Text("Name", t);
+        slot.ItemImage = Frame("Image", t);
+        slot.overclockedIcon = Image("Overclocked", t, false).gameObject;
+        slot.lessInfoWindow = Obj("LessInfo", t);
+        slot.MoreInfoAnim = Add<xyScaleAnim>("MoreInfo", t);
+        slot.SpecsContentBars = new GameObject[9];
+        for (int i = 0; i < 9; i++)
+        {
+            slot.SpecsContentBars[i] = Obj("Bar" + i, slot.MoreInfoAnim.transform);
+            Text("Label", slot.SpecsContentBars[i].transform, i == 0 ? "Score" : i == 1 ? "Price" : i == 8 ? "Power" : "");
+            Text("Value", slot.SpecsContentBars[i].transform);
+        }
+        slot.MoreInfoButton = Button("MoreInfoButton", t, slot, "MoreInfo");
+        return slot;
+    }
+
+    /// <summary>A RepresentOnePC view on a PC drawing.</summary>
     public static RepresentOnePC PCView(string name, Transform parent, bool active = true)
     {
         RepresentOnePC pc = Add<RepresentOnePC>(name, parent, active);
-        Transform t = pc.transform;
+        pc.EmptyCase = pc.Sprites_EkBlock = Blank;
+        (pc.PCParts, pc.InsertedCPUs1, pc.CaseDataSlots1, pc.InsertedSocket, pc.PCIESlotGroup, pc.DIMMSlotGroup, pc.CPUSlotGroup, pc.GPUCoolerExtGroup) = PCDrawing(pc.transform);
+        return pc;
+    }
+
+    /// <summary>
+    /// What RepresentOnePC and RepresentPC draw a PC on: an Image per drawn slot (the case with its
+    /// AsignGameObjects front and panel, the cooler with air and water), two CPU pictures, a drive bay
+    /// per case, the socket, PCIe, DIMM, CPU socket and GPU-cooler groups.
+    /// </summary>
+    public static (GameObject[] parts, GameObject[] cpus, GameObject[] bays, GameObject socket, GameObject pcie, GameObject dimms, GameObject sockets, GameObject gpuCoolerExt) PCDrawing(Transform t)
+    {
         GameObject Group(string n, int count)
         {
             GameObject g = Obj(n, t);
             for (int i = 0; i < count; i++) Image(n + i, g.transform, false);
             return g;
         }
-        pc.EmptyCase = pc.Sprites_EkBlock = Blank;
-        pc.PCParts = new GameObject[28];
+        GameObject[] parts = new GameObject[28];
         for (int i = 0; i < 28; i++)
-            if (i != 3 && i != 5 && (i < 13 || i > 17) && i != 24) pc.PCParts[i] = i == 19 ? Group("Cooler", 2) : Image("Part" + i, t, i == 6).gameObject;
-        AsignGameObjects c = pc.PCParts[6].AddComponent<AsignGameObjects>();
-        c.Obj_1 = Image("Front", pc.PCParts[6].transform).gameObject;
-        c.Obj_2 = Image("Panel", pc.PCParts[6].transform).gameObject;
-        c.Obj_1.AddComponent<DeactivateSelf>();
-        c.Obj_2.AddComponent<DeactivateSelf>();
-        pc.InsertedCPUs1 = new[] { Image("CPU0", t, false).gameObject, Image("CPU1", t, false).gameObject };
-        pc.CaseDataSlots1 = new GameObject[Resources.LoadAll("Items/Cases", typeof(Item)).Length];
-        for (int i = 0; i < pc.CaseDataSlots1.Length; i++) (pc.CaseDataSlots1[i] = Group("Bays" + (i + 1), 6)).SetActive(false);
-        pc.InsertedSocket = Image("Socket", t, false).gameObject;
-        pc.PCIESlotGroup = Group("PCIe", 3);
-        pc.DIMMSlotGroup = Group("DIMMs", 2);
-        pc.CPUSlotGroup = Group("CPUSockets", 2);
-        pc.GPUCoolerExtGroup = Group("GPUCoolerExt", 3);
-        return pc;
+            if (i != 3 && i != 5 && (i < 13 || i > 17) && i != 24) parts[i] = i == 19 ? Group("Cooler", 2) : i == 6 ? Frame("Part6", t).gameObject : Image("Part" + i, t, false).gameObject;
+        AsignGameObjects c = parts[6].AddComponent<AsignGameObjects>();
+        c.Obj_1 = parts[6].transform.GetChild(0).gameObject;
+        c.Obj_2 = parts[6].transform.GetChild(1).gameObject;
+        GameObject[] cpus = { Image("CPU0", t, false).gameObject, Image("CPU1", t, false).gameObject };
+        GameObject[] bays = new GameObject[Resources.LoadAll("Items/Cases", typeof(Item)).Length];
+        for (int i = 0; i < bays.Length; i++) (bays[i] = Group("Bays" + (i + 1), 6)).SetActive(false);
+        return (parts, cpus, bays, Image("Socket", t, false).gameObject, Group("PCIe", 3), Group("DIMMs", 2), Group("CPUSockets", 2), Group("GPUCoolerExt", 3));
     }
 
-    /// <summary>A prefab asset: a template outside the scene.</summary>
-    public static GameObject Prefab(string name) => StandIn.Prefab(name);
+    /// <summary>A UI prefab asset: a template outside the scene, with its RectTransform.</summary>
+    public static GameObject Prefab(string name)
+    {
+        GameObject prefab = StandIn.Prefab(name);
+        prefab.AddComponent<RectTransform>();
+        return prefab;
+    }
+
+    /// <summary>A scene's start: its AllItems object, then its Canvas.</summary>
+    public static Transform Scene()
+    {
+        AllItems();
+        return Obj("Canvas").transform;
+    }
 
     /// <summary>The AllItems object every scene holds; the first one kept stays across scenes.</summary>
     public static AllItems AllItems()

@@ -24,8 +24,7 @@ public static partial class EShop
 
     public static void Build()
     {
-        B.AllItems();
-        canvas = B.Obj("Canvas").transform;
+        canvas = B.Scene();
         Transform managers = B.Obj("Managers", canvas).transform;
         spawner = B.Add<Manager_PartSpawner>("PartSpawner", managers);
         shop = B.Add<Manager_Eshop>("Eshop", managers);
@@ -60,10 +59,7 @@ public static partial class EShop
             if (types[i] != null) Btn(types[i], select.transform, "ShopInventory", shop, "SelectItemType", i);
         shop.AdvertisementContent = B.Obj("NewItems", select.transform).GetComponent<RectTransform>();
         GameObject ad = shop.Prefab_AdSlot = B.Prefab("AdSlot");
-        ItemFrame frame = B.Image("ItemFrame", ad.transform).gameObject.AddComponent<ItemFrame>();
-        B.Image("Front", frame.transform);
-        B.Image("Panel", frame.transform);
-        frame.Text_name = Tmp("Name", ad.transform);
+        B.Frame("ItemFrame", ad.transform).gameObject.AddComponent<ItemFrame>().Text_name = Tmp("Name", ad.transform);
         shop.cashIcon1 = CashIcon(select.transform);
 
         // ShopInventory: the card grid, pages, items per page, filters button, cash, reminder bar.
@@ -139,7 +135,7 @@ public static partial class EShop
 
         // The tutorial starts after the shop: its canvas is shown by Manager_Eshop.Start.
         shop.Canvas_Tutorial = B.Obj("Canvas_Tutorial", null, false);
-        tutorial = shop.Manager_Tutorial = B.Add<TutorialManager>("TutorialManager", shop.Canvas_Tutorial.transform);
+        tutorial = shop.Manager_Tutorial = Home.TutorialPanel(shop.Canvas_Tutorial.transform, "Panel", "Socket and DIMM type");
         tutorial.manager_eshop = shop;
         tutorial.partSpawner = spawner;
         tutorial.Manager_UI = screens;
@@ -184,8 +180,7 @@ public static partial class EShop
         c.Text_InputFieldName = Tmp("Label", c.transform, name);
         c.Text_InputFieldPlaceholder = Tmp("Placeholder", c.transform);
         c.InputField = B.Add<TMP_InputField>("Field", c.transform);
-        c.Button_ChangeComparisonType = B.Button("Compare", c.transform, c, "ChangeComparisonType");
-        c.Text_ComparisonButton = Tmp("Text", c.Button_ChangeComparisonType.transform, "<");
+        c.Text_ComparisonButton = Tmp("Text", B.Button("Compare", c.transform, c, "ChangeComparisonType").transform, "<");
         return c;
     }
 

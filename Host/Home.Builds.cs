@@ -58,7 +58,7 @@ public static partial class Home
             SlotInfo s = b.gameObject.AddComponent<SlotInfo>();
             s.Name = "Empty";
             s.NormalColor = Color.white;
-            Frame(b.transform);
+            PartFrame(b.transform, true);
             s.NameText = B.Text("Name", b.transform, s.Name);
             b.onClick.AddPersistentListener(u, "ConfirmSlot", s);
             b.onClick.AddPersistentListener(u, "CloseAdditionalSlots");
@@ -68,8 +68,7 @@ public static partial class Home
 
         u.PCSpecsWindow = B.Obj("PCSpecs", u.BuildInfo.transform, false);
         Transform pcs = u.PCSpecsWindow.transform;
-        u.PCName = B.Add<InputField>("PCName", pcs);
-        u.PCName.textComponent = B.Text("Text", u.PCName.transform);
+        u.PCName = B.Input("PCName", pcs);
         u.PCName.onEndEdit.AddPersistentListener(u, "ChangedPCName");
         u.BTCMinedSpec = B.Text("BTCMined", pcs);
         u.HighScoreSpec = B.Text("HighScore", pcs);
@@ -79,13 +78,12 @@ public static partial class Home
         bitcoin.StartMiningButton = B.Button("StartMining", pcs, bitcoin, "SetMining", true);
         bitcoin.StopMiningButton = B.Button("StopMining", pcs, bitcoin, "SetMining", false).gameObject;
 
-        // The inventory window with its type filter; item frames get the case overlays.
+        // The inventory window with its type filter.
         u.InventoryWindow = B.Add<xyScaleAnim>("InventoryWindow", canvas);
         u.InventoryWindow.transform.localScale = new Vector3(0, 0, 1);
         inventory.ItemButtonsContent.SetParent(u.InventoryWindow.transform, false);
         u.InvItemSelection = B.Add<Dropdown>("ItemType", u.InventoryWindow.transform);
         u.InvItemSelection.AddOptions(new System.Collections.Generic.List<string>(("All," + string.Join(",", TypeName)).Split(',')));
-        Frame(inventory.ItemButtonPrefab.transform.GetChild(1), false);
 
         u.WarningWindow = B.Obj("Warning", canvas, false);
         u.WarningText = B.Text("WarningText", u.WarningWindow.transform);
@@ -116,13 +114,12 @@ public static partial class Home
 
     /// <summary>
     /// The room: each PC's picture is a button that opens its build; its children are the part
-    /// pictures RepresentPC draws (storage, CPU and paste have none of their own).
+    /// pictures RepresentPC draws.
     /// </summary>
     static void Room()
     {
         RepresentPC r = represent;
         r.EmptyCase = r.Sprites_EkBlock = B.Blank;
-        int cases = Resources.LoadAll("Items/Cases", typeof(Item)).Length;
         GameObject[][] parts = new GameObject[3][], cpus = new GameObject[3][], bays = new GameObject[3][];
         r.InsertedSocket = new GameObject[3];
         r.PCIESlotGroup = new GameObject[3];
@@ -135,59 +132,11 @@ public static partial class Home
             Transform t = B.Button("PC" + (pc + 1), r.transform, ui, "PCSelected", pc).transform;
             ui.PCRMoveScale[pc] = t.gameObject.AddComponent<MoveScaleAnchored>();
             ui.PCRMoveScale[pc].container = (RectTransform)t;
-            parts[pc] = new GameObject[28];
-            for (int i = 0; i < 28; i++)
-            {
-                if (i == 3 || i == 5 || (i >= 13 && i <= 17) || i == 24) continue;
-                parts[pc][i] = i == 19 ? Group("Part19", t, 2) : B.Image("Part" + i, t, i == 6).gameObject;
-            }
-            AsignGameObjects c = parts[pc][6].AddComponent<AsignGameObjects>();
-            c.Obj_1 = Overlay("Front", parts[pc][6].transform);
-            c.Obj_2 = Overlay("Panel", parts[pc][6].transform);
-            cpus[pc] = new[] { B.Image("CPU0", t, false).gameObject, B.Image("CPU1", t, false).gameObject };
-            bays[pc] = new GameObject[cases];
-            for (int k = 0; k < cases; k++) bays[pc][k] = Group("Bays" + (k + 1), t, 6, false);
-            r.InsertedSocket[pc] = B.Image("Socket", t, false).gameObject;
-            r.PCIESlotGroup[pc] = Group("PCIe", t, 3);
-            r.DIMMSlotGroup[pc] = Group("DIMMs", t, 2);
-            r.CPUSlotGroup[pc] = Group("CPUSockets", t, 2);
-            r.GPUCoolerExtGroup[pc] = Group("GPUCoolerExt", t, 3);
+            (parts[pc], cpus[pc], bays[pc], r.InsertedSocket[pc], r.PCIESlotGroup[pc], r.DIMMSlotGroup[pc], r.CPUSlotGroup[pc], r.GPUCoolerExtGroup[pc]) = B.PCDrawing(t);
         }
         r.PCOneParts = parts[0]; r.PCTwoParts = parts[1]; r.PCThreeParts = parts[2];
         r.InsertedCPUs1 = cpus[0]; r.InsertedCPUs2 = cpus[1]; r.InsertedCPUs3 = cpus[2];
         r.CaseDataSlots1 = bays[0]; r.CaseDataSlots2 = bays[1]; r.CaseDataSlots3 = bays[2];
-    }
-
-    /// <summary>
-    /// A part frame (an ItemFrame on an Image that hides itself when empty), or the case overlays
-    /// an existing frame lacks.
-    /// </summary>
-    static void Frame(Transform parent, bool newFrame = true)
-    {
-        Transform f = parent;
-        if (newFrame)
-        {
-            f = B.Image("Part", parent).transform;
-            f.gameObject.AddComponent<ItemFrame>().emptySprite = B.Blank;
-            f.gameObject.AddComponent<DeactivateSelf>();
-        }
-        Overlay("Front", f);
-        Overlay("Panel", f);
-    }
-
-    static GameObject Overlay(string name, Transform parent)
-    {
-        Image i = B.Image(name, parent, false);
-        i.sprite = null;
-        i.gameObject.AddComponent<DeactivateSelf>();
-        return i.gameObject;
-    }
-
-    static GameObject Group(string name, Transform parent, int images, bool active = true)
-    {
-        GameObject g = B.Obj(name, parent, active);
-        for (int i = 0; i < images; i++) B.Image(name + i, g.transform, false);
-        return g;
     }
 
     static MoveTowards Mover(string name)
@@ -197,27 +146,12 @@ public static partial class Home
         return m;
     }
 
-    /// <summary>The part's card: name, picture with the case overlays, nine label/value bars, more info.</summary>
+    /// <summary>The part's card, its more-info window shut with a button back.</summary>
     static ItemInfoSlot Card(Transform parent)
     {
-        ItemInfoSlot card = B.Add<ItemInfoSlot>("PartInfo", parent);
-        Transform t = card.transform;
-        card.NameTxt = B.Text("Name", t);
-        card.ItemImage = B.Image("Picture", t);
-        Frame(card.ItemImage.transform, false);
-        card.SpecsContentBars = new GameObject[9];
-        for (int i = 0; i < 9; i++)
-        {
-            card.SpecsContentBars[i] = B.Obj("Bar" + i, t);
-            B.Text("Label", card.SpecsContentBars[i].transform, i == 0 ? "Score" : i == 1 ? "Price" : i == 8 ? "Power" : "");
-            B.Text("Value", card.SpecsContentBars[i].transform);
-        }
-        card.MoreInfoButton = B.Button("MoreInfo", t, card, "MoreInfo");
-        card.MoreInfoAnim = B.Add<xyScaleAnim>("MoreInfoWindow", t);
+        ItemInfoSlot card = B.InfoSlot(B.Add<ItemInfoSlot>("PartInfo", parent));
         card.MoreInfoAnim.transform.localScale = new Vector3(0, 0, 1);
-        B.Button("LessInfo", card.MoreInfoAnim.transform, card, "LessInfo");
-        card.lessInfoWindow = B.Obj("LessInfoWindow", t);
-        card.overclockedIcon = B.Image("Overclocked", t, false).gameObject;
+        B.Button("LessInfoButton", card.MoreInfoAnim.transform, card, "LessInfo");
         return card;
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using B = Build;
@@ -17,10 +16,7 @@ public static partial class Home
         c.Mini_EventsAnimator = c.gameObject.AddComponent<Animator>();
         c.Mini_EventsAnimator.AddEvent("GoBack", "EventBackroundRetracted", 0.25f);
         c.Mini_DayTxt = B.Text("Day", t);
-        TextSizeAnim pulse = c.Mini_DayTxt.gameObject.AddComponent<TextSizeAnim>();
-        pulse.text = c.Mini_DayTxt;
-        pulse.startSize = 10;
-        pulse.targetSize = c.Mini_DayTxt.fontSize = 40;
+        TextSizeAnim pulse = B.Pulse(c.Mini_DayTxt, 10, c.Mini_DayTxt.fontSize = 40);
         pulse.method.AddPersistentListener(c, "Mini_Refresh");
         pulse.method2.AddPersistentListener(c, "DayAnimCompleted");
         c.Mini_Day_TextAnim = pulse;
@@ -57,12 +53,6 @@ public static partial class Home
         for (int i = 0; i < 8; i++) c.Max_Info_General[i] = Group(general[i], info);
         c.Max_Info_Rewards = new GameObject[9];
         for (int i = 0; i < 9; i++) c.Max_Info_Rewards[i] = Group(new[] { "Cash", "BTC", "Item" }[i % 3] + (i / 3 + 1) + (i % 3 == 2 ? " I" : " T"), info);
-
-        // The chooser's place and program-type art and difficulty colours, shared by the event details.
-        chooser.Images_Score = Enumerable.Repeat(B.Blank, 4).ToArray();
-        chooser.Images_Type = Enumerable.Repeat(B.Blank, 12).ToArray();
-        chooser.Green = Color.green;
-        chooser.Red = Color.red;
 
         // Shipments and crates.
         Transform u = unbox.transform;
@@ -104,7 +94,6 @@ public static partial class Home
     /// <summary>A prefab's root: Button + Image, as a tappable cell.</summary>
     static GameObject Cell(GameObject prefab)
     {
-        prefab.AddComponent<RectTransform>();
         prefab.AddComponent<Image>().sprite = B.Blank;
         prefab.AddComponent<Button>().targetGraphic = prefab.GetComponent<Image>();
         return prefab;

@@ -14,11 +14,14 @@ public static partial class Home
     static partial void Tutorial()
     {
         TutorialManager t = tutorial;
+        t.TutWindows = new GameObject[21];
+        for (int i = 0; i < 21; i++) t.TutWindows[i] = B.Obj("TutWindow" + i, t.transform, false);
+        t.blur = B.Obj("Blur", t.transform, false);
         Transform intro = t.TutWindows[0].transform;
         B.Text("Text", intro, "Do you want to play the tutorial?");
         B.Button("StartTutorial", intro, t, "StartTutorial");
         B.Button("CloseTutorial", intro, t, "CloseTutorial");
-        Controls(t, t.TutWindows[1].transform);
+        Panel(t, t.TutWindows[1].transform);
         for (int i = 2; i < 21; i++) B.Text("Pointer", t.TutWindows[i].transform, "^ " + Pointers[i - 2]);
         t.backgroundButton = B.Button("Background", canvas, ui, "BackgroundPressed");
         t.backgroundButton.transform.SetSiblingIndex(0);
@@ -50,38 +53,38 @@ public static partial class Home
         foreach (GameObject r in c.Info_Benchmark_Rewards) r.transform.SetParent(rewards.transform, false);
         Done(B.Button("Rewards", c.BenchmarkChooseGOGroup.transform, rewards, "SetActive", true), 36);
         Done(B.Button("Back", rewards.transform, rewards, "SetActive", false), 37);
-        Done(c.ChoosePCButton.transform, 40);
+        Done(c.BenchmarkChooseGOGroup.transform.Find("ChoosePC"), 40);
         Done(c.PCChooseGOGroup.transform.Find("ConfirmPC"), 43);
         Done(c.Button_GoToBenchmark, 44);
     }
 
     /// <summary>
-    /// Another scene's tutorial: its windows ("Panel" gets title, text, Next, minimise and close;
-    /// the others point at what their name says) and the blur.
+    /// Another scene's tutorial: its manager, the blur and its windows ("Panel" is the panel; the
+    /// others point at what their name says).
     /// </summary>
-    public static TutorialManager TutorialPanel(TutorialManager t, params string[] windows)
+    public static TutorialManager TutorialPanel(Transform parent, params string[] windows)
     {
+        TutorialManager t = B.Add<TutorialManager>("TutorialManager", parent);
         t.blur = B.Obj("Blur", t.transform, false);
         t.TutWindows = new GameObject[windows.Length];
         for (int i = 0; i < windows.Length; i++)
         {
             Transform w = (t.TutWindows[i] = B.Obj(windows[i], t.transform, false)).transform;
-            if (windows[i] != "Panel")
-            {
-                B.Text("Pointer", w, "^ " + windows[i]);
-                continue;
-            }
-            t.txt_Title = B.Text("Title", w);
-            t.txt_Text = B.Text("Text", w);
-            t.ButtonNext = B.Button("Next", w, t, "NextStage").gameObject;
-            Controls(t, w);
+            if (windows[i] == "Panel") Panel(t, w);
+            else B.Text("Pointer", w, "^ " + windows[i]);
         }
         return t;
     }
 
-    /// <summary>The panel slides down when minimised; its minimise button shows "-" or "?"; close ends the tutorial.</summary>
-    static void Controls(TutorialManager t, Transform panel)
+    /// <summary>
+    /// The panel: title, text, Next; it slides down when minimised; its minimise button shows "-" or
+    /// "?"; close ends the tutorial.
+    /// </summary>
+    static void Panel(TutorialManager t, Transform panel)
     {
+        t.txt_Title = B.Text("Title", panel);
+        t.txt_Text = B.Text("Text", panel);
+        t.ButtonNext = B.Button("Next", panel, t, "NextStage").gameObject;
         t.Anim = panel.gameObject.AddComponent<MoveScaleAnchored>();
         t.Anim.container = (RectTransform)panel;
         t.Anim.moveScale = t.Anim.movePos = new Vector2(0, -400);

@@ -32,8 +32,7 @@ public static partial class Home
 
     public static void Build()
     {
-        B.AllItems();
-        canvas = B.Obj("Canvas").transform;
+        canvas = B.Scene();
         ui = B.Add<UIManager>("UIManager", canvas);
         inventory = B.Add<Inventory>("InventoryManager", canvas);
         calendar = B.Add<CalendarScript>("Calendar", canvas);
@@ -46,8 +45,7 @@ public static partial class Home
         bitcoin = B.Add<BitcoinManager>("BitcoinManager", canvas);
         tutorial = B.Add<TutorialManager>("TutorialManager", canvas);
         chooser = B.Add<BenchmarkChooseUI>("BenchmarkChooser", canvas);
-        cash = B.Text("Money", canvas).gameObject.AddComponent<Cash>();
-        cash.cashText = cash.GetComponent<Text>();
+        cash = B.Cash("Money", canvas);
         Joins();
         Rep();
         Slots();
@@ -86,13 +84,6 @@ public static partial class Home
         unbox.UnboxIcon = B.Button("UnboxIcon", unbox.transform, unbox, "PressedOnShippmentButton").gameObject;
         unbox.CrateCountTxt = B.Text("CrateCount", unbox.UnboxIcon.transform);
         unbox.ShipmentText = B.Text("Text", B.Obj("Shipment", unbox.transform).transform);
-        Transform tut = tutorial.transform;
-        tutorial.TutWindows = new GameObject[21];
-        for (int i = 0; i < 21; i++) tutorial.TutWindows[i] = B.Obj("TutWindow" + i, tut, false);
-        tutorial.blur = B.Obj("Blur", tut, false);
-        tutorial.txt_Title = B.Text("Title", tutorial.TutWindows[1].transform);
-        tutorial.txt_Text = B.Text("Text", tutorial.TutWindows[1].transform);
-        tutorial.ButtonNext = B.Button("Next", tutorial.TutWindows[1].transform, tutorial, "NextStage").gameObject;
     }
 
     /// <summary>The reputation bar on the home screen.</summary>
@@ -103,7 +94,6 @@ public static partial class Home
         rep.Rep_LevelTxt = B.Text("Level", rep.transform);
         rep.XPGainObj = B.Obj("XPGain", rep.transform, false);
         rep.XPGainTransform = rep.XPGainObj.GetComponent<RectTransform>();
-        rep.XPGainText = B.Text("Text", rep.XPGainObj.transform);
     }
 
     /// <summary>
@@ -132,16 +122,11 @@ public static partial class Home
                 s.AvailableColor = Color.green;
                 s.LockedColor = new Color(.5f, .5f, .5f);
                 s.SelectedColor = new Color(1, 1, 0);
-                ItemFrame f = B.Image("Part", b.transform).gameObject.AddComponent<ItemFrame>();
-                f.emptySprite = B.Blank;
-                f.gameObject.AddComponent<DeactivateSelf>();
-                if (i == 6)
-                    for (int c = 0; c < 2; c++) B.Image(c == 0 ? "Front" : "Panel", f.transform).gameObject.AddComponent<DeactivateSelf>();
+                PartFrame(b.transform, i == 6);
                 s.NameText = B.Text("Name", b.transform, s.Name);
             }
         }
         GameObject item = inventory.ItemButtonPrefab = B.Prefab("ItemButton");
-        item.AddComponent<RectTransform>();
         item.AddComponent<Image>().sprite = B.Blank;
         ItemBox box = item.AddComponent<ItemBox>();
         box.NormalColor = Color.white;
@@ -150,7 +135,7 @@ public static partial class Home
         box.OrangeColor = new Color(1, .5f, 0);
         item.AddComponent<Button>().onClick.AddPersistentListener(box, "ReplacePart", item);
         B.Image("Background", item.transform);
-        B.Image("Part", item.transform).gameObject.AddComponent<ItemFrame>();
+        B.Frame("Part", item.transform).gameObject.AddComponent<ItemFrame>();
         B.Text("Name", item.transform);
         B.Image("Enhanced", item.transform, false);
         inventory.ItemButtonsContent = B.Obj("Inventory", canvas).transform;
@@ -176,10 +161,17 @@ public static partial class Home
         B.Button("Continue", w, ui, "ContinueFromGameSetup");
     }
 
+    /// <summary>A slot's part: an ItemFrame on an Image that hides itself when empty; the case's has the overlays.</summary>
+    static void PartFrame(Transform slot, bool overlays)
+    {
+        GameObject f = (overlays ? B.Frame("Part", slot) : B.Image("Part", slot)).gameObject;
+        f.AddComponent<ItemFrame>().emptySprite = B.Blank;
+        f.AddComponent<DeactivateSelf>();
+    }
+
     static InputField Field(string name, Transform parent, string text, string method)
     {
-        InputField f = B.Add<InputField>(name, parent);
-        f.textComponent = B.Text("Text", f.transform);
+        InputField f = B.Input(name, parent);
         f.text = text;
         f.onEndEdit.AddPersistentListener(ui, method, f);
         return f;

@@ -7,8 +7,7 @@ public static class Mail
 {
     public static void Build()
     {
-        B.AllItems();
-        Transform canvas = B.Obj("Canvas").transform;
+        Transform canvas = B.Scene();
         B.Button("Home", canvas, B.Add<UIManager_WebBar>("WebBar", canvas), "LoadScene", 0);
         SpawnLetters s = B.Add<SpawnLetters>("SpawnLetters", canvas);
         s.LetterList = B.Obj("Letters", canvas).transform;

@@ -8,17 +8,13 @@ using B = Build;
 /// </summary>
 public static class Shop
 {
-    public static TutorialManager tutorial;
-
     public static void Build()
     {
-        B.AllItems();
-        Transform canvas = B.Obj("Canvas").transform;
+        Transform canvas = B.Scene();
         Dropdown1 menu = Home.Dropdown(canvas);
-        Text cashText = B.Text("Cash", canvas);
-        cashText.gameObject.AddComponent<Cash>().cashText = cashText;
+        Cash cash = B.Cash("Cash", canvas);
         Buying buying = B.Add<Buying>("StoreBuyer", canvas);
-        buying.cashScript = cashText.GetComponent<Cash>();
+        buying.cashScript = cash;
 
         // The spec window: child 5 holds the buy button and (child 1) the price.
         MoveTowards window = B.Add<MoveTowards>("BuyWindow", canvas, false);
@@ -26,7 +22,7 @@ public static class Shop
         window.speed = 4000;
         window.optimise = true;
         buying.windowAnim = window;
-        buying.ItemFrame = Frame("ItemFrame", window.transform).gameObject;
+        buying.ItemFrame = B.Frame("ItemFrame", window.transform).gameObject;
         buying.ItemFrame.AddComponent<InfoTextAnim>();
         buying.specsTextAnim = Column("Specs", window.transform, out buying.PartSpecstext);
         buying.specsTextAnim2 = Column("Values", window.transform, out buying.PartSpecstext2);
@@ -42,30 +38,21 @@ public static class Shop
 
         buying.adManager = B.Add<ShopAdManager>("AdManager", canvas);
         buying.adManager.AdWindow = B.Obj("AdWindow", canvas, false);
-        buying.adManager.AdItemFrame = Frame("ItemFrame", buying.adManager.AdWindow.transform).gameObject.AddComponent<ItemFrame>();
+        buying.adManager.AdItemFrame = B.Frame("ItemFrame", buying.adManager.AdWindow.transform).gameObject.AddComponent<ItemFrame>();
 
         GameObject prefab = B.Prefab("PartButton");
         PartButton part = prefab.AddComponent<PartButton>();
         part.SoundSource = prefab.AddComponent<AudioSource>();
         prefab.AddComponent<Button>().onClick.AddPersistentListener(part, "PartSelected");
-        Frame("ItemFrame", prefab.transform).gameObject.AddComponent<ItemFrame>().Text_name = B.Add<TMPro.TextMeshProUGUI>("Name", prefab.transform.GetChild(0));
+        B.Frame("ItemFrame", prefab.transform).gameObject.AddComponent<ItemFrame>().Text_name = B.Add<TMPro.TextMeshProUGUI>("Name", prefab.transform.GetChild(0));
         buying.ShopSpawnScript = B.Add<ShopScrollList>("Shop", canvas);
         buying.ShopSpawnScript.PartButtonPrefab = prefab;
         buying.ShopSpawnScript.Content = B.Obj("Content", buying.ShopSpawnScript.transform).transform;
 
-        tutorial = buying.tutorial = Tutorial(canvas);
+        TutorialManager tutorial = buying.tutorial = Home.TutorialPanel(canvas, "Panel");
         tutorial.dropdown = menu;
         // A purchase redraws the tutorial's checklist (stage 19).
         buy.GetChild(0).GetComponent<Button>().onClick.AddPersistentListener(tutorial, "RefreshStage");
-    }
-
-    /// <summary>A part picture: an Image with the case front and panel on children 0 and 1.</summary>
-    static Image Frame(string name, Transform parent)
-    {
-        Image frame = B.Image(name, parent);
-        B.Image("Front", frame.transform);
-        B.Image("Panel", frame.transform);
-        return frame;
     }
 
     /// <summary>Eight spec rows, each a row object holding one text.</summary>
@@ -76,8 +63,4 @@ public static class Shop
         for (int i = 0; i < 8; i++) texts[i] = B.Text("Text", B.Obj("Row" + i, column.transform).transform);
         return column;
     }
-
-    /// <summary>The tutorial: window 0 is its panel here, a pointer (named what it points at) on the web page.</summary>
-    public static TutorialManager Tutorial(Transform canvas, string window = "Panel") =>
-        Home.TutorialPanel(B.Add<TutorialManager>("TutorialManager", canvas), window);
 }

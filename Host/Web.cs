@@ -4,15 +4,12 @@ using B = Build;
 /// <summary>Scene 3: the web start page, a bar of links to the other places.</summary>
 public static class Web
 {
-    public static TutorialManager tutorial;
-
     public static void Build()
     {
-        B.AllItems();
-        Transform canvas = B.Obj("Canvas").transform;
+        Transform canvas = B.Scene();
         UIManager_WebBar bar = B.Add<UIManager_WebBar>("WebBar", canvas);
         foreach ((string link, int scene) in new[] { ("Home", 0), ("Eshop", 4), ("Email", 5) })
             B.Text("Label", B.Button(link, bar.transform, bar, "LoadScene", scene).transform, link);
-        tutorial = Shop.Tutorial(canvas, "Eshop");
+        Home.TutorialPanel(canvas, "Eshop");
     }
 }
