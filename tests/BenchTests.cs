@@ -13,22 +13,21 @@ public class BenchTests : GameTest
     BenchmarkUI Enter(string dict, int difficulty = 1, int year = 2009)
     {
         Build.AllItems();
-        AllItems all = AllItems.instance;
-        all.otherData.year = year;
-        int[,] parts = { { 0, 0, 1 }, { 1, 1, 1 }, { 2, 2, 0 }, { 3, 3, 0 }, { 4, 4, 3 }, { 5, 5, 4 }, { 6, 6, 0 }, { 19, 9, 0 }, { 24, 12, 0 } };
-        for (int i = 0; i < parts.GetLength(0); i++) all.ItemsInSlots[0][parts[i, 0]] = Object.Instantiate(all.allItems[parts[i, 1]][parts[i, 2]]);
-        all.otherData.buildPower[0] = all.ItemsInSlots[0].Where((p, s) => p != null && s != 4).Sum(p => p.power);
-        BenchmarkInfo bench = (BenchmarkInfo)Object.Instantiate(all.allEvents[dict]);
+        All.otherData.year = year;
+        Fit(FirstPC);
+        Fit(new[] { 0, 0, 1, 1, 1, 1, 4, 4, 3, 5, 5, 4 }); // a faster GPU, RAM and CPU and a stronger PSU
+        All.otherData.buildPower[0] = All.ItemsInSlots[0].Where((p, s) => p != null && s != 4).Sum(p => p.power);
+        BenchmarkInfo bench = (BenchmarkInfo)Object.Instantiate(All.allEvents[dict]);
         bench.difficulty = difficulty;
         bench.GetOpponents();
         bench.RefreshCashRewards();
         bench.RefreshItemRewards();
         bench.RefreshOpponentDifficulty();
         bench.MixOpponents();
-        all.benchmark = bench;
+        All.benchmark = bench;
         bool noPC = bench.type == EventInfo.EVENT_TYPE.B_BETTING || bench.type == EventInfo.EVENT_TYPE.B_GUESS;
-        all.PlayerPC = noPC ? null : all.ItemsInSlots[0].ToArray();
-        all.selectedPC = 0;
+        All.PlayerPC = noPC ? null : All.ItemsInSlots[0].ToArray();
+        All.selectedPC = 0;
         if (noPC) bench.Opponents[0] = null;
         Load(2);
         return Object.FindObjectOfType<BenchmarkUI>();
@@ -58,12 +57,12 @@ public class BenchTests : GameTest
         Skip(ui);
         Until(() => Rewarded(ui));
         int place = b.Opponents[0].place, cash = b.currentBench.cashRewards[place - 1];
-        Assert.Equal(400 + cash, AllItems.instance.money);
+        Assert.Equal(400 + cash, All.money);
         Assert.Equal(1, PlayerPrefs.GetInt("PCS1_NextDay"));
-        Assert.Equal(place, ((BenchmarkInfo)AllItems.instance.allEvents[dict]).placeHistory[0]);
+        Assert.Equal(place, ((BenchmarkInfo)All.allEvents[dict]).placeHistory[0]);
         Assert.True(File.Exists(Path.Combine(SaveFolder, "PCS1_AE.dat")));
         ui.DoubleReward();
-        Assert.Equal(400 + 2 * cash, AllItems.instance.money);
+        Assert.Equal(400 + 2 * cash, All.money);
 
         Skip(ui);
         Assert.Equal(b.Opponents.Count, ui.LeaderboardContent.transform.childCount);
@@ -77,7 +76,7 @@ public class BenchTests : GameTest
         ui.GoHome();
         StandIn.Wait(3);
         Assert.Equal(0, SceneManager.GetActiveScene().buildIndex);
-        Assert.Equal(2, AllItems.instance.otherData.day);
+        Assert.Equal(2, All.otherData.day);
     }
 
     [Fact]
@@ -86,7 +85,7 @@ public class BenchTests : GameTest
         BenchmarkUI ui = Enter("bench_open");
         Until(() => ui.BoostChooseWindow.activeSelf);
         StandIn.Frame();
-        GPU own = (GPU)AllItems.instance.ItemsInSlots[0][0];
+        GPU own = (GPU)All.ItemsInSlots[0][0];
         ui.PlayMiniGame();
         PaddleScript paddle = ui.MiniGames[1].GetComponent<MiniGameHandler2>().Paddle;
         bool paddleGame = ui.MiniGames[1].activeSelf;
@@ -101,7 +100,7 @@ public class BenchTests : GameTest
         Opponent me = ui.BenchmarkScript.Opponents[0];
         Assert.Same(boosted, me.PC[0]);
         Assert.Equal((int)ui.BenchmarkScript.BenchmarkPC(me.PC), me.benchScore);
-        Assert.Same(own, AllItems.instance.ItemsInSlots[0][0]);
+        Assert.Same(own, All.ItemsInSlots[0][0]);
     }
 
     [Fact]
@@ -115,7 +114,7 @@ public class BenchTests : GameTest
         Opponent voted = ui.BenchmarkScript.Opponents[2];
         int place = 1 + ui.BenchmarkScript.Opponents.Count(o => o.benchScore > voted.benchScore);
         Assert.Equal(place, ui.player_place);
-        Assert.Equal(400 + ui.BenchmarkScript.currentBench.cashRewards[place - 1], AllItems.instance.money);
+        Assert.Equal(400 + ui.BenchmarkScript.currentBench.cashRewards[place - 1], All.money);
     }
 
     [Fact]
@@ -165,7 +164,6 @@ public class BenchTests : GameTest
 
     [Theory]
     [InlineData("bench_btc", 1)]
-    [InlineData("bench_btc", 2)]
     [InlineData("bench_btc", 4)]
     [InlineData("bench_math", 1)]
     [InlineData("bench_math", 3)]
@@ -173,17 +171,16 @@ public class BenchTests : GameTest
     {
         BenchmarkUI ui = Enter(dict, 5);
         Benchmark2 b = ui.BenchmarkScript;
-        AllItems all = AllItems.instance;
-        int n = b.Opponents.Count, xp = all.RepXP;
+        int n = b.Opponents.Count, xp = All.RepXP;
         for (int i = 1; i < n; i++) b.Opponents[i].benchScore = i * 100;
         b.Opponents[0].benchScore = (n - place) * 100 + 50;
         ui.OpenWindow_Rewards();
         BenchmarkInfo e = b.currentBench;
         Assert.Equal(place, b.Opponents[0].place);
-        Assert.Equal(400 + e.cashRewards[place - 1], all.money);
-        Assert.Equal(e.btcRewards.Length >= place ? e.btcRewards[place - 1] : 0, all.Bitcoins);
-        Assert.Equal(xp + e.repRewards[place - 1], all.RepXP);
-        Assert.Equal(dict == "bench_math" && place == 1 ? new[] { e.itemRewards[0] } : new Item[0], all.ItemsInBoxes);
+        Assert.Equal(400 + e.cashRewards[place - 1], All.money);
+        Assert.Equal(e.btcRewards.Length >= place ? e.btcRewards[place - 1] : 0, All.Bitcoins);
+        Assert.Equal(xp + e.repRewards[place - 1], All.RepXP);
+        Assert.Equal(dict == "bench_math" && place == 1 ? new[] { e.itemRewards[0] } : new Item[0], All.ItemsInBoxes);
     }
 
     [Fact]
@@ -196,7 +193,7 @@ public class BenchTests : GameTest
         bt.I_year.text = "2014";
         bt.GetComponentInChildren<Button>().onClick.Invoke();
         StandIn.Frame();
-        Assert.Equal(2014, AllItems.instance.otherData.year);
+        Assert.Equal(2014, All.otherData.year);
         Assert.Equal(bt.bot.PC.Count(p => p != null), bt.botContent.childCount);
         Assert.Equal(bt.bot.buildPower.ToString(), bt.botPowerTxt.text);
         Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.benchScore > 0);

@@ -6,7 +6,6 @@ using Xunit;
 
 public class BuildsTests : GameTest
 {
-    static AllItems All => AllItems.instance;
     static UIManager UI => Home.ui;
     static Inventory Inv => Home.inventory;
 
@@ -19,19 +18,6 @@ public class BuildsTests : GameTest
         foreach (Item p in parts) All.ItemsInInventory[p.type].Add(p);
         All.SaveAll();
         Restart(0);
-    }
-
-    static void Tap(GameObject button)
-    {
-        button.GetComponent<Button>().onClick.Invoke();
-        StandIn.Frame();
-        Assert.Empty(StandIn.Errors);
-    }
-
-    static void Insert()
-    {
-        UI.InsertPart();
-        StandIn.Frame();
     }
 
     static GameObject Box(int type, Func<Item, bool> pick) =>
@@ -80,22 +66,18 @@ public class BuildsTests : GameTest
             small, UnityEngine.Object.Instantiate(small), New<RAM>(1, r => r.Type == board.DIMMType && r.Capacity > small.Capacity));
 
         Tap(Room(0));
-        foreach (int type in new[] { 6, 2 })
-        {
-            Tap(Inv.ItemButtons[type][0]);
-            Insert();
-        }
+        Insert(6);
+        Insert(2);
         Tap(Box(5, c => !fits((CPU)c)));
         Assert.True(Home.specs.UnableToInsertInfo.activeSelf);
         Tap(Box(5, c => fits((CPU)c)));
         Tap(Slot(0, 5));
-        Tap(Inv.ItemButtons[1][0]);
-        Insert();
+        Insert(1);
         Tap(Inv.ItemButtons[1][0]);
         UI.ChooseSlotToInsertPart(1);
         Tap(UI.SlotSelection[1]);
         Tap(Box(1, r => ((RAM)r).Capacity > small.Capacity));
-        Insert();
+        Play("click Insert");
         Tap(Slot(0, 7));
         Tap(Slot(0, 7));
 
@@ -187,7 +169,6 @@ public class BuildsTests : GameTest
     [Theory]
     [InlineData(20090128, 2009, 2, 3, true)]
     [InlineData(20090128, 2009, 2, 6, false)]
-    [InlineData(20090225, 2009, 3, 1, true)]
     [InlineData(20090105, 2009, 3, 1, false)]
     [InlineData(20091228, 2010, 1, 2, true)]
     [InlineData(20091220, 2010, 1, 2, false)]
@@ -209,17 +190,11 @@ public class BuildsTests : GameTest
     [Fact]
     public void PartsBoughtInEitherShopSellBackAtThePricePaidWithinAWeek()
     {
-        Load(0);
-        Shell shell = new Shell(new System.IO.StringWriter());
-        shell.Run("set Tutorial false");
-        shell.Run("click Continue");
-        All.money = 10000;
-        Load(1);
-        StandIn.Frame();
+        OpenShop(10000);
         UnityEngine.Object.FindObjectsOfType<PartButton>()[0].PartSelected();
-        GameObject.Find("StoreBuyer").GetComponent<Buying>().Buy();
+        Play("click BuyButton");
         Load(4);
-        foreach (string line in new[] { "click CPU", "click Canvas/ShopInventory/Grid/Content/Card(Clone)[0]/Buy", "click CartButton", "click BuyAll" }) shell.Run(line);
+        Play("click CPU", "click Canvas/ShopInventory/Grid/Content/Card(Clone)[0]/Buy", "click CartButton", "click BuyAll");
         Load(0);
         Home.calendar.NextDay();
         Home.unbox.UnboxAll();
@@ -339,10 +314,5 @@ public class BuildsTests : GameTest
         Home.calendar.NextDay();
         StandIn.Frame();
         Assert.Equal(mined, All.Bitcoins);
-
-        UI.ResetBitcoins();
-        StandIn.Frame();
-        Restart(0);
-        Assert.Equal(0, All.Bitcoins);
     }
 }

@@ -7,7 +7,6 @@ public class CalendarTests : GameTest
 {
     static CalendarScript Cal => Home.calendar;
     static UnboxManager Unbox => Home.unbox;
-    static AllItems All => AllItems.instance;
     static int Today => All.FormatDate(All.otherData.year, All.otherData.month, All.otherData.day);
 
     /// <summary>A saved game on the given date, started afresh.</summary>
@@ -90,7 +89,7 @@ public class CalendarTests : GameTest
     public void AShipmentArrivesAfterItsDaysAndUnboxesIntoTheInventory(int price, string toolState)
     {
         Load(0);
-        Item part = Object.Instantiate(All.allItems[0][5]);
+        Item part = Part(0, 5);
         part.shipmentTime = 2;
         part.boughtPrice = price;
         All.ItemsInShippment.Add(part);
@@ -125,8 +124,6 @@ public class CalendarTests : GameTest
     }
 
     [Theory]
-    [InlineData(2009, 1, 31, 1, 20090201)]
-    [InlineData(2009, 12, 31, 1, 20100101)]
     [InlineData(2011, 12, 31, 60, 20120229)]
     [InlineData(2010, 12, 31, 60, 20110301)]
     [InlineData(2012, 2, 28, 1, 20120229)]

@@ -1,5 +1,3 @@
-using System.Linq;
-using UnityEngine;
 using Xunit;
 
 public class DataTests : GameTest
@@ -8,37 +6,34 @@ public class DataTests : GameTest
     public void CatalogueLoadsWithEveryIndexInItsPlace()
     {
         Load(0);
-        AllItems all = AllItems.instance;
-        Assert.Equal(13, all.allItems.Count);
+        Assert.Equal(13, All.allItems.Count);
         for (int type = 0; type < 13; type++)
-            for (int i = 0; i < all.allItems[type].Length; i++)
+            for (int i = 0; i < All.allItems[type].Length; i++)
             {
-                Assert.Equal(i + 1, all.allItems[type][i].index);
-                Assert.Equal(type, all.allItems[type][i].type);
+                Assert.Equal(i + 1, All.allItems[type][i].index);
+                Assert.Equal(type, All.allItems[type][i].type);
             }
-        Assert.Contains("itemrelease", all.allEvents.Keys);
-        Assert.Contains(all.allEvents.Values, e => e.type == EventInfo.EVENT_TYPE.E_SHOP_RESTOCK && e.spawn_Constant);
-        Assert.NotEmpty(all.allOpponents);
+        Assert.Contains("itemrelease", All.allEvents.Keys);
+        Assert.Contains(All.allEvents.Values, e => e.type == EventInfo.EVENT_TYPE.E_SHOP_RESTOCK && e.spawn_Constant);
+        Assert.NotEmpty(All.allOpponents);
     }
 
     [Fact]
     public void NewSaveStartsWith400AndTheStartDateThenSavedStateComesBack()
     {
         Load(0);
-        AllItems all = AllItems.instance;
-        Assert.Equal(400, all.money);
-        Assert.Equal((2009, 1, 1), (all.otherData.year, all.otherData.month, all.otherData.day));
+        Assert.Equal(400, All.money);
+        Assert.Equal((2009, 1, 1), (All.otherData.year, All.otherData.month, All.otherData.day));
 
-        all.money = 123.5f;
-        all.otherData.year = 2011; all.otherData.month = 7; all.otherData.day = 9;
-        Item gpu = Object.Instantiate(all.allItems[0][5]);
-        all.ItemsInInventory[0].Add(gpu);
-        all.SaveAll();
+        All.money = 123.5f;
+        All.otherData.year = 2011; All.otherData.month = 7; All.otherData.day = 9;
+        Item gpu = Part(0, 5);
+        All.ItemsInInventory[0].Add(gpu);
+        All.SaveAll();
 
         Restart(0);
-        all = AllItems.instance;
-        Assert.Equal(123.5f, all.money);
-        Assert.Equal((2011, 7, 9), (all.otherData.year, all.otherData.month, all.otherData.day));
-        Assert.Equal(gpu.name, Assert.Single(all.ItemsInInventory[0]).name);
+        Assert.Equal(123.5f, All.money);
+        Assert.Equal((2011, 7, 9), (All.otherData.year, All.otherData.month, All.otherData.day));
+        Assert.Equal(gpu.name, Assert.Single(All.ItemsInInventory[0]).name);
     }
 }

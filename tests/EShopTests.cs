@@ -1,34 +1,21 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class EShopTests : GameTest
 {
-    readonly StringWriter log = new StringWriter();
-    Shell shell;
-
     Manager_Eshop Shop => EShop.shop;
     List<Item> Cards => EShop.spawner.SpawnedSlots.Where(s => s.gameObject.activeSelf).Select(s => s.item).ToList();
-    static List<Item> Available(int type) => AllItems.instance.AvailableItems[type];
+    static List<Item> Available(int type) => All.AvailableItems[type];
 
     /// <summary>Opens the e-shop of a save whose date is the one given.</summary>
     void Open(int year = 2009, int month = 1, int day = 1)
     {
         StandIn.LoadSceneNow(4);
-        OtherData d = AllItems.instance.otherData;
+        OtherData d = All.otherData;
         (d.year, d.month, d.day) = (year, month, day);
         StandIn.Frame();
-        shell = new Shell(log);
-    }
-
-    /// <summary>Typed commands, as in the host; none may fail.</summary>
-    void Play(params string[] lines)
-    {
-        foreach (string line in lines) shell.Run(line);
-        Assert.Equal("", log.ToString());
-        Assert.Empty(StandIn.Errors);
     }
 
     void Toggle(string value) => Shop.UIManager_Filter.allToggles.First(t => t.value == value).toggle.isOn = true;
@@ -51,7 +38,7 @@ public class EShopTests : GameTest
         Assert.False(Shell.Find("ShopInventory", false).activeSelf);
 
         int today = 2012 * 365 + 6 * 30 + 10;
-        var fresh = AllItems.instance.AvailableItems.SelectMany(l => l).Where(i => today - (i.releaseDate / 10000 * 365 + i.releaseDate / 100 % 100 * 30 + i.releaseDate % 100) <= 15);
+        var fresh = All.AvailableItems.SelectMany(l => l).Where(i => today - (i.releaseDate / 10000 * 365 + i.releaseDate / 100 % 100 * 30 + i.releaseDate % 100) <= 15);
         Assert.NotEmpty(fresh);
         Assert.Equal(fresh, Shop.AdvertisementContent.GetComponentsInChildren<ItemFrame>().Select(f => f.item));
     }
@@ -122,10 +109,10 @@ public class EShopTests : GameTest
         Open();
         string buy = "click Canvas/ShopInventory/Grid/Content/Card(Clone)[{0}]/Buy";
         Play("click MOBO", string.Format(buy, 0), "key Escape", "click CPU", string.Format(buy, 0), string.Format(buy, 1), "key Escape", "click RAM", string.Format(buy, 0));
-        MOBO board = (MOBO)AllItems.instance.ReturnItem(2, Shop.ItemsInCart_Gen[0].index);
+        MOBO board = (MOBO)All.ReturnItem(2, Shop.ItemsInCart_Gen[0].index);
         Assert.Equal(board.CPUSocket + "; " + board.DIMMType, Shop.UIManager_ItemReminderBar.SlotList[0].text.text);
         Play("click CartButton", "click Canvas/Cart/Content/CartCard(Clone)[2]/Buy");
-        List<Item> cart = Shop.ItemsInCart_Gen.Select(c => AllItems.instance.ReturnItem(c.type, c.index)).ToList();
+        List<Item> cart = Shop.ItemsInCart_Gen.Select(c => All.ReturnItem(c.type, c.index)).ToList();
         Assert.Equal(new[] { 2, 5, 1 }, cart.Select(i => i.type));
         Assert.Equal("3", Shop.Text_cartItemCount.text);
         double total = System.Math.Round(cart.Sum(i => i.currentPrice), 2);
@@ -133,20 +120,20 @@ public class EShopTests : GameTest
         Assert.Equal(cart.Select(i => i.shipmentTime.ToString()), Shell.Find("Canvas/Cart", true).GetComponentsInChildren<ShopItemFrame>().Select(f => f.Shippment.text));
 
         Play("click BuyAll");
-        Assert.Equal(400 - total, AllItems.instance.money, 0.01);
-        Assert.Equal(cart.Select(i => i.name).OrderBy(s => s), AllItems.instance.ItemsInShippment.Select(i => i.name).OrderBy(s => s));
+        Assert.Equal(400 - total, All.money, 0.01);
+        Assert.Equal(cart.Select(i => i.name).OrderBy(s => s), All.ItemsInShippment.Select(i => i.name).OrderBy(s => s));
         Assert.Empty(Shop.ItemsInCart_Gen);
 
         Play("key Escape", "click GPU");
         foreach (ShopItemFrame card in EShop.spawner.SpawnedSlots.Where(s => s.gameObject.activeSelf)) card.Buy_Button.onClick.Invoke();
         Play("click CartButton", "click BuyAll");
-        Assert.True(Shop.UIManager_Cart.priceOfCartItems > AllItems.instance.money);
-        Assert.Equal(3, AllItems.instance.ItemsInShippment.Count);
+        Assert.True(Shop.UIManager_Cart.priceOfCartItems > All.money);
+        Assert.Equal(3, All.ItemsInShippment.Count);
         Assert.NotEmpty(Shop.ItemsInCart_Gen);
 
         Restart(4);
-        Assert.Equal(400 - total, AllItems.instance.money, 0.01);
-        Assert.Equal(3, AllItems.instance.ItemsInShippment.Count);
+        Assert.Equal(400 - total, All.money, 0.01);
+        Assert.Equal(3, All.ItemsInShippment.Count);
     }
 
     [Fact]
@@ -158,7 +145,7 @@ public class EShopTests : GameTest
         Load(4);
         Assert.Equal("2", Shop.Text_LoadableCartItemCount.text);
         Assert.False(Shop.CanvasGroup_ItemSelection.interactable);
-        Shell.Find("Confirm", true).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+        Play("click Confirm");
         Assert.Equal(2, Shop.ItemsInCart_Gen.Count);
         Assert.Equal("2", Shop.Text_cartItemCount.text);
         Assert.False(Shop.Window_CartLoadConfirm.activeSelf);

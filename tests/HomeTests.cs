@@ -7,17 +7,7 @@ using Xunit;
 /// <summary>Scene 0: start, game setup, save slots, backup, settings and the debug buttons.</summary>
 public class HomeTests : GameTest
 {
-    static AllItems All => AllItems.instance;
     static (int, int, int) Date => (All.otherData.year, All.otherData.month, All.otherData.day);
-
-    /// <summary>Runs host commands as a player would; none may fail.</summary>
-    static void Do(params string[] lines)
-    {
-        StringWriter output = new StringWriter();
-        Shell shell = new Shell(output);
-        foreach (string line in lines) shell.Run(line);
-        Assert.DoesNotContain("error", output.ToString());
-    }
 
     [Fact]
     public void NewSaveOpensOnTheSetupWindowWithSaveBarVersionAndWelcome()
@@ -36,10 +26,10 @@ public class HomeTests : GameTest
     public void SandboxSetupSavesModeDateAndStockThenOpensHome()
     {
         Load(0);
-        Do("set Mode 1");
+        Play("set Mode 1");
         Assert.True(Home.ui.SandboxStuff.activeSelf);
         Assert.Equal("2020", Home.ui.yearField.text);
-        Do("set StartMonth 3", "set StartDay 15", "set Tutorial false", "click Continue");
+        Play("set StartMonth 3", "set StartDay 15", "set Tutorial false", "click Continue");
 
         Assert.False(Home.ui.GameStartWindow.activeSelf);
         Assert.Equal((2020, 3, 15), Date);
@@ -63,9 +53,9 @@ public class HomeTests : GameTest
     public void StartDateIsClampedToTheCalendar(string year, string month, string day, string shown)
     {
         Load(0);
-        Do($"set StartYear \"{year}\"", $"set StartMonth \"{month}\"", $"set StartDay \"{day}\"");
+        Play($"set StartYear \"{year}\"", $"set StartMonth \"{month}\"", $"set StartDay \"{day}\"");
         Assert.Equal(shown, $"{Home.ui.yearField.text} {Home.ui.monthField.text} {Home.ui.dayField.text}");
-        Do("click Continue");
+        Play("click Continue");
         Assert.Equal(shown, $"{All.otherData.year} {All.otherData.month} {All.otherData.day}");
     }
 
@@ -73,30 +63,30 @@ public class HomeTests : GameTest
     public void SaveSlotsKeepTheirOwnStateAndCanBeOverriddenAndReset()
     {
         Load(0);
-        Do("click Continue", "click HACK_GIVEMONEY");
-        All.ItemsInInventory[0].Add(UnityEngine.Object.Instantiate(All.allItems[0][5]));
+        Play("click Continue", "click HACK_GIVEMONEY");
+        All.ItemsInInventory[0].Add(Part(0, 5));
         All.otherData.day = 9;
-        Do("click Canvas/SaveBar/Slot2/Save");
+        Play("click Canvas/SaveBar/Slot2/Save");
         Assert.Equal("PCS2_", All.currentSaveName);
         Assert.Equal(Home.ui.SaveSelectedColor, Home.ui.SaveFilesImg[1].color);
 
-        Do("click Canvas/SaveBar/Slot1/Load");
+        Play("click Canvas/SaveBar/Slot1/Load");
         Assert.Equal((1400f, 1, 0), (All.money, All.otherData.day, All.ItemsInInventory[0].Count));
-        Do("click HACK_GIVEMONEY", "click Canvas/SaveBar/Slot2/Load");
+        Play("click HACK_GIVEMONEY", "click Canvas/SaveBar/Slot2/Load");
         Assert.Equal((1400f, 9, 1), (All.money, All.otherData.day, All.ItemsInInventory[0].Count));
 
-        Do("click Canvas/SaveBar/Slot1/Save");
+        Play("click Canvas/SaveBar/Slot1/Save");
         Assert.Equal("Are you sure that you want to override this save?", Home.ui.MoreInfo_ConfirmText.text);
-        Do("click Yes");
+        Play("click Yes");
         Assert.Equal(("PCS1_", 9, 1), (All.currentSaveName, All.otherData.day, All.ItemsInInventory[0].Count));
 
-        Do("click Canvas/SaveBar/Slot2/Reset", "click Yes");
+        Play("click Canvas/SaveBar/Slot2/Reset", "click Yes");
         Assert.Equal(("PCS1_", "Empty Save File", 0), (All.currentSaveName, Home.ui.SaveFilesTxt[1].text, PlayerPrefs.GetInt("PCS2_setupCompleted")));
         Assert.Equal(9, All.otherData.day);
 
-        Do("click ResetProgress");
+        Play("click ResetProgress");
         Assert.Equal((400f, 0, (2009, 1, 1)), (All.money, All.ItemsInInventory[0].Count, Date));
-        Do("click SaveOtherData");
+        Play("click SaveOtherData");
         Assert.NotEqual("Empty Save File", Home.ui.SaveFilesTxt[0].text);
     }
 
@@ -104,16 +94,16 @@ public class HomeTests : GameTest
     public void BackupMadeOnTheFirstIsOfferedWithItsDateAndLoadsBack()
     {
         Load(0);
-        Do("set StartDay 25", "click Continue", "click Backup");
+        Play("set StartDay 25", "click Continue", "click Backup");
         Assert.StartsWith("You don't have a backup yet", Home.ui.LoadBackupTxt.text);
-        All.ItemsInInventory[0].Add(UnityEngine.Object.Instantiate(All.allItems[0][5]));
-        Do("call Calendar CalendarScript.HACK_SkipDays 7", "click HACK_GIVEMONEY", "call Calendar CalendarScript.HACK_SkipDays 10");
+        All.ItemsInInventory[0].Add(Part(0, 5));
+        Play("call Calendar CalendarScript.HACK_SkipDays 7", "click HACK_GIVEMONEY", "call Calendar CalendarScript.HACK_SkipDays 10");
         All.ItemsInInventory[0].Clear();
 
-        Do("click Backup");
+        Play("click Backup");
         Assert.True(Home.ui.LoadBackupConfirm.activeSelf);
         Assert.StartsWith("Do you want to load a backup of: 2009-2-1 ", Home.ui.LoadBackupTxt.text);
-        Do("click LoadBackup");
+        Play("click LoadBackup");
         Assert.Equal((400f, (2009, 2, 1), 1), (All.money, Date, All.ItemsInInventory[0].Count));
         Restart(0);
         Assert.Equal((2009, 2, 1), Date);
@@ -123,7 +113,7 @@ public class HomeTests : GameTest
     public void MuteWelcomeVersionImagesAndLinks()
     {
         Load(0);
-        Do("click Mute", "click Close");
+        Play("click Mute", "click Close");
         Assert.True(AudioListener.pause);
         Assert.Equal("muted", Home.ui.MuteScript.buttonImage.sprite.name);
 
@@ -137,10 +127,10 @@ public class HomeTests : GameTest
         TextWriter console = Console.Out;
         StringWriter opened = new StringWriter();
         Console.SetOut(opened);
-        try { Do("click Rate", "click GoToDiscord"); }
+        try { Play("click Rate", "click GoToDiscord"); }
         finally { Console.SetOut(console); }
         Assert.Equal("[OpenURL] https://store.example/apps/details?id=com.example.gameadvanced\n[OpenURL] https://chat.example/invite/studio\n", opened.ToString().Replace("\r", ""));
-        Do("click Mute");
+        Play("click Mute");
         Assert.False(AudioListener.pause);
     }
 
@@ -149,11 +139,11 @@ public class HomeTests : GameTest
     {
         Load(0);
         All.Bitcoins = 7;
-        Do("click Continue", "click HACK_GIVEMONEY", "click ResetBitcoins");
+        Play("click Continue", "click HACK_GIVEMONEY", "click ResetBitcoins");
         Restart(0);
         Assert.Equal((0, 1400f), (All.Bitcoins, All.money));
 
-        Do("click HACK_GENERATEPC");
+        Play("click HACK_GENERATEPC");
         Restart(0);
         Assert.Equal(All.allItems[5][342].name, All.ItemsInSlots[0][5].name);
         Assert.Equal(27, All.ItemsInSlots[0].Count(i => i != null));
