@@ -1340,6 +1340,7 @@ public class BenchmarkUI : MonoBehaviour
             || BenchmarkScript.currentBench.type == EventInfo.EVENT_TYPE.B_FPS_DOLLAR 
             || BenchmarkScript.currentBench.type == EventInfo.EVENT_TYPE.B_BETTING
             || BenchmarkScript.currentBench.type == EventInfo.EVENT_TYPE.B_FPS_W
+            || BenchmarkScript.currentBench.type == EventInfo.EVENT_TYPE.B_SPONSORED
             )
         {
             BenchmarkScript.SortPlayersByScore(false);

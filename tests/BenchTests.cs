@@ -42,15 +42,15 @@ public class BenchTests : GameTest
 
     [Theory]
     [InlineData("bench_open")]
-    [InlineData("bench_rvidia")]
+    [InlineData("bench_rvidia", 10)]
     [InlineData("bench_potato")]
     [InlineData("bench_eco")]
     [InlineData("bench_fps_dollar")]
     [InlineData("bench_fps_watt")]
     [InlineData("bench_btc")]
-    public void EventRunsToRewardsLeaderboardAndHome(string dict)
+    public void EventRunsToRewardsLeaderboardAndHome(string dict, int difficulty = 1)
     {
-        BenchmarkUI ui = Enter(dict);
+        BenchmarkUI ui = Enter(dict, difficulty);
         Benchmark2 b = ui.BenchmarkScript;
         Until(() => ui.BoostChooseWindow.activeSelf);
         ui.SkipPartBoost();
