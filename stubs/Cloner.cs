@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         internal static Transform TransformOf(Object o) => o is GameObject g ? g.transform : ((Component)o).transform;
 
-        internal static T Clone<T>(T original, Transform parent, bool worldPositionStays) where T : Object
+        internal static T Clone<T>(T original, Transform parent) where T : Object
         {
             if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
@@ -37,7 +37,7 @@ namespace UnityEngine
                 foreach (var pair in map.ToList())
                     if (pair.Key is Component) { CopyFields(pair.Key, pair.Value, map); FillDefaults(pair.Value); }
                 root.name = source.name + "(Clone)";
-                if (parent != null) root.transform.SetParent(parent, worldPositionStays);
+                if (parent != null) root.transform.SetParent(parent, false);
             }
             finally { Runtime.suspended--; }
             if (Runtime.InScene(root)) Runtime.WakeTree(root);
@@ -48,7 +48,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(source.name, source.transform is RectTransform);
             copy.tag = source.tag;
-            copy.layer = source.layer;
             if (!source.activeSelf) copy.SetActive(false);
             map[source] = copy;
             map[source.transform] = copy.transform;

@@ -3,8 +3,8 @@
 namespace GooglePlayGames.BasicApi
 {
     public struct PlayGamesClientConfiguration { }
-    public enum CommonStatusCodes { Success = 0 }
-    public enum ResponseStatus { Success = 1 }
+    public enum CommonStatusCodes { }
+    public enum ResponseStatus { }
     public class PlayerStats { }
 }
 

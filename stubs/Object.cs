@@ -27,32 +27,23 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
 
-        public static void Destroy(Object obj) => Destroy(obj, 0f);
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
             if (obj is null || obj.destroyed || obj.destroyQueued) return;
             obj.destroyQueued = true;
-            Runtime.QueueDestroy(obj, t);
+            Runtime.delayed.Add(obj);
         }
-        public static void DestroyImmediate(Object obj) { if (!(obj is null)) Runtime.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.keepOnLoad = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => Cloner.Clone(original, null, false);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Cloner.Clone(original, parent, false);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => Cloner.Clone(original, parent, worldPositionStays);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = Cloner.Clone(original, null, false);
-            Cloner.TransformOf(clone).position = position;
-            return clone;
-        }
+        public static T Instantiate<T>(T original) where T : Object => Cloner.Clone(original, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => Cloner.Clone(original, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
-            T clone = Cloner.Clone(original, parent, false);
+            T clone = Cloner.Clone(original, parent);
             Cloner.TransformOf(clone).position = position;
             return clone;
         }
@@ -68,10 +59,7 @@ namespace UnityEngine
         [NonSerialized] internal bool keepOnLoad, asset;
         bool active = true;
         public string tag = "Untagged";
-        public int layer;
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, false) { }
         public GameObject(string name, params Type[] types) : this(name, types.Contains(typeof(RectTransform)))
         {
             foreach (Type t in types) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
@@ -89,7 +77,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -123,25 +110,13 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type t) => components.FirstOrDefault(t.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         // Called on an inactive object, it still searches the object and its active children (the
         // e-shop names its page buttons' texts right after hiding the buttons).
-        public T GetComponentInChildren<T>(bool includeInactive) => transform.Walk(includeInactive).SelectMany(t => t.gameObject.components.OfType<T>()).FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
-            transform.Walk().Where(t => includeInactive || t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default;
-        }
+        public T GetComponentInChildren<T>() => transform.Walk(false).SelectMany(t => t.gameObject.components.OfType<T>()).FirstOrDefault();
+        public T[] GetComponentsInChildren<T>() =>
+            transform.Walk().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
         public static GameObject Find(string path) => Runtime.Find(path);
-        public static GameObject FindWithTag(string t) => Runtime.AllGameObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == t);
     }
 
     public class Component : Object
@@ -150,16 +125,10 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } internal set { go = value; } }
         public Transform transform => go.transform;
         public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) => go.tag == t;
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
-        public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
@@ -184,8 +153,6 @@ namespace UnityEngine
         [NonSerialized] internal List<Coroutine> coroutines = new List<Coroutine>();
         [NonSerialized] internal List<Runtime.Invocation> invokes = new List<Runtime.Invocation>();
 
-        public static void print(object message) => Debug.Log(message);
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Coroutine c = new Coroutine(routine);
@@ -199,26 +166,12 @@ namespace UnityEngine
             System.Reflection.MethodInfo m = Runtime.Method(this, method);
             return StartCoroutine((IEnumerator)Runtime.Call(this, m, m.GetParameters().Length == 0 ? null : new[] { value }));
         }
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in coroutines) if (c.routine == routine) c.done = true; }
         public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
 
-        public void Invoke(string method, float time) => invokes.Add(new Runtime.Invocation { method = method, time = time, repeat = -1 });
-        public void InvokeRepeating(string method, float time, float repeatRate) => invokes.Add(new Runtime.Invocation { method = method, time = time, repeat = repeatRate });
-        public void CancelInvoke() => invokes.Clear();
-        public void CancelInvoke(string method) => invokes.RemoveAll(i => i.method == method);
-        public bool IsInvoking(string method) => invokes.Any(i => i.method == method);
+        public void Invoke(string method, float time) => invokes.Add(new Runtime.Invocation { method = method, time = time });
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            T so = Activator.CreateInstance<T>();
-            Runtime.Message(so, "Awake");
-            return so;
-        }
-    }
+    public class ScriptableObject : Object { }
 
     public class Transform : Component, IEnumerable
     {
@@ -226,9 +179,8 @@ namespace UnityEngine
         [NonSerialized] internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Quaternion localRotation = Quaternion.identity;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent => parentTransform;
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public int childCount => children.Count;
         public Vector3 position
@@ -236,11 +188,7 @@ namespace UnityEngine
             get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
-        public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
 
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == parentTransform) return;
@@ -260,7 +208,6 @@ namespace UnityEngine
             if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
             return children[index];
         }
-        public int GetSiblingIndex() => parentTransform == null ? Runtime.RootIndex(go) : parentTransform.children.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (parentTransform == null) return;
@@ -269,8 +216,6 @@ namespace UnityEngine
             list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
         }
         public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void DetachChildren() { foreach (Transform c in children.ToList()) c.SetParent(null); }
 
         public Transform Find(string path)
         {
@@ -284,17 +229,9 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 v) => localPosition += v;
-        public void Translate(float x, float y, float z) => localPosition += new Vector3(x, y, z);
-        public void Rotate(Vector3 euler) => localRotation = Quaternion.Euler(localRotation.eulerAngles + euler);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
-        internal IEnumerable<Transform> Walk()
-        {
-            yield return this;
-            foreach (Transform c in children.ToList())
-                foreach (Transform d in c.Walk()) yield return d;
-        }
-        internal IEnumerable<Transform> Walk(bool all)
+        /// <summary>This transform and its descendants; without `all`, only those whose own objects are active.</summary>
+        internal IEnumerable<Transform> Walk(bool all = true)
         {
             yield return this;
             foreach (Transform c in children.ToList().Where(c => all || c.gameObject.activeSelf))
@@ -313,7 +250,7 @@ namespace UnityEngine
         public Vector2 pivot = new Vector2(0.5f, 0.5f);
         public Vector2 offsetMin { get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); } set { Vector2 d = value - offsetMin; sizeDelta -= d; anchoredPosition += Vector2.Scale(d, Vector2.one - pivot); } }
         public Vector2 offsetMax { get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); } set { Vector2 d = value - offsetMax; sizeDelta += d; anchoredPosition += Vector2.Scale(d, pivot); } }
-        public Rect rect => new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y);
+        public Rect rect => new Rect { width = sizeDelta.x };
     }
 
     public class UnityException : Exception { public UnityException(string message) : base(message) { } }
@@ -321,11 +258,5 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float h) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string fileName; public string menuName; public int order; }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string fileName; public string menuName; }
 }

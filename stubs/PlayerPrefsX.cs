@@ -24,7 +24,6 @@ public static class PlayerPrefsX
     public static void SetStringArray(string key, string[] stringArray) => PlayerPrefs.SetString(key, string.Join(Sep, (stringArray ?? new string[0]).Select(s => "\u001e" + s)));
     public static string[] GetStringArray(string key) => GetArray(key, s => s.Substring(1));
     public static void SetBoolArray(string key, bool[] boolArray) => SetArray(key, (boolArray ?? new bool[0]).Select(b => b ? 1 : 0).ToArray());
-    public static bool[] GetBoolArray(string key) => GetArray(key, s => s == "1");
     public static bool[] GetBoolArray(string key, bool defaultValue, int defaultSize) => GetArray(key, defaultValue, defaultSize, s => s == "1");
     public static void SetBool(string name, bool value) => PlayerPrefs.SetInt(name, value ? 1 : 0);
     public static bool GetBool(string name) => PlayerPrefs.GetInt(name) == 1;

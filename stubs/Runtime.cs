@@ -35,12 +35,12 @@ namespace UnityEngine
 
     internal static class Runtime
     {
-        internal class Invocation { public string method; public float time; public float repeat; }
+        internal class Invocation { public string method; public float time; }
 
         internal static readonly List<(int index, string name, Action build)> scenes = new List<(int, string, Action)>();
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        internal static readonly List<(Object obj, float time)> delayed = new List<(Object, float)>();
+        internal static readonly List<Object> delayed = new List<Object>();
         internal static object pendingScene;
         internal static int suspended;
         internal static (int index, string name) active = (-1, "");
@@ -49,7 +49,6 @@ namespace UnityEngine
         internal static void MakeAsset(GameObject go) { roots.Remove(go); go.asset = true; }
         internal static void AddRoot(GameObject go) { if (!go.asset && !roots.Contains(go)) roots.Add(go); }
         internal static void RemoveRoot(GameObject go) => roots.Remove(go);
-        internal static int RootIndex(GameObject go) => roots.IndexOf(go);
         internal static bool InScene(GameObject go) => !go.destroyed && !go.transform.root.gameObject.asset;
 
         internal static IEnumerable<GameObject> AllGameObjects() => roots.ToList().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject);
@@ -91,11 +90,7 @@ namespace UnityEngine
         {
             MethodInfo m = Method(target, name);
             if (m == null || m.GetParameters().Length != 0) return;
-            Guard(target, name, () =>
-            {
-                object result = Call(target, m, null);
-                if (result is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
-            });
+            Guard(target, name, () => Call(target, m, null));
         }
 
         /// <summary>As in Unity, an exception in a message, Invoke, coroutine or animation event is logged and the game goes on.</summary>
@@ -168,8 +163,6 @@ namespace UnityEngine
             else if (mb.awoken) Message(mb, "OnDisable");
         }
 
-        internal static void QueueDestroy(Object obj, float t) => delayed.Add((obj, t));
-
         internal static void DestroyNow(Object obj)
         {
             if (obj.destroyed) return;
@@ -193,7 +186,6 @@ namespace UnityEngine
             {
                 mb.StopAllCoroutines();
                 if (mb.enabled && c.gameObject.activeInHierarchy) Message(mb, "OnDisable");
-                Message(mb, "OnDestroy");
             }
             if (c is MonoBehaviour b) behaviours.Remove(b);
             if (!withObject) c.gameObject.components.Remove(c);
@@ -205,13 +197,10 @@ namespace UnityEngine
         internal static void Frame(float dt)
         {
             Time.deltaTime = dt;
-            Time.time += dt;
             foreach (MonoBehaviour mb in behaviours.ToList())
                 if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
             foreach (MonoBehaviour mb in behaviours.ToList())
                 if (Runs(mb) && mb.started) Message(mb, "FixedUpdate");
-            foreach (Rigidbody2D rb in AllGameObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody2D>()).ToList())
-                rb.transform.position += (Vector3)(rb.velocity * dt);
             foreach (MonoBehaviour mb in behaviours.ToList())
                 if (Runs(mb) && mb.started) Message(mb, "Update");
             foreach (MonoBehaviour mb in behaviours.ToList())
@@ -220,25 +209,18 @@ namespace UnityEngine
                 foreach (Invocation inv in mb.invokes.ToList())
                 {
                     inv.time -= dt;
-                    if (inv.time > 0 || !mb.invokes.Contains(inv)) continue;
-                    if (inv.repeat >= 0) inv.time += Math.Max(inv.repeat, dt); else mb.invokes.Remove(inv);
+                    if (inv.time > 0) continue;
+                    mb.invokes.Remove(inv);
                     MethodInfo m = Method(mb, inv.method);
                     if (m != null) Guard(mb, inv.method, () => Call(mb, m, null));
                 }
                 foreach (Coroutine c in mb.coroutines.ToList()) Guard(mb, "coroutine", () => { try { c.Advance(mb, dt); } catch { c.done = true; throw; } });
                 mb.coroutines.RemoveAll(c => c.done);
             }
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.started) Message(mb, "LateUpdate");
             Animator.Tick(dt);
-            for (int i = 0; i < delayed.Count; i++)
+            foreach (Object obj in delayed.ToList())
             {
-                (Object obj, float t) = delayed[i];
-                delayed[i] = (obj, t - dt);
-            }
-            foreach ((Object obj, float t) in delayed.Where(d => d.time <= 0).ToList())
-            {
-                delayed.Remove((obj, t));
+                delayed.Remove(obj);
                 DestroyNow(obj);
             }
             Input.pressed.Clear();
@@ -258,7 +240,7 @@ namespace UnityEngine
             var scene = scenes.FirstOrDefault(s => wanted is int i ? s.index == i : s.name == (string)wanted);
             if (scene.build == null) throw new ArgumentException("Scene '" + wanted + "' couldn't be loaded because it has not been added to the build settings");
             foreach (GameObject go in roots.ToList()) if (!go.keepOnLoad) DestroyNow(go);
-            delayed.RemoveAll(d => d.obj.destroyed);
+            delayed.RemoveAll(d => d.destroyed);
             active = (scene.index, scene.name);
             List<GameObject> before = roots.ToList();
             suspended++;
@@ -270,13 +252,12 @@ namespace UnityEngine
 
     public sealed class Coroutine
     {
-        internal readonly IEnumerator routine;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         float wait;
         Coroutine waitingFor;
         internal bool done;
 
-        internal Coroutine(IEnumerator routine) { this.routine = routine; stack.Push(routine); }
+        internal Coroutine(IEnumerator routine) { stack.Push(routine); }
 
         internal void Advance(MonoBehaviour owner, float dt)
         {
@@ -308,8 +289,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -318,10 +298,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 1f / 60f;
-        public static float time;
-        public static float timeScale = 1f;
-        public static float fixedDeltaTime => deltaTime;
-        public static float unscaledDeltaTime => deltaTime;
     }
 }
 

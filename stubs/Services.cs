@@ -68,7 +68,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => Prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => Prefs.ContainsKey(key);
         public static void DeleteKey(string key) { if (Prefs.Remove(key)) dirty = true; }
-        public static void DeleteAll() { Prefs.Clear(); dirty = true; }
     }
 
     public static class Application
@@ -90,12 +89,11 @@ namespace UnityEngine
         public static void Quit() => isQuitting = true;
     }
 
-    public interface ILogger { bool logEnabled { get; set; } }
-    public class Logger : ILogger { public bool logEnabled { get; set; } = true; }
+    public class Logger { public bool logEnabled = true; }
 
     public static class Debug
     {
-        public static ILogger unityLogger = new Logger();
+        public static Logger unityLogger = new Logger();
         public static void Log(object message) { if (unityLogger.logEnabled) Console.Error.WriteLine(message); }
         public static void LogWarning(object message) => Log(message);
         public static void LogError(object message) => Log(message);
@@ -174,7 +172,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Mouse0 = 323 }
+    public enum KeyCode { Escape = 27 }
 
     public struct Touch { public Vector2 position; }
 
@@ -184,80 +182,50 @@ namespace UnityEngine
         /// <summary>Stand-in: the host presses a key for the next frame.</summary>
         public static void Press(KeyCode key) => pressed.Add(key);
         public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
-        public static bool GetKey(KeyCode key) => pressed.Contains(key);
         public static int touchCount => 0;
         public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
     }
 
     public class Sprite : Object { }
-    public class AudioClip : Object { }
 
-    public static class AudioListener { public static bool pause; public static float volume = 1f; }
+    public static class AudioListener { public static bool pause; }
 
-    public class AudioSource : Behaviour
-    {
-        public AudioClip clip;
-        public float volume = 1f;
-        public float pitch = 1f;
-        public bool mute, loop, playOnAwake = true;
-        [NonSerialized] bool playing;
-        public bool isPlaying => playing && !AudioListener.pause;
-        public void Play() => playing = true;
-        public void Stop() => playing = false;
-        public void Pause() => playing = false;
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
-    }
+    /// <summary>There is no audio output: playing a sound does nothing.</summary>
+    public class AudioSource : Behaviour { public void Play() { } }
 
-    public class Rigidbody2D : Component
-    {
-        public Vector2 velocity;
-        public float gravityScale = 1f;
-        public bool isKinematic;
-    }
+    public class Rigidbody2D : Component { }
 
-    public class Collision2D
-    {
-        public GameObject gameObject;
-        public Transform transform => gameObject.transform;
-    }
+    public class Collision2D { public GameObject gameObject; }
 
-    /// <summary>Records parameters and the state played. A clip's animation events are attached by
-    /// the scene with AddEvent and fire, after the clip's delay, on the animator's GameObject.</summary>
+    /// <summary>Records the state played and the bools set. A clip's animation events are attached by the scene with
+    /// AddEvent and fire, after the clip's delay, on the animator's GameObject.</summary>
     public class Animator : Behaviour
     {
         [Serializable]
-        public class ClipEvent { public string key; public string method; public float delay; public Object argument; }
+        public class ClipEvent { public string key; public string method; public float delay; }
 
         public List<ClipEvent> events = new List<ClipEvent>();
         public bool fireEvents = true;
-        public float speed = 1f;
         [NonSerialized] public string state = "";
-        [NonSerialized] public Dictionary<string, object> parameters = new Dictionary<string, object>();
+        [NonSerialized] Dictionary<string, bool> bools = new Dictionary<string, bool>();
         [NonSerialized] List<(ClipEvent e, float left)> pending = new List<(ClipEvent, float)>();
         static readonly List<Animator> ticking = new List<Animator>();
 
-        public void AddEvent(string key, string method, float delay = 0f, Object argument = null) =>
-            events.Add(new ClipEvent { key = key, method = method, delay = delay, argument = argument });
+        public void AddEvent(string key, string method, float delay) => events.Add(new ClipEvent { key = key, method = method, delay = delay });
 
         void Fire(string key)
         {
-            pending = pending ?? new List<(ClipEvent, float)>();
-            List<ClipEvent> mine = (events ?? new List<ClipEvent>()).Where(e => e.key == key).ToList();
+            List<ClipEvent> mine = events.Where(e => e.key == key).ToList();
             if (mine.Count == 0) return;
             pending.Clear();
             foreach (ClipEvent e in mine) pending.Add((e, e.delay));
             if (!ticking.Contains(this)) ticking.Add(this);
         }
 
-        public void Play(string stateName) => Play(stateName, -1);
         public void Play(string stateName, int layer) { state = stateName; Fire(stateName); }
-        public void SetTrigger(string name) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = true; Fire(name); }
-        public void ResetTrigger(string name) => parameters?.Remove(name);
-        public void SetBool(string name, bool value) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = value; Fire(name + "=" + value.ToString().ToLower()); }
-        public bool GetBool(string name) => parameters != null && parameters.TryGetValue(name, out object v) && v is bool b && b;
-        public void SetFloat(string name, float value) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = value; }
-        public void SetInteger(string name, int value) { parameters = parameters ?? new Dictionary<string, object>(); parameters[name] = value; }
+        public void SetTrigger(string name) => Fire(name);
+        public void SetBool(string name, bool value) { bools[name] = value; Fire(name + "=" + value.ToString().ToLower()); }
+        public bool GetBool(string name) => bools.TryGetValue(name, out bool b) && b;
 
         internal static void Tick(float dt)
         {
@@ -265,7 +233,7 @@ namespace UnityEngine
             {
                 if (a.destroyed || !Runtime.InScene(a.gameObject)) { ticking.Remove(a); continue; }
                 if (!a.isActiveAndEnabled) continue;
-                for (int i = 0; i < a.pending.Count; i++) a.pending[i] = (a.pending[i].e, a.pending[i].left - dt * a.speed);
+                for (int i = 0; i < a.pending.Count; i++) a.pending[i] = (a.pending[i].e, a.pending[i].left - dt);
                 foreach (var p in a.pending.Where(p => p.left <= 0).ToList())
                 {
                     a.pending.Remove(p);
@@ -273,7 +241,7 @@ namespace UnityEngine
                     foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>())
                     {
                         MethodInfo m = Runtime.Method(mb, p.e.method);
-                        if (m != null) Runtime.Guard(mb, p.e.method, () => Runtime.Call(mb, m, m.GetParameters().Length == 1 ? new object[] { p.e.argument } : null));
+                        if (m != null) Runtime.Guard(mb, p.e.method, () => Runtime.Call(mb, m, null));
                     }
                 }
                 if (a.pending.Count == 0) ticking.Remove(a);

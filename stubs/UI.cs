@@ -26,7 +26,6 @@ namespace UnityEngine.Events
             persistentCalls.Add(new PersistentCall { target = target, method = method });
         public void AddPersistentListener(Object target, string method, object argument) =>
             persistentCalls.Add(new PersistentCall { target = target, method = method, argument = argument, hasArgument = true });
-        public int GetPersistentEventCount() => persistentCalls.Count;
         public void RemoveAllListeners() => Runtime.Clear();
 
         protected void InvokeAll(object[] value)
@@ -46,7 +45,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) => Runtime.Add(call);
-        public void RemoveListener(UnityAction call) => Runtime.Remove(call);
         public void Invoke() => InvokeAll(new object[0]);
     }
 
@@ -54,19 +52,14 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) => Runtime.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => Runtime.Remove(call);
         public void Invoke(T0 arg0) => InvokeAll(new object[] { arg0 });
     }
 }
 
 namespace UnityEngine.EventSystems
 {
-    public class BaseEventData { }
-    public class PointerEventData : BaseEventData { public Vector2 position; }
-    public interface IEventSystemHandler { }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public class PointerEventData { }
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
 }
 
 namespace UnityEngine.UI
@@ -76,7 +69,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
     }
 
     public class Text : Graphic
@@ -89,27 +81,20 @@ namespace UnityEngine.UI
 
     public class Image : Graphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum Type { Simple, Filled }
         public Sprite sprite;
         public Type type;
         public float fillAmount = 1f;
-        public bool preserveAspect;
     }
 
-    public struct ColorBlock
-    {
-        public Color normalColor, highlightedColor, pressedColor, selectedColor, disabledColor;
-        public float colorMultiplier, fadeDuration;
-        public static ColorBlock defaultColorBlock => new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.white, selectedColor = Color.white, disabledColor = Color.white, colorMultiplier = 1 };
-    }
+    public struct ColorBlock { public Color normalColor, highlightedColor; }
 
     public class Selectable : Behaviour
     {
         public bool interactable = true;
-        public ColorBlock colors = ColorBlock.defaultColorBlock;
+        public ColorBlock colors;
         public Graphic targetGraphic;
-        public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-        public void Select() { }
+        public Image image => targetGraphic as Image;
     }
 
     public class Button : Selectable
@@ -124,18 +109,13 @@ namespace UnityEngine.UI
         [SerializeField] bool m_IsOn;
         public ToggleEvent onValueChanged = new ToggleEvent();
         public bool isOn { get { return m_IsOn; } set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
-        public void SetIsOnWithoutNotify(bool value) => m_IsOn = value;
     }
 
     public class InputField : Selectable
     {
         [Serializable] public class SubmitEvent : UnityEvent<string> { }
-        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         [SerializeField] string m_Text = "";
         public Text textComponent;
-        public Graphic placeholder;
-        public int characterLimit;
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
         public SubmitEvent onEndEdit = new SubmitEvent();
         public string text
         {
@@ -143,39 +123,33 @@ namespace UnityEngine.UI
             set
             {
                 value = value ?? "";
-                if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring(0, characterLimit);
                 if (m_Text == value) return;
                 m_Text = value;
                 if (textComponent != null) textComponent.text = value;
-                onValueChanged.Invoke(value);
             }
         }
-        public void SetTextWithoutNotify(string value) { m_Text = value ?? ""; if (textComponent != null) textComponent.text = m_Text; }
     }
 
     public class Dropdown : Selectable
     {
         [Serializable] public class DropdownEvent : UnityEvent<int> { }
-        [Serializable] public class OptionData { public string text; public Sprite image; public OptionData() { } public OptionData(string text) { this.text = text; } }
         [SerializeField] int m_Value;
+        [SerializeField] List<string> m_Options = new List<string>();
         public Text captionText;
-        public List<OptionData> options = new List<OptionData>();
         public DropdownEvent onValueChanged = new DropdownEvent();
         public int value
         {
             get { return m_Value; }
             set
             {
-                value = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1);
+                value = m_Options.Count == 0 ? 0 : Math.Clamp(value, 0, m_Options.Count - 1);
                 if (m_Value == value) return;
                 m_Value = value;
-                RefreshShownValue();
+                if (captionText != null) captionText.text = m_Options[value];
                 onValueChanged.Invoke(value);
             }
         }
-        public void RefreshShownValue() { if (captionText != null && m_Value < options.Count) captionText.text = options[m_Value].text; }
-        public void ClearOptions() { options.Clear(); m_Value = 0; }
-        public void AddOptions(List<string> list) => options.AddRange(list.Select(s => new OptionData(s)));
+        public void AddOptions(List<string> list) => m_Options.AddRange(list);
     }
 
     public class Slider : Selectable
@@ -202,22 +176,17 @@ namespace UnityEngine.UI
 
     public class ScrollRect : Behaviour
     {
-        public RectTransform content, viewport;
-        public bool horizontal = true, vertical = true;
+        public RectTransform content;
         public Vector2 velocity;
-        public float horizontalNormalizedPosition, verticalNormalizedPosition;
+        public float horizontalNormalizedPosition;
     }
 
     public class GridLayoutGroup : Behaviour
     {
         public Vector2 cellSize = new Vector2(100, 100);
-        public Vector2 spacing;
-        public int constraintCount;
     }
 
     public class HorizontalLayoutGroup : Behaviour { public float spacing; }
-    public class ContentSizeFitter : Behaviour { }
-    public class LayoutElement : Behaviour { }
 }
 
 namespace UnityEngine
@@ -225,14 +194,10 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
-        public bool interactable = true, blocksRaycasts = true;
+        public bool interactable = true;
     }
 
-    public class Canvas : Behaviour
-    {
-        public int sortingOrder;
-        public bool overrideSorting;
-    }
+    public class Canvas : Behaviour { }
 }
 
 namespace TMPro
@@ -240,8 +205,7 @@ namespace TMPro
     // Stand-in for TextMesh Pro's text and input field.
     using UnityEngine.UI;
 
-    public class TMP_Text : Text { }
-    public class TextMeshProUGUI : TMP_Text { }
+    public class TextMeshProUGUI : Text { }
     public class TMP_InputField : InputField { }
 }
 
