@@ -58,27 +58,31 @@ namespace UnityEngine
             return copy;
         }
 
-        internal static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type)
         {
-            for (Type t = from.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+            for (Type t = type; t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (IsSerialized(f)) f.SetValue(to, Copy(f.GetValue(from), map));
+                    if (IsSerialized(f)) yield return f;
+        }
+
+        static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+        {
+            foreach (FieldInfo f in SerializedFields(from.GetType())) f.SetValue(to, Copy(f.GetValue(from), map));
         }
 
         /// <summary>As Unity's serializer does, gives null serialized arrays, lists, strings and
         /// serializable classes an empty value.</summary>
         internal static void FillDefaults(object o, int depth = 0)
         {
-            for (Type t = o.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    Type ft = f.FieldType;
-                    if (!IsSerialized(f) || f.GetValue(o) != null || typeof(Object).IsAssignableFrom(ft) || ft.IsValueType) continue;
-                    object value = ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0)
-                        : ft == typeof(string) ? "" : ft.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(ft) : RuntimeHelpers.GetUninitializedObject(ft);
-                    f.SetValue(o, value);
-                    if (depth < 7 && !(value is IList) && !(value is string)) FillDefaults(value, depth + 1);
-                }
+            foreach (FieldInfo f in SerializedFields(o.GetType()))
+            {
+                Type ft = f.FieldType;
+                if (f.GetValue(o) != null || typeof(Object).IsAssignableFrom(ft) || ft.IsValueType) continue;
+                object value = ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0)
+                    : ft == typeof(string) ? "" : ft.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(ft) : RuntimeHelpers.GetUninitializedObject(ft);
+                f.SetValue(o, value);
+                if (depth < 7 && !(value is IList) && !(value is string)) FillDefaults(value, depth + 1);
+            }
         }
 
         static bool IsStandIn(Type t) => t.Assembly == typeof(Object).Assembly;

@@ -110,11 +110,9 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type t) => components.FirstOrDefault(t.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        // Called on an inactive object, it still searches the object and its active children (the
-        // e-shop names its page buttons' texts right after hiding the buttons).
-        public T GetComponentInChildren<T>() => transform.Walk(false).SelectMany(t => t.gameObject.components.OfType<T>()).FirstOrDefault();
-        public T[] GetComponentsInChildren<T>() =>
-            transform.Walk().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
+        // The object itself, even when inactive, and its active descendants.
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
+        public T[] GetComponentsInChildren<T>() => transform.Walk(false).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
         public static GameObject Find(string path) => Runtime.Find(path);
     }

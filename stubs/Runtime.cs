@@ -85,7 +85,7 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Calls a message method (Awake, Start, ...) by name if the object has one.</summary>
+        /// <summary>Calls a parameterless method (a message such as Awake, an Invoke, an animation event) by name if the object has one.</summary>
         internal static void Message(object target, string name)
         {
             MethodInfo m = Method(target, name);
@@ -194,15 +194,19 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.enabled && InScene(mb.gameObject) && mb.gameObject.activeInHierarchy;
 
+        static void StartNew()
+        {
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
+        }
+
         internal static void Frame(float dt)
         {
             Time.deltaTime = dt;
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.started) Message(mb, "FixedUpdate");
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.started) Message(mb, "Update");
+            StartNew();
+            foreach (string message in new[] { "FixedUpdate", "Update" })
+                foreach (MonoBehaviour mb in behaviours.ToList())
+                    if (Runs(mb) && mb.started) Message(mb, message);
             foreach (MonoBehaviour mb in behaviours.ToList())
             {
                 if (mb.destroyed || !InScene(mb.gameObject) || !mb.gameObject.activeInHierarchy) continue;
@@ -211,8 +215,7 @@ namespace UnityEngine
                     inv.time -= dt;
                     if (inv.time > 0) continue;
                     mb.invokes.Remove(inv);
-                    MethodInfo m = Method(mb, inv.method);
-                    if (m != null) Guard(mb, inv.method, () => Call(mb, m, null));
+                    Message(mb, inv.method);
                 }
                 foreach (Coroutine c in mb.coroutines.ToList()) Guard(mb, "coroutine", () => { try { c.Advance(mb, dt); } catch { c.done = true; throw; } });
                 mb.coroutines.RemoveAll(c => c.done);
@@ -228,8 +231,7 @@ namespace UnityEngine
             if (pendingScene == null) return;
             LoadPending();
             // The game's scene load starts its objects before the player can act on it, as Unity's next frame does.
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
+            StartNew();
         }
 
         internal static void LoadPending()

@@ -129,7 +129,7 @@ namespace UnityEngine
                 foreach (JsonProperty p in e.EnumerateObject())
                 {
                     if (p.Name == "m_Script") continue;
-                    FieldInfo f = Field(t, p.Name) ?? throw new InvalidDataException(file + ": " + script + " has no field " + p.Name);
+                    FieldInfo f = Cloner.SerializedFields(t).FirstOrDefault(x => x.Name == p.Name) ?? throw new InvalidDataException(file + ": " + script + " has no field " + p.Name);
                     f.SetValue(asset, Convert(p.Value, f.FieldType));
                 }
                 Cloner.FillDefaults(asset);
@@ -137,16 +137,6 @@ namespace UnityEngine
             }
             foreach (Object asset in list) Runtime.Message(asset, "Awake");
             return loaded[file] = list.ToArray();
-        }
-
-        static FieldInfo Field(Type t, string name)
-        {
-            for (; t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (f != null) return f;
-            }
-            return null;
         }
 
         static object Convert(JsonElement v, Type t)
@@ -238,11 +228,7 @@ namespace UnityEngine
                 {
                     a.pending.Remove(p);
                     if (!a.fireEvents) continue;
-                    foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>())
-                    {
-                        MethodInfo m = Runtime.Method(mb, p.e.method);
-                        if (m != null) Runtime.Guard(mb, p.e.method, () => Runtime.Call(mb, m, null));
-                    }
+                    foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>()) Runtime.Message(mb, p.e.method);
                 }
                 if (a.pending.Count == 0) ticking.Remove(a);
             }
