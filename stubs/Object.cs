@@ -89,15 +89,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type t)
         {
-            if (t == typeof(RectTransform) && !(transform is RectTransform))
-            {
-                RectTransform rt = new RectTransform { gameObject = this, parentTransform = transform.parentTransform, children = transform.children };
-                rt.transform.localPosition = transform.localPosition;
-                if (rt.parentTransform != null) rt.parentTransform.children[rt.parentTransform.children.IndexOf(transform)] = rt;
-                foreach (Transform child in rt.children) child.parentTransform = rt;
-                components[0] = rt;
-                return rt;
-            }
             if (typeof(Transform).IsAssignableFrom(t)) return transform;
             Component c = (Component)Activator.CreateInstance(t);
             Cloner.FillDefaults(c);

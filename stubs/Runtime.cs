@@ -19,8 +19,8 @@ namespace UnityEngine
         public static void Frame(float dt = 1f / 60f) => Runtime.Frame(dt);
         /// <summary>Runs frames at 60 per second for `seconds`.</summary>
         public static void Wait(float seconds) { for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds * 60)); i++) Frame(); }
-        /// <summary>A prefab asset: a template kept out of the scene (no messages, not found by Find).</summary>
-        public static GameObject Prefab(string name) { GameObject go = new GameObject(name); Runtime.MakeAsset(go); return go; }
+        /// <summary>A UI prefab asset: a template with a RectTransform, kept out of the scene (no messages, not found by Find).</summary>
+        public static GameObject Prefab(string name) { GameObject go = new GameObject(name, true); Runtime.MakeAsset(go); return go; }
         /// <summary>Destroys every object, so that a test starts from nothing.</summary>
         public static void Reset()
         {
