@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         string objectName = "";
         [NonSerialized] internal bool destroyed;
-        [NonSerialized] internal bool destroyQueued;
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
@@ -27,7 +26,7 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
 
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject obj)
         {
             if (obj is null || obj.destroyed || obj.destroyQueued) return;
             obj.destroyQueued = true;
@@ -56,7 +55,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         [NonSerialized] internal List<Component> components = new List<Component>();
-        [NonSerialized] internal bool keepOnLoad, asset;
+        [NonSerialized] internal bool keepOnLoad, asset, destroyQueued;
         bool active = true;
         public string tag = "Untagged";
 

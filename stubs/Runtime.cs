@@ -40,7 +40,7 @@ namespace UnityEngine
         internal static readonly List<(int index, string name, Action build)> scenes = new List<(int, string, Action)>();
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        internal static readonly List<Object> delayed = new List<Object>();
+        internal static readonly List<GameObject> delayed = new List<GameObject>();
         internal static object pendingScene;
         internal static int suspended;
         internal static (int index, string name) active = (-1, "");
@@ -163,32 +163,24 @@ namespace UnityEngine
             else if (mb.awoken) Message(mb, "OnDisable");
         }
 
-        internal static void DestroyNow(Object obj)
+        internal static void DestroyNow(GameObject go)
         {
-            if (obj.destroyed) return;
-            if (obj is GameObject go)
-            {
-                foreach (Transform t in go.transform.Walk().Reverse().ToList())
-                    foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c, true);
-                if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
-                roots.Remove(go);
-                foreach (Transform t in go.transform.Walk().ToList()) t.gameObject.destroyed = true;
-            }
-            else if (obj is Transform) throw new UnityException("Destroying the transform component is not permitted");
-            else if (obj is Component c) DestroyComponent(c, false);
-            else obj.destroyed = true;
+            if (go.destroyed) return;
+            foreach (Transform t in go.transform.Walk().Reverse().ToList())
+                foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c);
+            if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+            roots.Remove(go);
+            foreach (Transform t in go.transform.Walk().ToList()) t.gameObject.destroyed = true;
         }
 
-        static void DestroyComponent(Component c, bool withObject)
+        static void DestroyComponent(Component c)
         {
-            if (c.destroyed) return;
             if (c is MonoBehaviour mb && mb.awoken)
             {
                 mb.StopAllCoroutines();
                 if (mb.enabled && c.gameObject.activeInHierarchy) Message(mb, "OnDisable");
             }
             if (c is MonoBehaviour b) behaviours.Remove(b);
-            if (!withObject) c.gameObject.components.Remove(c);
             c.destroyed = true;
         }
 
@@ -221,10 +213,10 @@ namespace UnityEngine
                 mb.coroutines.RemoveAll(c => c.done);
             }
             Animator.Tick(dt);
-            foreach (Object obj in delayed.ToList())
+            foreach (GameObject go in delayed.ToList())
             {
-                delayed.Remove(obj);
-                DestroyNow(obj);
+                delayed.Remove(go);
+                DestroyNow(go);
             }
             Input.pressed.Clear();
             PlayerPrefs.Save();
