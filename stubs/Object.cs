@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object, GameObject, Component, MonoBehaviour,
-// ScriptableObject, Transform): only the members the game's scripts call, behaving as Unity documents.
+// ScriptableObject, Transform, RectTransform, inspector attributes): only the members the game's
+// scripts call, behaving as Unity documents.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for Unity's services: PlayerPrefs (a file in persistentDataPath), Application, Debug,
-// Resources (JSON assets under Resources/), Input, Sprite, audio, Animator and Rigidbody2D.
+// Resources (JSON assets under Resources/), Input, Sprite, audio, Animator, Rigidbody2D and Collision2D.
 using System;
 using System.Collections.Generic;
 using System.IO;
