@@ -19,8 +19,8 @@ namespace UnityEngine
         public static void Frame(float dt = 1f / 60f) => Runtime.Frame(dt);
         /// <summary>Runs frames at 60 per second for `seconds`.</summary>
         public static void Wait(float seconds) { for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds * 60)); i++) Frame(); }
-        /// <summary>A prefab asset: a template kept out of the scene (no messages, not found by Find).</summary>
-        public static GameObject Prefab(string name) { GameObject go = new GameObject(name); Runtime.MakeAsset(go); return go; }
+        /// <summary>A UI prefab asset: a template with a RectTransform, kept out of the scene (no messages, not found by Find).</summary>
+        public static GameObject Prefab(string name) { GameObject go = new GameObject(name, true); Runtime.MakeAsset(go); return go; }
         /// <summary>Destroys every object, so that a test starts from nothing.</summary>
         public static void Reset()
         {
@@ -35,12 +35,12 @@ namespace UnityEngine
 
     internal static class Runtime
     {
-        internal class Invocation { public string method; public float time; public float repeat; }
+        internal class Invocation { public string method; public float time; }
 
         internal static readonly List<(int index, string name, Action build)> scenes = new List<(int, string, Action)>();
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        internal static readonly List<(Object obj, float time)> delayed = new List<(Object, float)>();
+        internal static readonly List<GameObject> delayed = new List<GameObject>();
         internal static object pendingScene;
         internal static int suspended;
         internal static (int index, string name) active = (-1, "");
@@ -49,7 +49,6 @@ namespace UnityEngine
         internal static void MakeAsset(GameObject go) { roots.Remove(go); go.asset = true; }
         internal static void AddRoot(GameObject go) { if (!go.asset && !roots.Contains(go)) roots.Add(go); }
         internal static void RemoveRoot(GameObject go) => roots.Remove(go);
-        internal static int RootIndex(GameObject go) => roots.IndexOf(go);
         internal static bool InScene(GameObject go) => !go.destroyed && !go.transform.root.gameObject.asset;
 
         internal static IEnumerable<GameObject> AllGameObjects() => roots.ToList().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject);
@@ -86,16 +85,12 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Calls a message method (Awake, Start, ...) by name if the object has one.</summary>
+        /// <summary>Calls a parameterless method (a message such as Awake, an Invoke, an animation event) by name if the object has one.</summary>
         internal static void Message(object target, string name)
         {
             MethodInfo m = Method(target, name);
             if (m == null || m.GetParameters().Length != 0) return;
-            Guard(target, name, () =>
-            {
-                object result = Call(target, m, null);
-                if (result is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
-            });
+            Guard(target, name, () => Call(target, m, null));
         }
 
         /// <summary>As in Unity, an exception in a message, Invoke, coroutine or animation event is logged and the game goes on.</summary>
@@ -168,86 +163,67 @@ namespace UnityEngine
             else if (mb.awoken) Message(mb, "OnDisable");
         }
 
-        internal static void QueueDestroy(Object obj, float t) => delayed.Add((obj, t));
-
-        internal static void DestroyNow(Object obj)
+        internal static void DestroyNow(GameObject go)
         {
-            if (obj.destroyed) return;
-            if (obj is GameObject go)
-            {
-                foreach (Transform t in go.transform.Walk().Reverse().ToList())
-                    foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c, true);
-                if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
-                roots.Remove(go);
-                foreach (Transform t in go.transform.Walk().ToList()) t.gameObject.destroyed = true;
-            }
-            else if (obj is Transform) throw new UnityException("Destroying the transform component is not permitted");
-            else if (obj is Component c) DestroyComponent(c, false);
-            else obj.destroyed = true;
+            if (go.destroyed) return;
+            foreach (Transform t in go.transform.Walk().Reverse().ToList())
+                foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c);
+            if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+            roots.Remove(go);
+            foreach (Transform t in go.transform.Walk().ToList()) t.gameObject.destroyed = true;
         }
 
-        static void DestroyComponent(Component c, bool withObject)
+        static void DestroyComponent(Component c)
         {
-            if (c.destroyed) return;
             if (c is MonoBehaviour mb && mb.awoken)
             {
                 mb.StopAllCoroutines();
                 if (mb.enabled && c.gameObject.activeInHierarchy) Message(mb, "OnDisable");
-                Message(mb, "OnDestroy");
             }
             if (c is MonoBehaviour b) behaviours.Remove(b);
-            if (!withObject) c.gameObject.components.Remove(c);
             c.destroyed = true;
         }
 
         static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.enabled && InScene(mb.gameObject) && mb.gameObject.activeInHierarchy;
 
+        static void StartNew()
+        {
+            foreach (MonoBehaviour mb in behaviours.ToList())
+                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
+        }
+
         internal static void Frame(float dt)
         {
             Time.deltaTime = dt;
-            Time.time += dt;
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.started) Message(mb, "FixedUpdate");
-            foreach (Rigidbody2D rb in AllGameObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody2D>()).ToList())
-                rb.transform.position += (Vector3)(rb.velocity * dt);
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.started) Message(mb, "Update");
+            StartNew();
+            foreach (string message in new[] { "FixedUpdate", "Update" })
+                foreach (MonoBehaviour mb in behaviours.ToList())
+                    if (Runs(mb) && mb.started) Message(mb, message);
             foreach (MonoBehaviour mb in behaviours.ToList())
             {
                 if (mb.destroyed || !InScene(mb.gameObject) || !mb.gameObject.activeInHierarchy) continue;
                 foreach (Invocation inv in mb.invokes.ToList())
                 {
                     inv.time -= dt;
-                    if (inv.time > 0 || !mb.invokes.Contains(inv)) continue;
-                    if (inv.repeat >= 0) inv.time += Math.Max(inv.repeat, dt); else mb.invokes.Remove(inv);
-                    MethodInfo m = Method(mb, inv.method);
-                    if (m != null) Guard(mb, inv.method, () => Call(mb, m, null));
+                    if (inv.time > 0) continue;
+                    mb.invokes.Remove(inv);
+                    Message(mb, inv.method);
                 }
                 foreach (Coroutine c in mb.coroutines.ToList()) Guard(mb, "coroutine", () => { try { c.Advance(mb, dt); } catch { c.done = true; throw; } });
                 mb.coroutines.RemoveAll(c => c.done);
             }
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.started) Message(mb, "LateUpdate");
             Animator.Tick(dt);
-            for (int i = 0; i < delayed.Count; i++)
+            foreach (GameObject go in delayed.ToList())
             {
-                (Object obj, float t) = delayed[i];
-                delayed[i] = (obj, t - dt);
-            }
-            foreach ((Object obj, float t) in delayed.Where(d => d.time <= 0).ToList())
-            {
-                delayed.Remove((obj, t));
-                DestroyNow(obj);
+                delayed.Remove(go);
+                DestroyNow(go);
             }
             Input.pressed.Clear();
             PlayerPrefs.Save();
             if (pendingScene == null) return;
             LoadPending();
             // The game's scene load starts its objects before the player can act on it, as Unity's next frame does.
-            foreach (MonoBehaviour mb in behaviours.ToList())
-                if (Runs(mb) && mb.awoken && !mb.started) { mb.started = true; Message(mb, "Start"); }
+            StartNew();
         }
 
         internal static void LoadPending()
@@ -258,7 +234,7 @@ namespace UnityEngine
             var scene = scenes.FirstOrDefault(s => wanted is int i ? s.index == i : s.name == (string)wanted);
             if (scene.build == null) throw new ArgumentException("Scene '" + wanted + "' couldn't be loaded because it has not been added to the build settings");
             foreach (GameObject go in roots.ToList()) if (!go.keepOnLoad) DestroyNow(go);
-            delayed.RemoveAll(d => d.obj.destroyed);
+            delayed.RemoveAll(d => d.destroyed);
             active = (scene.index, scene.name);
             List<GameObject> before = roots.ToList();
             suspended++;
@@ -270,13 +246,12 @@ namespace UnityEngine
 
     public sealed class Coroutine
     {
-        internal readonly IEnumerator routine;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         float wait;
         Coroutine waitingFor;
         internal bool done;
 
-        internal Coroutine(IEnumerator routine) { this.routine = routine; stack.Push(routine); }
+        internal Coroutine(IEnumerator routine) { stack.Push(routine); }
 
         internal void Advance(MonoBehaviour owner, float dt)
         {
@@ -308,8 +283,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -318,10 +292,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 1f / 60f;
-        public static float time;
-        public static float timeScale = 1f;
-        public static float fixedDeltaTime => deltaTime;
-        public static float unscaledDeltaTime => deltaTime;
     }
 }
 
