@@ -151,12 +151,7 @@ public static class Build
     }
 
     /// <summary>A UI prefab asset: a template outside the scene, with its RectTransform.</summary>
-    public static GameObject Prefab(string name)
-    {
-        GameObject prefab = StandIn.Prefab(name);
-        prefab.AddComponent<RectTransform>();
-        return prefab;
-    }
+    public static GameObject Prefab(string name) => StandIn.Prefab(name);
 
     /// <summary>A scene's start: its AllItems object, then its Canvas.</summary>
     public static Transform Scene()
