@@ -36,7 +36,7 @@ public static partial class Home
         Transform max = B.Obj("MonthCalendar", t).transform;
         max.localScale = new Vector3(0, 0, 1);
         c.Max_Calendar = max.gameObject;
-        B.Button("CloseCalendar", max, max.gameObject.AddComponent<xyScaleAnim>(), "GoBack");
+        B.Button("CloseCalendar", max, max.gameObject.AddComponent<xyScaleAnim>(), "GoBack").onClick.AddPersistentListener(c, "Max_ResetCalendar");
         c.Max_DateText = B.Text("Date", max);
         c.Max_PreviousMonthButton = B.Button("PreviousMonth", max, c, "Max_PreviousMonth");
         c.Max_NextMonthButton = B.Button("NextMonth", max, c, "Max_NextMonth");

@@ -1937,7 +1937,7 @@ public class AllItems : MonoBehaviour
         PlayerPrefs.SetInt(SaveName + "dayEvent", PlayerPrefs.GetInt(currentSaveName + "dayEvent"));
         PlayerPrefs.SetInt(SaveName + "tutStage", PlayerPrefs.GetInt(currentSaveName + "tutStage"));
 
-        PlayerPrefsX.SetIntArray(SaveName + "ungeneratedIDs", PlayerPrefsX.GetIntArray(currentSaveName + "ungeneratedIDs", 0, 11));
+        PlayerPrefsX.SetIntArray(SaveName + "ungeneratedIDs", PlayerPrefsX.GetIntArray(currentSaveName + "ungeneratedIDs"));
 
         PlayerPrefsX.SetIntArray(SaveName + "monthEvents", PlayerPrefsX.GetIntArray(currentSaveName + "monthEvents"));
         PlayerPrefsX.SetIntArray(SaveName + "MonthEvents", PlayerPrefsX.GetIntArray(currentSaveName + "MonthEvents"));

@@ -81,6 +81,9 @@ public class CalendarTests : GameTest
         Assert.Equal(bench.difficulty.ToString(), Info(Cal.Max_Info_General, 2, 1));
         Assert.Equal("RMD", Info(Cal.Max_Info_General, 7, 0));
         Assert.Equal(bench.cashRewards[0] + " $", Info(Cal.Max_Info_Rewards, 0, 0));
+
+        Play("click CloseCalendar", "click OpenCalendar");
+        Assert.Equal(("2009-2-10", 6 + 28), (Cal.Max_DateText.text, Cal.Max_CalendarContent.childCount));
     }
 
     [Theory]

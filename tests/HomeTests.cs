@@ -91,6 +91,14 @@ public class HomeTests : GameTest
     }
 
     [Fact]
+    public void MailIsQueuedInASlotSavedInto()
+    {
+        Load(0);
+        Play("click Continue", "click Canvas/SaveBar/Slot2/Save", "call Calendar CalendarScript.HACK_SkipDays 40");
+        Assert.Equal(10, PlayerPrefsX.GetIntArray("PCS2_ungeneratedIDs").Last());
+    }
+
+    [Fact]
     public void BackupMadeOnTheFirstIsOfferedWithItsDateAndLoadsBack()
     {
         Load(0);
