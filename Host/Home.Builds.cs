@@ -84,6 +84,7 @@ public static partial class Home
         inventory.ItemButtonsContent.SetParent(u.InventoryWindow.transform, false);
         u.InvItemSelection = B.Add<Dropdown>("ItemType", u.InventoryWindow.transform);
         u.InvItemSelection.AddOptions(new System.Collections.Generic.List<string>(("All," + string.Join(",", TypeName)).Split(',')));
+        u.InvItemSelection.onValueChanged.AddPersistentListener(inventory, "ShowItemType");
 
         u.WarningWindow = B.Obj("Warning", canvas, false);
         u.WarningText = B.Text("WarningText", u.WarningWindow.transform);

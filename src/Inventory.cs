@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -68,6 +69,20 @@ public class Inventory : MonoBehaviour
     }
 
     /// <summary>
+    /// The type dropdown's handler: entry 0 shows every item button, entry type + 1 only that type's.
+    /// </summary>
+    public void ShowItemType(int entry)
+    {
+        for (int type = 0; type < ItemButtons.Count; type++)
+        {
+            foreach (GameObject button in ItemButtons[type])
+            {
+                button.SetActive(entry == 0 || entry == type + 1);
+            }
+        }
+    }
+
+    /// <summary>
     /// Puts the part of an inventory button into the empty slot selectedSlot of selectedPC.
     /// </summary>
     public void InsertPartToSlot(GameObject itemButton)
@@ -79,8 +94,15 @@ public class Inventory : MonoBehaviour
         Destroy(itemButton);
         PCRepr.AddedPartToPC(item, selectedSlot, selectedPC);
         PCChanged(selectedPC);
-        // Last: a finished tutorial step may close the PC.
-        tutorial.TUT_PartInserted(item.type);
+        // On the next frame: a finished tutorial step may close the PC, which the insert handler
+        // that called this still refreshes.
+        StartCoroutine(PartInserted(item.type));
+    }
+
+    IEnumerator PartInserted(int type)
+    {
+        yield return null;
+        tutorial.TUT_PartInserted(type);
     }
 
     public void ReplacePartInSlot(GameObject itemButton)
@@ -97,11 +119,12 @@ public class Inventory : MonoBehaviour
 
     /// <summary>
     /// Redraws the slot buttons of a PC from AllItems.ItemsInSlots, rechecks its restrictions and
-    /// sums its power draw (every part but the PSU).
+    /// sums its power draw (every part but the PSU) and its budget (what its parts were bought for).
     /// </summary>
     public void SyncPC(int pc)
     {
         int power = 0;
+        double budget = 0;
         for (int i = 0; i < PCSlots[pc].Length; i++)
         {
             ItemFrame frame = PCSlots[pc][i].transform.GetChild(0).GetComponent<ItemFrame>();
@@ -109,6 +132,10 @@ public class Inventory : MonoBehaviour
             if (frame.item != null && i != 4)
             {
                 power += frame.item.power;
+            }
+            if (frame.item != null)
+            {
+                budget += frame.item.boughtPrice;
             }
             if (frame.item == null && i == 6)
             {
@@ -127,6 +154,7 @@ public class Inventory : MonoBehaviour
             frame.GetComponent<DeactivateSelf>().Recheck();
         }
         AllItems.instance.otherData.buildPower[pc] = power;
+        AllItems.instance.otherData.buildBudget[pc] = (int)budget;
         PCRestr[pc].Recheck();
     }
 

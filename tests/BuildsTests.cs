@@ -63,10 +63,11 @@ public class BuildsTests : GameTest
         Func<CPU, bool> fits = c => c.Socket == "LGA775";
         RAM small = New<RAM>(1, r => r.Type == board.DIMMType);
         Unboxed(New<PCCASE>(6, c => true), board, New(5, fits), New<CPU>(5, c => c.Socket == "AM4"),
-            small, UnityEngine.Object.Instantiate(small), New<RAM>(1, r => r.Type == board.DIMMType && r.Capacity > small.Capacity));
+            small, UnityEngine.Object.Instantiate(small), New<RAM>(1, r => r.Type == board.DIMMType && r.Capacity > small.Capacity), Part(11, 0));
 
         Tap(Room(0));
         Insert(6);
+        Insert(11);
         Insert(2);
         Tap(Box(5, c => !fits((CPU)c)));
         Assert.True(Home.specs.UnableToInsertInfo.activeSelf);
@@ -80,6 +81,10 @@ public class BuildsTests : GameTest
         Play("click Insert");
         Tap(Slot(0, 7));
         Tap(Slot(0, 7));
+        int[] Shown() => Inv.ItemButtons.SelectMany((row, type) => row.Where(b => b.activeSelf).Select(b => type)).Distinct().ToArray();
+        Assert.Equal(new[] { 1 }, Shown());
+        Play("set ItemType 0");
+        Assert.Equal(new[] { 1, 5 }, Shown());
 
         Item[] pc = All.ItemsInSlots[0].ToArray();
         Assert.Equal("LGA775", ((CPU)pc[5]).Socket);
@@ -87,7 +92,7 @@ public class BuildsTests : GameTest
         Assert.False(All.PartInSlotNotNull(0, 7));
         Assert.Equal(2, All.ItemsInInventory[1].Count);
         Assert.Equal("AM4", ((CPU)Assert.Single(All.ItemsInInventory[5])).Socket);
-        Assert.Equal(pc[1].power + pc[2].power + pc[5].power + pc[6].power, All.otherData.buildPower[0]);
+        Assert.Equal(pc[1].power + pc[2].power + pc[5].power + pc[6].power + pc[21].power, All.otherData.buildPower[0]);
         Assert.True(Home.represent.PCOneParts[5].activeSelf);
         Assert.True(Home.represent.DIMMSlotGroup[0].transform.GetChild(0).gameObject.activeSelf);
 

@@ -8,15 +8,15 @@ public class ChooserTests : GameTest
 {
     BenchmarkChooseUI Chooser => Home.chooser;
 
-    /// <summary>Saves January `day` with the first build (then `change`), restarts, opens the chooser.</summary>
-    void Open(int day, int[] change = null, int budget = 0, float money = 400)
+    /// <summary>Saves January `day` with the first build (then `change`, and its GPU bought for `gpuPrice`), restarts, opens the chooser.</summary>
+    void Open(int day, int[] change = null, int gpuPrice = 1, float money = 400)
     {
         Load(0);
         All.otherData.day = day;
-        All.otherData.buildBudget[0] = budget;
         All.money = money;
         Fit(FirstPC);
         if (change != null) Fit(change);
+        All.ItemsInSlots[0][0].boughtPrice = gpuPrice;
         All.SaveAll();
         Restart(0);
         Home.tutorial.dropdown.Open();
@@ -68,15 +68,15 @@ public class ChooserTests : GameTest
     }
 
     [Theory]
-    [InlineData(3, 0, new[] { 1, -1, 0 }, 0, 400, "Your PC doesn't have all the parts", "RAM")]
-    [InlineData(10, 1, new int[0], 800, 400, "Budget too high", "")]
-    [InlineData(5, 0, new[] { 0, 0, 138, 4, 4, 8 }, 0, 400, "Power usage too high", "")]
-    [InlineData(8, 0, new int[0], 0, 10, "Don't have enough cash", "")]
-    [InlineData(4, 0, new int[0], 0, 400, "Sponsor incompatible( DATA; )", "")]
-    [InlineData(18, 0, new[] { 0, 0, 2 }, 0, 400, "Sponsor incompatible( GPU; )", "")]
-    public void APCThatDoesNotMeetTheEventGetsItsWarning(int day, int swipe, int[] change, int budget, float money, string warning, string missing)
+    [InlineData(3, 0, new[] { 1, -1, 0 }, 1, 400, "Your PC doesn't have all the parts", "RAM")]
+    [InlineData(10, 1, new int[0], 700, 400, "Budget too high", "")]
+    [InlineData(5, 0, new[] { 0, 0, 138, 4, 4, 8 }, 1, 400, "Power usage too high", "")]
+    [InlineData(8, 0, new int[0], 1, 10, "Don't have enough cash", "")]
+    [InlineData(4, 0, new int[0], 1, 400, "Sponsor incompatible( DATA; )", "")]
+    [InlineData(18, 0, new[] { 0, 0, 2 }, 1, 400, "Sponsor incompatible( GPU; )", "")]
+    public void APCThatDoesNotMeetTheEventGetsItsWarning(int day, int swipe, int[] change, int gpuPrice, float money, string warning, string missing)
     {
-        Open(day, change, budget, money);
+        Open(day, change, gpuPrice, money);
         // Swipes the carousel on by `swipe` events, as a drag would, and lets it snap.
         Chooser.ScrollScript.content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-220 * swipe, 0);
         Chooser.ScrollScript.InvBar_Scrolling();

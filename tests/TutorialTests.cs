@@ -106,7 +106,7 @@ public class TutorialTests : GameTest
         foreach (int type in new[] { 5, 12, 9, 0, 1 }) Insert(type);
         Assert.Equal(29, Stage);
         Tap(Home.inventory.ItemButtons[3][0]);
-        new Shell(TextWriter.Null).Run("click Insert"); // completes the build, which closes it; InsertPart then reads PC -1 and fails
+        Play("click Insert");
         Assert.Equal((30, -1), (Stage, Home.inventory.selectedPC));
         Assert.Contains("TutWindow8/Pointer: ^ Benchmark", Shown());
     }
