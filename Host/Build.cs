@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>What the scene builders share: objects made as the editor would make them.</summary>
@@ -84,7 +85,7 @@ public static class Build
         return frame;
     }
 
-    /// <summary>A ScrollViewGrid carousel: its ScrollRect, a Content row and the Center mark.</summary>
+    /// <summary>A ScrollViewGrid carousel: its ScrollRect over a Content row, the Center mark, and an EventTrigger sending the drags to its handlers.</summary>
     public static ScrollViewGrid Carousel(string name, Transform parent, int id, float spacing = 0)
     {
         ScrollViewGrid g = Add<ScrollViewGrid>(name, parent);
@@ -92,7 +93,14 @@ public static class Build
         g.scrollObject = g.gameObject.AddComponent<ScrollRect>();
         g.content = Add<HorizontalLayoutGroup>("Content", g.transform).gameObject;
         g.content.GetComponent<HorizontalLayoutGroup>().spacing = spacing;
+        g.scrollObject.content = (RectTransform)g.content.transform;
         g.center = Obj("Center", g.transform);
+        EventTrigger trigger = g.gameObject.AddComponent<EventTrigger>();
+        foreach (var (type, handler) in new[] { (EventTriggerType.BeginDrag, "InvBar_ScrollStarted"), (EventTriggerType.Drag, "InvBar_Scrolling"), (EventTriggerType.EndDrag, "InvBar_ScrollEnded") })
+        {
+            trigger.triggers.Add(new EventTrigger.Entry { eventID = type });
+            trigger.triggers.Last().callback.AddPersistentListener(g, handler);
+        }
         return g;
     }
 

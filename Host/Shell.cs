@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -35,6 +36,7 @@ public class Shell
                     if (!button.interactable) throw new ArgumentException(words[1] + " is not interactable");
                     button.onClick.Invoke();
                     break;
+                case "drag": Drag(Find(words[1], true), float.Parse(words[2], CultureInfo.InvariantCulture)); break;
                 case "set": Set(Find(words[1], true), string.Join(" ", words.Skip(2))); break;
                 case "key": Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
                 case "wait": StandIn.Wait(float.Parse(words[1], CultureInfo.InvariantCulture)); return !Application.isQuitting;
@@ -127,6 +129,18 @@ public class Shell
         else if (toggle != null) toggle.isOn = bool.Parse(value);
         else if (slider != null) slider.value = float.Parse(value, CultureInfo.InvariantCulture);
         else throw new ArgumentException(go.name + " has no input field, dropdown, toggle or slider");
+    }
+
+    /// <summary>A swipe on a ScrollRect: begin-drag, its content moved by dx, drag, end-drag, each to the object's event trigger.</summary>
+    static void Drag(GameObject go, float dx)
+    {
+        ScrollRect scroll = go.GetComponent<ScrollRect>() ?? throw new ArgumentException(go.name + " has no ScrollRect");
+        EventTrigger trigger = go.GetComponent<EventTrigger>();
+        PointerEventData data = new PointerEventData();
+        trigger?.OnBeginDrag(data);
+        scroll.content.anchoredPosition += new Vector2(dx, 0);
+        trigger?.OnDrag(data);
+        trigger?.OnEndDrag(data);
     }
 
     /// <summary>Prints the active, non-empty texts under an object, or of the whole scene: the screen.</summary>

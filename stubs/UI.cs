@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Events, UnityEngine.EventSystems and UnityEngine.UI: the controls the
-// game's scripts use. Setting a control's value to a new one fires onValueChanged, as in Unity.
+// game's scripts use and the event triggers its scenes wire. Setting a control's value to a new one
+// fires onValueChanged, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,8 +59,24 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public class PointerEventData { }
+    using UnityEngine.Events;
+
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData { }
     public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public enum EventTriggerType { Drag, BeginDrag, EndDrag }
+
+    /// <summary>The listeners an object's events call, set in the inspector per event.</summary>
+    public class EventTrigger : MonoBehaviour
+    {
+        [Serializable] public class TriggerEvent : UnityEvent<BaseEventData> { }
+        [Serializable] public class Entry { public EventTriggerType eventID; public TriggerEvent callback = new TriggerEvent(); }
+        public List<Entry> triggers = new List<Entry>();
+        public void OnBeginDrag(PointerEventData eventData) => Execute(EventTriggerType.BeginDrag, eventData);
+        public void OnDrag(PointerEventData eventData) => Execute(EventTriggerType.Drag, eventData);
+        public void OnEndDrag(PointerEventData eventData) => Execute(EventTriggerType.EndDrag, eventData);
+        void Execute(EventTriggerType id, BaseEventData eventData) { foreach (Entry e in triggers.Where(e => e.eventID == id)) e.callback.Invoke(eventData); }
+    }
 }
 
 namespace UnityEngine.UI
