@@ -77,12 +77,7 @@ public class ChooserTests : GameTest
     public void APCThatDoesNotMeetTheEventGetsItsWarning(int day, int swipe, int[] change, int budget, float money, string warning, string missing)
     {
         Open(day, change, budget, money);
-        // Swipes the carousel on by `swipe` events, as a drag would, and lets it snap.
-        Chooser.ScrollScript.content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-220 * swipe, 0);
-        Chooser.ScrollScript.InvBar_Scrolling();
-        Chooser.ScrollScript.InvBar_ScrollEnded();
-        StandIn.Wait(1.5f);
-        Play("click ChoosePC");
+        Play("drag Canvas/BenchmarkChooser/Events " + -220 * swipe, "click ChoosePC");
         string warnings = string.Join(" ", Chooser.PCWarningWindow.GetComponentsInChildren<Text>().Select(t => t.text));
         Play("click ConfirmPC");
         Assert.Equal(warning, Chooser.PCFitsText.text);
