@@ -85,12 +85,13 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>Calls a parameterless method (a message such as Awake, an Invoke, an animation event) by name if the object has one.</summary>
-        internal static void Message(object target, string name)
+        /// <summary>Calls a method (a message such as Awake, an Invoke, an animation event) by name if the object has one:
+        /// parameterless, or with `arg` its one parameter.</summary>
+        internal static void Message(object target, string name, object arg = null)
         {
-            MethodInfo m = Method(target, name);
-            if (m == null || m.GetParameters().Length != 0) return;
-            Guard(target, name, () => Call(target, m, null));
+            MethodInfo m = Method(target, name, arg);
+            if (m == null || m.GetParameters().Length != (arg == null ? 0 : 1)) return;
+            Guard(target, name, () => Call(target, m, arg == null ? null : new[] { arg }));
         }
 
         /// <summary>As in Unity, an exception in a message, Invoke, coroutine or animation event is logged and the game goes on.</summary>
@@ -197,8 +198,11 @@ namespace UnityEngine
             Time.deltaTime = dt;
             StartNew();
             foreach (string message in new[] { "FixedUpdate", "Update" })
+            {
                 foreach (MonoBehaviour mb in behaviours.ToList())
                     if (Runs(mb) && mb.started) Message(mb, message);
+                if (message == "FixedUpdate") Rigidbody2D.Step();
+            }
             foreach (MonoBehaviour mb in behaviours.ToList())
             {
                 if (mb.destroyed || !InScene(mb.gameObject) || !mb.gameObject.activeInHierarchy) continue;

@@ -1,5 +1,6 @@
 // Stand-in for Unity's services: PlayerPrefs (a file in persistentDataPath), Application, Debug,
-// Resources (JSON assets under Resources/), Input, Sprite, audio, Animator, Rigidbody2D and Collision2D.
+// Resources (JSON assets under Resources/), Input, Sprite, audio, Animator, Rigidbody2D with its collision
+// messages, BoxCollider2D and Collision2D.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -183,7 +184,39 @@ namespace UnityEngine
     /// <summary>There is no audio output: playing a sound does nothing.</summary>
     public class AudioSource : Behaviour { public void Play() { } }
 
-    public class Rigidbody2D : Component { }
+    /// <summary>A collider: its object's rectangle.</summary>
+    public class BoxCollider2D : Component { }
+
+    /// <summary>Moved by the game's own scripts. In the physics step after FixedUpdate, when its object's rectangle first
+    /// touches another active object's BoxCollider2D, its scripts get OnCollisionEnter2D naming that object.</summary>
+    public class Rigidbody2D : Component
+    {
+        static readonly List<Rigidbody2D> bodies = new List<Rigidbody2D>();
+        [NonSerialized] List<GameObject> touching = new List<GameObject>();
+
+        public Rigidbody2D() { bodies.Add(this); }
+
+        internal static void Step()
+        {
+            bodies.RemoveAll(b => b.destroyed);
+            foreach (Rigidbody2D body in bodies.Where(b => Runtime.InScene(b.gameObject) && b.gameObject.activeInHierarchy).ToList())
+            {
+                List<GameObject> now = Runtime.AllGameObjects().Where(g => g != body.gameObject && g.activeInHierarchy
+                    && g.GetComponent<BoxCollider2D>() != null && Touch((RectTransform)body.transform, (RectTransform)g.transform)).ToList();
+                foreach (GameObject other in now.Except(body.touching))
+                    foreach (MonoBehaviour mb in body.GetComponents<MonoBehaviour>()) Runtime.Message(mb, "OnCollisionEnter2D", new Collision2D { gameObject = other });
+                body.touching = now;
+            }
+        }
+
+        static bool Touch(RectTransform a, RectTransform b)
+        {
+            Vector2 d = Centre(b) - Centre(a), reach = (a.sizeDelta + b.sizeDelta) / 2;
+            return Mathf.Abs(d.x) <= reach.x && Mathf.Abs(d.y) <= reach.y;
+        }
+
+        static Vector2 Centre(RectTransform r) => (Vector2)r.position + Vector2.Scale(r.sizeDelta, new Vector2(0.5f, 0.5f) - r.pivot);
+    }
 
     public class Collision2D { public GameObject gameObject; }
 
