@@ -72,9 +72,11 @@ public static partial class Bench
         ui.BoostWindowSlotPref.AddComponent<AssignItem>();
 
         ui.MiniGames = new GameObject[2];
-        ui.MiniGames[0] = B.Obj("ClickSpeed", u, false);
-        Button done = B.Button("Done", ui.MiniGames[0].transform, ui, "MiniGameFinished", 0);
-        done.onClick.AddPersistentListener(ui.MiniGames[0], "SetActive", false);
+        MiniGameHandler clickGame = B.Add<MiniGameHandler>("ClickSpeed", u, false);
+        ui.MiniGames[0] = clickGame.gameObject;
+        clickGame.BenchUI = ui;
+        clickGame.time = 20;
+        B.Button("Tap", clickGame.transform, clickGame, "Tap");
         MiniGameHandler2 paddleGame = B.Add<MiniGameHandler2>("PaddleGame", u, false);
         ui.MiniGames[1] = paddleGame.gameObject;
         paddleGame.BenchUI = ui;

@@ -79,28 +79,41 @@ public class BenchTests : GameTest
         Assert.Equal(2, All.otherData.day);
     }
 
-    [Fact]
-    public void BoostedPartIsScoredForThisEventOnly()
+    /// <summary>Opens the boost window and taps Play, with `seed` picking the mini-game: 1 the click-speed game, 2 the paddle.</summary>
+    BenchmarkUI PlayBoost(int seed, int swipe = 0)
     {
         BenchmarkUI ui = Enter("bench_open");
         Until(() => ui.BoostChooseWindow.activeSelf);
         StandIn.Frame();
-        GPU own = (GPU)All.ItemsInSlots[0][0];
-        ui.PlayMiniGame();
-        PaddleScript paddle = ui.MiniGames[1].GetComponent<MiniGameHandler2>().Paddle;
-        bool paddleGame = ui.MiniGames[1].activeSelf;
-        StandIn.Wait(0.05f);
-        if (paddleGame) paddle.StopNow();
-        else ui.MiniGames[0].GetComponentInChildren<Button>().onClick.Invoke();
-        StandIn.Frame();
-        GPU boosted = (GPU)ui.ItemInfoWindow.GetComponent<ItemInfoSlot>().Item;
-        Assert.Equal(own.ClockSpeed + (paddleGame ? paddle.score : 0), boosted.ClockSpeed);
+        // Swipes the carousel on by `swipe` parts (GPU, RAM, CPU), as a drag would, and lets it snap.
+        ui.BoostWindowScroll.content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-200 * swipe, 0);
+        ui.BoostWindowScroll.InvBar_Scrolling();
+        ui.BoostWindowScroll.InvBar_ScrollEnded();
+        StandIn.Wait(1.5f);
+        UnityEngine.Random.InitState(seed);
+        Play("click Play");
+        return ui;
+    }
+
+    [Theory]
+    [InlineData(20, 0.01)]
+    [InlineData(80, 0.04)]
+    public void BoostedPartIsScoredForThisEventOnly(int taps, double gain)
+    {
+        BenchmarkUI ui = PlayBoost(1, 2);
+        CPU own = (CPU)All.ItemsInSlots[0][5];
+        for (int i = 0; i < taps; i++) Play("click Tap");
+        StandIn.Wait(20);
+        Assert.False(ui.MiniGames[0].activeSelf);
+        CPU boosted = (CPU)ui.ItemInfoWindow.GetComponent<ItemInfoSlot>().Item;
+        Assert.Equal(Math.Round(own.ClockSpeed + gain, 2), boosted.ClockSpeed);
+        Assert.Equal(boosted.ClockSpeed.ToString(), ui.ItemInfoWindow.GetComponent<ItemInfoSlot>().SpecsContentBars[3].transform.GetChild(1).GetComponent<Text>().text);
         ui.CloseItemInfo();
         Until(() => Rewarded(ui));
         Opponent me = ui.BenchmarkScript.Opponents[0];
-        Assert.Same(boosted, me.PC[0]);
+        Assert.Same(boosted, me.PC[5]);
         Assert.Equal((int)ui.BenchmarkScript.BenchmarkPC(me.PC), me.benchScore);
-        Assert.Same(own, All.ItemsInSlots[0][0]);
+        Assert.Same(own, All.ItemsInSlots[0][5]);
     }
 
     [Fact]
