@@ -82,6 +82,16 @@ public static partial class Bench
         paddleGame.BenchUI = ui;
         paddleGame.Paddle = B.Add<PaddleScript>("Paddle", paddleGame.transform);
         paddleGame.Paddle.gameObject.AddComponent<Rigidbody2D>();
+        paddleGame.Paddle.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 20);
+        // The walls turn the paddle 70 from the centre, so tier 3 (beyond 49) lies before each of them.
+        foreach (int y in new[] { 90, -90 })
+        {
+            GameObject wall = B.Obj("Border", paddleGame.transform);
+            wall.tag = "Border";
+            wall.AddComponent<BoxCollider2D>();
+            wall.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, y);
+            wall.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 20);
+        }
         B.Button("Stop", paddleGame.transform, paddleGame.Paddle, "StopNow");
 
         ItemInfoSlot info = B.InfoSlot(B.Add<ItemInfoSlot>("ItemInfo", u, false));

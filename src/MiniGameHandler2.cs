@@ -20,7 +20,8 @@ public class MiniGameHandler2 : MonoBehaviour
         {
             yield return null;
         }
-        BenchUI.MiniGameFinished(Paddle.score);
+        // Tiers 1 to 3 on the boost's scale of 220, so the best tier gives the full boost.
+        BenchUI.MiniGameFinished(Paddle.score * 220 / 3);
         gameObject.SetActive(false);
     }
 }

@@ -116,6 +116,24 @@ public class BenchTests : GameTest
         Assert.Same(own, All.ItemsInSlots[0][5]);
     }
 
+    [Theory]
+    [InlineData(1, 73)]
+    [InlineData(3, 220)]
+    public void PaddleBouncesBetweenTheBordersAndScoresWhereItStops(int tier, int gain)
+    {
+        BenchmarkUI ui = PlayBoost(2);
+        GPU own = (GPU)All.ItemsInSlots[0][0];
+        PaddleScript paddle = ui.MiniGames[1].GetComponent<MiniGameHandler2>().Paddle;
+        float[] ys = Enumerable.Range(0, 180).Select(_ => { StandIn.Frame(); return paddle.transform.localPosition.y; }).ToArray();
+        Assert.InRange(ys.Min(), -80, -49);
+        Assert.InRange(ys.Max(), 49, 80);
+        while (tier == 1 ? Math.Abs(paddle.transform.localPosition.y) > 19.5f : Math.Abs(paddle.transform.localPosition.y) <= 49) StandIn.Frame();
+        Play("click Stop");
+        Assert.Equal(tier, paddle.score);
+        Assert.False(ui.MiniGames[1].activeSelf);
+        Assert.Equal(own.ClockSpeed + gain, ((GPU)ui.ItemInfoWindow.GetComponent<ItemInfoSlot>().Item).ClockSpeed);
+    }
+
     [Fact]
     public void BettingPaysOnTheVotedPCsPlace()
     {
