@@ -72,14 +72,26 @@ public static partial class Bench
         ui.BoostWindowSlotPref.AddComponent<AssignItem>();
 
         ui.MiniGames = new GameObject[2];
-        ui.MiniGames[0] = B.Obj("ClickSpeed", u, false);
-        Button done = B.Button("Done", ui.MiniGames[0].transform, ui, "MiniGameFinished", 0);
-        done.onClick.AddPersistentListener(ui.MiniGames[0], "SetActive", false);
+        MiniGameHandler clickGame = B.Add<MiniGameHandler>("ClickSpeed", u, false);
+        ui.MiniGames[0] = clickGame.gameObject;
+        clickGame.BenchUI = ui;
+        clickGame.time = 20;
+        B.Button("Tap", clickGame.transform, clickGame, "Tap");
         MiniGameHandler2 paddleGame = B.Add<MiniGameHandler2>("PaddleGame", u, false);
         ui.MiniGames[1] = paddleGame.gameObject;
         paddleGame.BenchUI = ui;
         paddleGame.Paddle = B.Add<PaddleScript>("Paddle", paddleGame.transform);
         paddleGame.Paddle.gameObject.AddComponent<Rigidbody2D>();
+        paddleGame.Paddle.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 20);
+        // The walls turn the paddle 70 from the centre, so tier 3 (beyond 49) lies before each of them.
+        foreach (int y in new[] { 90, -90 })
+        {
+            GameObject wall = B.Obj("Border", paddleGame.transform);
+            wall.tag = "Border";
+            wall.AddComponent<BoxCollider2D>();
+            wall.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, y);
+            wall.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 20);
+        }
         B.Button("Stop", paddleGame.transform, paddleGame.Paddle, "StopNow");
 
         ItemInfoSlot info = B.InfoSlot(B.Add<ItemInfoSlot>("ItemInfo", u, false));
