@@ -85,11 +85,8 @@ public class BenchTests : GameTest
         BenchmarkUI ui = Enter("bench_open");
         Until(() => ui.BoostChooseWindow.activeSelf);
         StandIn.Frame();
-        // Swipes the carousel on by `swipe` parts (GPU, RAM, CPU), as a drag would, and lets it snap.
-        ui.BoostWindowScroll.content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-200 * swipe, 0);
-        ui.BoostWindowScroll.InvBar_Scrolling();
-        ui.BoostWindowScroll.InvBar_ScrollEnded();
-        StandIn.Wait(1.5f);
+        // Swipes the carousel on by `swipe` parts (GPU, RAM, CPU) and lets it snap.
+        Play("drag Scroll " + -200 * swipe, "wait 1.5");
         UnityEngine.Random.InitState(seed);
         Play("click Play");
         return ui;
