@@ -129,13 +129,13 @@ public class Inventory : MonoBehaviour
         {
             ItemFrame frame = PCSlots[pc][i].transform.GetChild(0).GetComponent<ItemFrame>();
             frame.item = AllItems.instance.PartInSlotNotNull(pc, i) ? AllItems.instance.ItemsInSlots[pc][i] : null;
-            if (frame.item != null && i != 4)
-            {
-                power += frame.item.power;
-            }
             if (frame.item != null)
             {
                 budget += frame.item.boughtPrice;
+                if (i != 4)
+                {
+                    power += frame.item.power;
+                }
             }
             if (frame.item == null && i == 6)
             {
