@@ -43,14 +43,17 @@ public static partial class Home
         specs.SellFromSlotButton = B.Button("SellFromSlot", ps, u, "SellPartFromWindow").gameObject;
         specs.OverclockButton = B.Button("Overclock", ps, u, "Overclock").gameObject;
 
-        // The chooser for the parts with several slots: GPUs, RAM, storage, case fans.
+        // The chooser for the parts with several slots: GPUs, RAM, storage, case fans. Each build's
+        // ChooseSlot button sits in the slot group of its type, so it shows where that type's
+        // slots show (ItemBox.ReplacePart, for a part that fits the open build).
         GameObject chooser = B.Obj("SlotChooser", canvas, false);
         chooser.AddComponent<xyScaleAnim>();
         u.AdditionalSlots = new[] { chooser };
-        foreach (int g in new[] { 0, 1, 3, 11 })
-        {
-            B.Button("ChooseSlot" + g, ps, u, "ChooseSlotToInsertPart", g).onClick.AddPersistentListener(u, "OpenWindowWithScaleAnim", chooser);
-        }
+        foreach (PCRestrictions r in inventory.PCRestr)
+            foreach (int g in new[] { 0, 1, 3, 11 })
+            {
+                B.Button("ChooseSlot" + g, r.SlotGroups[TypeGroup[g] - '0'].transform, u, "ChooseSlotToInsertPart", g).onClick.AddPersistentListener(u, "OpenWindowWithScaleAnim", chooser);
+            }
         u.SlotSelection = new GameObject[6];
         for (int i = 0; i < 6; i++)
         {

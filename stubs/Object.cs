@@ -111,8 +111,12 @@ namespace UnityEngine
     public class Component : Object
     {
         [NonSerialized] internal GameObject go;
-        public GameObject gameObject { get { return go; } internal set { go = value; } }
-        public Transform transform => go.transform;
+        public GameObject gameObject
+        {
+            get { return destroyed ? throw new MissingReferenceException("The " + GetType().Name + " of " + go.name + " has been destroyed but is still accessed.") : go; }
+            internal set { go = value; }
+        }
+        public Transform transform => gameObject.transform;
         public override string name { get { return go.name; } set { go.name = value; } }
         public T GetComponent<T>() => go.GetComponent<T>();
         public T[] GetComponents<T>() => go.GetComponents<T>();
@@ -243,6 +247,7 @@ namespace UnityEngine
     }
 
     public class UnityException : Exception { public UnityException(string message) : base(message) { } }
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }

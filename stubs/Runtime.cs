@@ -171,7 +171,7 @@ namespace UnityEngine
                 foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c);
             if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
             roots.Remove(go);
-            foreach (Transform t in go.transform.Walk().ToList()) t.gameObject.destroyed = true;
+            foreach (Transform t in go.transform.Walk().ToList()) t.go.destroyed = true;
         }
 
         static void DestroyComponent(Component c)

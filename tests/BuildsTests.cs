@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -75,7 +76,7 @@ public class BuildsTests : GameTest
         Tap(Slot(0, 5));
         Insert(1);
         Tap(Inv.ItemButtons[1][0]);
-        UI.ChooseSlotToInsertPart(1);
+        Play("click ChooseSlot1");
         Tap(UI.SlotSelection[1]);
         Tap(Box(1, r => ((RAM)r).Capacity > small.Capacity));
         Play("click Insert");
@@ -101,6 +102,26 @@ public class BuildsTests : GameTest
         Assert.Equal(pc.Select(name), All.ItemsInSlots[0].Select(name));
         Assert.Equal(3, Inv.ItemButtons[1].Count + Inv.ItemButtons[5].Count);
         Assert.True(Home.represent.PCOneParts[2].activeSelf);
+    }
+
+    [Fact]
+    public void AChooserPressedAfterItsPartWentInChangesNothing()
+    {
+        Load(0);
+        Fit(FirstPC);
+        Unboxed(Part(0, 1));
+        Tap(Room(0));
+        Tap(Inv.ItemButtons[0][0]);
+        Play("click ChooseSlot0", "click Canvas/SlotChooser/Choice0");
+        string Held() => string.Join(",", All.ItemsInSlots[0].Select(p => p?.name)) + "|" + string.Join(",", All.ItemsInInventory.SelectMany(row => row).Select(p => p.name));
+        string before = Held();
+        Assert.Equal(Part(0, 1).name, All.ItemsInSlots[0][0].name);
+
+        StringWriter log = new StringWriter();
+        new Shell(log).Run("click ChooseSlot0");
+        new Shell(log).Run("click Canvas/SlotChooser/Choice0");
+        Assert.Contains("has been destroyed", log.ToString());
+        Assert.Equal(before, Held());
     }
 
     [Theory]
