@@ -2367,29 +2367,36 @@ public class AllItems : MonoBehaviour
         otherData.day = PlayerPrefs.GetInt("BckpDay");
     }
 
+    // A save's backup files carry its name. A backup made before they did is read from the old
+    // unnamed file until this save makes its own.
+    private string BckpFileName(string filename)
+    {
+        return File.Exists(Application.persistentDataPath + "/" + currentSaveName + filename + ".dat") ? currentSaveName + filename : filename;
+    }
+
     private void BckpLoadShopStock()
     {
         for (int i = 0; i < instance.allItems.Count; i++)
         {
-            Load(ItemsInStock[i], "(BCKP)IST" + i);
+            Load(ItemsInStock[i], BckpFileName("(BCKP)IST" + i));
         }
     }
 
     private void BckpLoadShippment()
     {
-        Load2(ItemsInShippment, "(BCKP)ISH");
+        Load2(ItemsInShippment, BckpFileName("(BCKP)ISH"));
     }
 
     private void BckpLoadItemsInBoxes()
     {
-        Load(ItemsInBoxes, "(BCKP)IBX");
+        Load(ItemsInBoxes, BckpFileName("(BCKP)IBX"));
     }
 
     private void BckpLoadItemsInInventory()
     {
         for (int i = 0; i < instance.allItems.Count; i++)
         {
-            Load(ItemsInInventory[i], "(BCKP)III" + i);
+            Load(ItemsInInventory[i], BckpFileName("(BCKP)III" + i));
         }
     }
 
@@ -2397,7 +2404,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            LoadAndAsign(ItemsInSlots[i], i + "(BCKP)IISL");
+            LoadAndAsign(ItemsInSlots[i], BckpFileName(i + "(BCKP)IISL"));
         }
         for (int i = 0; i < ItemsInSlots.Count; i++)
         {
@@ -2701,7 +2708,7 @@ public class AllItems : MonoBehaviour
 
     public void BckpSaveItemsInBoxes()
     {
-        SaveItem("(BCKP)IBX", ItemsInBoxes);
+        SaveItem(currentSaveName + "(BCKP)IBX", ItemsInBoxes);
     }
 
     public void BckpSaveInfo()
@@ -2714,14 +2721,14 @@ public class AllItems : MonoBehaviour
 
     public void BckpSaveShippment()
     {
-        SaveItem2("(BCKP)ISH", ItemsInShippment);
+        SaveItem2(currentSaveName + "(BCKP)ISH", ItemsInShippment);
     }
 
     public void BckpSaveItemStock()
     {
         for (int i = 0; i < ItemsInStock.Count; i++)
         {
-            SaveItem("(BCKP)IST" + i, ItemsInStock[i]);
+            SaveItem(currentSaveName + "(BCKP)IST" + i, ItemsInStock[i]);
         }
     }
 
@@ -2729,7 +2736,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < ItemsInInventory.Count; i++)
         {
-            SaveItem("(BCKP)III" + i, ItemsInInventory[i]);
+            SaveItem(currentSaveName + "(BCKP)III" + i, ItemsInInventory[i]);
         }
     }
 
@@ -2749,7 +2756,7 @@ public class AllItems : MonoBehaviour
         }
         for (int i = 0; i < ItemsInSlots.Count; i++)
         {
-            SaveItem(i + "(BCKP)IISL", ItemsInSlots[i]);
+            SaveItem(currentSaveName + i + "(BCKP)IISL", ItemsInSlots[i]);
         }
     }
 

@@ -118,6 +118,18 @@ public class HomeTests : GameTest
     }
 
     [Fact]
+    public void ABackupLoadsBackTheItemsOfItsOwnSaveSlot()
+    {
+        Load(0);
+        Play("set StartDay 25", "click Continue");
+        All.ItemsInInventory[0].Add(Part(0, 5));
+        Play("call Calendar CalendarScript.HACK_SkipDays 7", "click Canvas/SaveBar/Slot2/Save");
+        All.ItemsInInventory[0].Add(Part(0, 6));
+        Play("call Calendar CalendarScript.HACK_SkipDays 28", "click Canvas/SaveBar/Slot1/Load", "click Backup", "click LoadBackup");
+        Assert.Equal(("PCS1_", 1), (All.currentSaveName, All.ItemsInInventory[0].Count));
+    }
+
+    [Fact]
     public void MuteWelcomeVersionImagesAndLinks()
     {
         Load(0);
