@@ -1955,7 +1955,7 @@ public class AllItems : MonoBehaviour
         {
             PlayerPrefs.SetFloat(SaveName + "BitcoinMine" + i, PlayerPrefs.GetFloat(currentSaveName + "BitcoinMine" + i));
         }
-        PlayerPrefs.SetFloat(SaveName + "didBenchmarkDate", PlayerPrefs.GetInt(currentSaveName + "didBenchmarkDate", (20080101)));
+        PlayerPrefs.SetInt(SaveName + "didBenchmarkDate", PlayerPrefs.GetInt(currentSaveName + "didBenchmarkDate", (20080101)));
 
         PlayerPrefsX.SetStringArray(SaveName + "parts1", PlayerPrefsX.GetStringArray(currentSaveName + "parts1"));
         PlayerPrefs.SetInt(SaveName + "laiskai", PlayerPrefs.GetInt(currentSaveName + "laiskai"));
@@ -1979,7 +1979,7 @@ public class AllItems : MonoBehaviour
         PlayerPrefsX.SetBoolArray(SaveName + "unredMail", PlayerPrefsX.GetBoolArray(currentSaveName + "unredMail", true, 11));
         PlayerPrefsX.SetBoolArray(SaveName + "completed", PlayerPrefsX.GetBoolArray(currentSaveName + "completed", false, 11));
 
-        PlayerPrefs.SetString(currentSaveName + "DATE", System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+        PlayerPrefs.SetString(SaveName + "DATE", System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
 
     }
 
