@@ -2522,7 +2522,7 @@ public class AllItems : MonoBehaviour
                     }
                     else
                     {
-                        itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], data.integrity[i], 0));
+                        itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], data.integrity[i], GenerateMaxOverclock(data.type[i], data.index[i])));
                     }
                 }
                 else if (data.maxstat != null)
@@ -2531,7 +2531,7 @@ public class AllItems : MonoBehaviour
                 }
                 else
                 {
-                    itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], 0, 0));
+                    itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], 0, GenerateMaxOverclock(data.type[i], data.index[i])));
                 }
             }
             file.Close();
