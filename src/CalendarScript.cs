@@ -1285,6 +1285,7 @@ public class CalendarScript : MonoBehaviour
 				Max_Events[i].GetComponent<EventIcon>().Refresh();
 				// i is copied so the listener refers to this button and not the last loop value.
 				int copy = i;
+				Max_Events[copy].GetComponent<Button>().onClick.RemoveAllListeners();
 				Max_Events[copy].GetComponent<Button>().onClick.AddListener(()=>{
 					Max_PressedOnEvent(Max_Events[copy]);
 				});
