@@ -654,8 +654,8 @@ public class AllItems : MonoBehaviour
                 itemMonth = (item.releaseDate / 100) % 100;
                 itemDay = (item.releaseDate) % 100;
 
-                parsedPastDays = (itemYear * 365) + (itemMonth * 30) + (itemDay);
-                parsedCurrentDays = ((otherData.year * 365) + (otherData.month * 30) + (otherData.day));
+                parsedPastDays = (new System.DateTime(itemYear, itemMonth, itemDay) - System.DateTime.MinValue).Days;
+                parsedCurrentDays = (new System.DateTime(otherData.year, otherData.month, otherData.day) - System.DateTime.MinValue).Days;
 
                 if (parsedCurrentDays - parsedPastDays <= newerThan)
                 {

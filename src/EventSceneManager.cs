@@ -18,9 +18,9 @@ public class EventSceneManager : MonoBehaviour
 
 
         int compressedItemDate = 0;
-        // Approximate day count with 365-day years and 30-day months, used only for comparing
-        // dates and measuring distance between them.
-        int today = (AllItems.instance.otherData.year * 365) + (AllItems.instance.otherData.month * 30) + AllItems.instance.otherData.day;
+        // Day count of the calendar, used only for comparing dates and measuring distance between
+        // them.
+        int today = (new System.DateTime(AllItems.instance.otherData.year, AllItems.instance.otherData.month, AllItems.instance.otherData.day) - System.DateTime.MinValue).Days;
 
         Item item;
         for (int Indx = 0; Indx < AllItems.instance.allItems[itemType].Length; Indx++)
@@ -29,11 +29,10 @@ public class EventSceneManager : MonoBehaviour
 
             if (item.Invisible == false)
             {
-                // Same approximation on the packed YYYYMMDD date, e.g. 20240315 gives 2024*365 +
-                // 3*30 + 15.
-                compressedItemDate = (item.releaseDate / 10000 * 365) + ((item.releaseDate / 100 % 100) * 30) + item.releaseDate % 100;
-                // Only items strictly in the future and no more than howFarToDisplay approximate
-                // days ahead are listed; today's releases are left out.
+                // Same day count of the packed YYYYMMDD date, so 20240301 is one day after 20240229.
+                compressedItemDate = (new System.DateTime(item.releaseDate / 10000, item.releaseDate / 100 % 100, item.releaseDate % 100) - System.DateTime.MinValue).Days;
+                // Only items strictly in the future and no more than howFarToDisplay days ahead are
+                // listed; today's releases are left out.
                 if (compressedItemDate > today)
                 {
                     if (compressedItemDate - today <= howFarToDisplay)
