@@ -654,8 +654,8 @@ public class AllItems : MonoBehaviour
                 itemMonth = (item.releaseDate / 100) % 100;
                 itemDay = (item.releaseDate) % 100;
 
-                parsedPastDays = (itemYear * 365) + (itemMonth * 30) + (itemDay);
-                parsedCurrentDays = ((otherData.year * 365) + (otherData.month * 30) + (otherData.day));
+                parsedPastDays = (new System.DateTime(itemYear, itemMonth, itemDay) - System.DateTime.MinValue).Days;
+                parsedCurrentDays = (new System.DateTime(otherData.year, otherData.month, otherData.day) - System.DateTime.MinValue).Days;
 
                 if (parsedCurrentDays - parsedPastDays <= newerThan)
                 {
@@ -1955,7 +1955,7 @@ public class AllItems : MonoBehaviour
         {
             PlayerPrefs.SetFloat(SaveName + "BitcoinMine" + i, PlayerPrefs.GetFloat(currentSaveName + "BitcoinMine" + i));
         }
-        PlayerPrefs.SetFloat(SaveName + "didBenchmarkDate", PlayerPrefs.GetInt(currentSaveName + "didBenchmarkDate", (20080101)));
+        PlayerPrefs.SetInt(SaveName + "didBenchmarkDate", PlayerPrefs.GetInt(currentSaveName + "didBenchmarkDate", (20080101)));
 
         PlayerPrefsX.SetStringArray(SaveName + "parts1", PlayerPrefsX.GetStringArray(currentSaveName + "parts1"));
         PlayerPrefs.SetInt(SaveName + "laiskai", PlayerPrefs.GetInt(currentSaveName + "laiskai"));
@@ -1979,7 +1979,7 @@ public class AllItems : MonoBehaviour
         PlayerPrefsX.SetBoolArray(SaveName + "unredMail", PlayerPrefsX.GetBoolArray(currentSaveName + "unredMail", true, 11));
         PlayerPrefsX.SetBoolArray(SaveName + "completed", PlayerPrefsX.GetBoolArray(currentSaveName + "completed", false, 11));
 
-        PlayerPrefs.SetString(currentSaveName + "DATE", System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+        PlayerPrefs.SetString(SaveName + "DATE", System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
 
     }
 
@@ -2367,29 +2367,36 @@ public class AllItems : MonoBehaviour
         otherData.day = PlayerPrefs.GetInt("BckpDay");
     }
 
+    // A save's backup files carry its name. A backup made before they did is read from the old
+    // unnamed file until this save makes its own.
+    private string BckpFileName(string filename)
+    {
+        return File.Exists(Application.persistentDataPath + "/" + currentSaveName + filename + ".dat") ? currentSaveName + filename : filename;
+    }
+
     private void BckpLoadShopStock()
     {
         for (int i = 0; i < instance.allItems.Count; i++)
         {
-            Load(ItemsInStock[i], "(BCKP)IST" + i);
+            Load(ItemsInStock[i], BckpFileName("(BCKP)IST" + i));
         }
     }
 
     private void BckpLoadShippment()
     {
-        Load2(ItemsInShippment, "(BCKP)ISH");
+        Load2(ItemsInShippment, BckpFileName("(BCKP)ISH"));
     }
 
     private void BckpLoadItemsInBoxes()
     {
-        Load(ItemsInBoxes, "(BCKP)IBX");
+        Load(ItemsInBoxes, BckpFileName("(BCKP)IBX"));
     }
 
     private void BckpLoadItemsInInventory()
     {
         for (int i = 0; i < instance.allItems.Count; i++)
         {
-            Load(ItemsInInventory[i], "(BCKP)III" + i);
+            Load(ItemsInInventory[i], BckpFileName("(BCKP)III" + i));
         }
     }
 
@@ -2397,7 +2404,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            LoadAndAsign(ItemsInSlots[i], i + "(BCKP)IISL");
+            LoadAndAsign(ItemsInSlots[i], BckpFileName(i + "(BCKP)IISL"));
         }
         for (int i = 0; i < ItemsInSlots.Count; i++)
         {
@@ -2515,7 +2522,7 @@ public class AllItems : MonoBehaviour
                     }
                     else
                     {
-                        itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], data.integrity[i], 0));
+                        itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], data.integrity[i], GenerateMaxOverclock(data.type[i], data.index[i])));
                     }
                 }
                 else if (data.maxstat != null)
@@ -2524,7 +2531,7 @@ public class AllItems : MonoBehaviour
                 }
                 else
                 {
-                    itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], 0, 0));
+                    itemsToLoad[i] = (ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i], 0, GenerateMaxOverclock(data.type[i], data.index[i])));
                 }
             }
             file.Close();
@@ -2701,7 +2708,7 @@ public class AllItems : MonoBehaviour
 
     public void BckpSaveItemsInBoxes()
     {
-        SaveItem("(BCKP)IBX", ItemsInBoxes);
+        SaveItem(currentSaveName + "(BCKP)IBX", ItemsInBoxes);
     }
 
     public void BckpSaveInfo()
@@ -2714,14 +2721,14 @@ public class AllItems : MonoBehaviour
 
     public void BckpSaveShippment()
     {
-        SaveItem2("(BCKP)ISH", ItemsInShippment);
+        SaveItem2(currentSaveName + "(BCKP)ISH", ItemsInShippment);
     }
 
     public void BckpSaveItemStock()
     {
         for (int i = 0; i < ItemsInStock.Count; i++)
         {
-            SaveItem("(BCKP)IST" + i, ItemsInStock[i]);
+            SaveItem(currentSaveName + "(BCKP)IST" + i, ItemsInStock[i]);
         }
     }
 
@@ -2729,7 +2736,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < ItemsInInventory.Count; i++)
         {
-            SaveItem("(BCKP)III" + i, ItemsInInventory[i]);
+            SaveItem(currentSaveName + "(BCKP)III" + i, ItemsInInventory[i]);
         }
     }
 
@@ -2749,7 +2756,7 @@ public class AllItems : MonoBehaviour
         }
         for (int i = 0; i < ItemsInSlots.Count; i++)
         {
-            SaveItem(i + "(BCKP)IISL", ItemsInSlots[i]);
+            SaveItem(currentSaveName + i + "(BCKP)IISL", ItemsInSlots[i]);
         }
     }
 
