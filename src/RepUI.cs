@@ -57,8 +57,8 @@ public class RepUI : MonoBehaviour
             t += 0.05f;
             yield return new WaitForSeconds(0.02f);
         }
-        // A target of exactly 1 means the level was filled, so the bar is reset to empty.
-        if (newValue == 1)
+        // A target of 1 or more means the level was filled, so the bar is reset to empty.
+        if (newValue >= 1)
         {
             Rep_Value.fillAmount = 0;
         }

@@ -157,4 +157,15 @@ public class HomeTests : GameTest
         Assert.Equal(27, All.ItemsInSlots[0].Count(i => i != null));
         Assert.Equal(10, All.ItemsInSlots[1].Count(i => i != null));
     }
+
+    [Fact]
+    public void XPPastTheLevelsEndLevelsUpAndEmptiesTheBar()
+    {
+        Load(0);
+        RepUI rep = UnityEngine.Object.FindObjectOfType<RepUI>();
+        rep.GiveXP(150);
+        StandIn.Wait(1);
+        Assert.Equal("2", rep.Rep_LevelTxt.text);
+        Assert.Equal(0, rep.Rep_Value.fillAmount);
+    }
 }
