@@ -38,7 +38,8 @@ public class MoveScale : MonoBehaviour
 
     void Start()
     {
-
+        // The size the panel has before it first opens is the size GoBack shrinks it to.
+        startScale = container.sizeDelta;
     }
 
     // Update is called once per frame
@@ -69,7 +70,7 @@ public class MoveScale : MonoBehaviour
             {
                 if (biggen)
                 {
-                    // startScale is never assigned here, so the closed size target is (0,0).
+                    // Stops once the size has shrunk to within 0.05 of startScale.y.
                     if (!isOpen && size.y - startScale.y <= 0.05)
                     {
                         move = false;
@@ -91,9 +92,7 @@ public class MoveScale : MonoBehaviour
                     }
                     if (isOpen)
                     {
-                        // This compares the position against moveScale.y, a size, not against
-                        // movePos.
-                        if (container.anchoredPosition.y - moveScale.y <= 0.05)
+                        if (container.anchoredPosition.y - movePos.y <= 0.05)
                         {
                             move = false;
                         }

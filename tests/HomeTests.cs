@@ -168,4 +168,24 @@ public class HomeTests : GameTest
         Assert.Equal("2", rep.Rep_LevelTxt.text);
         Assert.Equal(0, rep.Rep_Value.fillAmount);
     }
+
+    /// <summary>MoveScale, which no scene holds yet, on a panel of the home canvas.</summary>
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void AMoveScalePanelOpensAtItsPositionAndClosesToItsOwnSize(bool biggen)
+    {
+        Load(0);
+        MoveScale panel = Build.Add<MoveScale>("Panel", GameObject.Find("Canvas").transform);
+        panel.container = (RectTransform)panel.transform;
+        panel.movePos = new Vector2(0, -300);
+        panel.moveScale = biggen ? new Vector2(100, 400) : panel.container.sizeDelta;
+        panel.biggen = biggen;
+        panel.GoForward();
+        StandIn.Wait(1);
+        Assert.Equal(-300, panel.container.anchoredPosition.y);
+        panel.GoBack();
+        StandIn.Wait(1);
+        Assert.InRange(panel.container.sizeDelta.y, 99.9f, 100.1f);
+    }
 }
