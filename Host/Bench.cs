@@ -11,7 +11,7 @@ using B = Build;
 /// </summary>
 public static partial class Bench
 {
-    /// <summary>Slot order of the build animation and of the check-PC list; slot 12 holds nothing, so it goes last (never animated).</summary>
+    /// <summary>Slot order of the build animation and of the check-PC list; slot 12 (the skin, which no bot fits) goes last.</summary>
     public static readonly int[] BuildSteps = { 6, 2, 5, 19, 24, 1, 7, 8, 9, 10, 11, 0, 25, 26, 27, 18, 20, 4, 3, 13, 14, 15, 16, 17, 21, 22, 23, 12 };
     /// <summary>Part categories in the order bots pick them: CPU, board, RAM, GPU, PSU, case, drives, case fans, GPU cooler, CPU cooler, paste.</summary>
     public static readonly int[] BotSteps = { 5, 2, 1, 0, 4, 6, 3, 11, 10, 9, 12 };

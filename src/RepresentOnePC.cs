@@ -44,7 +44,7 @@ public class RepresentOnePC : MonoBehaviour
 
     /// <summary>
     /// PCBuildSteps lists slot indices in the order the animation places them; it needs at least 28
-    /// entries, since the last step reads index 27.
+    /// entries, since the last step places index 27.
     /// </summary>
     public void InitiateBuildingPCWithAnim(Item[] PC_temp)
     {
@@ -86,15 +86,12 @@ public class RepresentOnePC : MonoBehaviour
             PCParts[6].GetComponent<AsignGameObjects>().Obj_2.SetActive(false);
         }
 
-        // The next slot is read before the bound check, so PCBuildSteps[27] is read on the final
-        // step even though it is never placed.
+        // Steps 0 to 27 are placed, 28 in all; the next slot is read only while one is left.
         tempStage++;
-        pcBuildStage = PCBuildSteps[tempStage];
 
-        // Steps 0 to 26 are placed, 27 in all; the slot stored at PCBuildSteps[27] is never built
-        // by the animation.
-        if (tempStage < 27)
+        if (tempStage < 28)
         {
+            pcBuildStage = PCBuildSteps[tempStage];
             BuildPCWithAnim1();
         }
         else

@@ -79,6 +79,22 @@ public class BenchTests : GameTest
         Assert.Equal(2, All.otherData.day);
     }
 
+    /// <summary>The arena's PC view animating a build whose skin sits in the slot of the last step (the player's own PC is drawn at once).</summary>
+    [Fact]
+    public void TheBuildAnimationPlacesThePartOfItsLastStep()
+    {
+        Build.AllItems();
+        Fit(FirstPC);
+        Fit(new[] { 12, 7, 0 });
+        RepresentOnePC view = Build.PCView("PC", Build.Obj("Canvas").transform);
+        view.PCBuildSteps = Bench.BuildSteps;
+        view.buildSpeed = 0.1f;
+        view.InitiateBuildingPCWithAnim(All.ItemsInSlots[0].ToArray());
+        StandIn.Wait(4);
+        Assert.True(view.PCParts[6].activeSelf);
+        Assert.True(view.PCParts[12].activeSelf);
+    }
+
     /// <summary>Opens the boost window and taps Play, with `seed` picking the mini-game: 1 the click-speed game, 2 the paddle.</summary>
     BenchmarkUI PlayBoost(int seed, int swipe = 0)
     {
