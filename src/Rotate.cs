@@ -37,12 +37,17 @@ public class Rotate : MonoBehaviour
 	{
 		content.localScale = new Vector2(0, 1);
 		gameObject.SetActive(true);
+		// A flip still running would lerp against this one, so it is stopped first.
+		if (coroutine != null)
+			StopCoroutine(coroutine);
 		// The object must be active before StartCoroutine, or the coroutine cannot start.
 		coroutine = StartCoroutine(MoveForward());
 	}
 	public void GoBack()
     {
 		content.localScale = new Vector2(1, 1);
+		if (coroutine != null)
+			StopCoroutine(coroutine);
 		// StartCoroutine fails on an inactive object, so an already hidden card skips the squash
 		// and its callback.
 		if (gameObject.activeSelf)
@@ -130,9 +135,9 @@ public class Rotate : MonoBehaviour
 		{
 			AnimVariation2_stage2();
 		}
-		// Variation 2 is excluded so hiding does not cut off its following grow, which runs on
-		// this object.
-		if(optimise && animVariationInProgress != 2)
+		// Only a plain shrink hides the card: a variation's stage has just started its following
+		// grow on this object, and hiding would cut it off.
+		else if(optimise)
         {
 			gameObject.SetActive(false);
         }

@@ -160,6 +160,7 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)Runtime.Call(this, m, m.GetParameters().Length == 0 ? null : new[] { value }));
         }
         public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
+        public void StopCoroutine(Coroutine routine) { routine.done = true; }
 
         public void Invoke(string method, float time) => invokes.Add(new Runtime.Invocation { method = method, time = time });
     }

@@ -243,4 +243,20 @@ public class BenchTests : GameTest
         Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.benchScore > 0);
         Assert.All(bt.bot.PC.Where(p => p != null), p => Assert.True(p.releaseDate < 20140101));
     }
+
+    /// <summary>A card flip as the arena's cards have, hiding itself once shrunk.</summary>
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void ACardVariationEndsGrownAndShown(int variation)
+    {
+        Rotate card = Build.Add<Rotate>("Card");
+        card.content = (RectTransform)card.transform;
+        card.smoothing = 10;
+        card.optimise = true;
+        if (variation == 1) card.AnimVariation1_Start(); else card.AnimVariation2_Start();
+        StandIn.Wait(3);
+        Assert.True(card.gameObject.activeSelf);
+        Assert.Equal(1, card.content.localScale.x);
+    }
 }
