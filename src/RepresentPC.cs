@@ -46,9 +46,9 @@ public class RepresentPC : MonoBehaviour
         {
             if (AllItems.instance.PartInSlotNotNull(benchPrevPC, i))
             {
-                // Removal always targets display 0 while reading the items of benchPrevPC; the
-                // selectedPC argument is only stored for next time.
-                RemovedPartFromPC(AllItems.instance.ItemsInSlots[benchPrevPC][i], i, 0);
+                // Removal clears benchPrevPC's own display; the selectedPC argument is only
+                // stored for next time.
+                RemovedPartFromPC(AllItems.instance.ItemsInSlots[benchPrevPC][i], i, benchPrevPC);
             }
         }
         benchPrevPC = selectedPC;

@@ -105,6 +105,18 @@ public class BuildsTests : GameTest
     }
 
     [Fact]
+    public void RemovingTheLastShownPcClearsItsOwnPicture()
+    {
+        Load(0);
+        Home.ui.HACK_GENERATEPC();
+        Restart(0);
+        Home.represent.RemovePC(1);
+        Assert.False(Home.represent.PCOneParts[2].activeSelf);
+        Home.represent.RemovePC(0);
+        Assert.False(Home.represent.PCTwoParts[2].activeSelf);
+    }
+
+    [Fact]
     public void AChooserPressedAfterItsPartWentInChangesNothing()
     {
         Load(0);
