@@ -153,8 +153,8 @@ public class UIManager: MonoBehaviour
     void Update()
     {
         // Escape first returns to the first slot group of the selected build. Only when that group
-        // is already showing does it close the build view.
-        if (Input.GetKeyDown(KeyCode.Escape))
+        // is already showing does it close the build view. With no build open it does nothing.
+        if (Input.GetKeyDown(KeyCode.Escape) && openedPC != -1)
         {
             if (!InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[0].activeInHierarchy)
             {
@@ -779,6 +779,8 @@ public class UIManager: MonoBehaviour
         BTCMinedSpec.text = "0";
         HighScoreSpec.text = "0";
 
+        // Only the open build's stats are reset; with no build open there are none to reset.
+        if (openedPC != -1)
         for (int i = 0; i < 3; i++)
         {
             AllItems.instance.otherData.PCName[openedPC] = string.Empty;

@@ -57,6 +57,16 @@ public class BuildsTests : GameTest
     }
 
     [Fact]
+    public void EscapeAndResetWithNoBuildOpenDoNothing()
+    {
+        Load(0);
+        Tap(Room(1));
+        Play("key Escape", "key Escape", "click Canvas/BuildInfo/PCSpecs/ResetSpecs");
+        Assert.Equal(-1, Inv.selectedPC);
+        Assert.Equal(new[] { "PC NR.1", "PC NR.2", "PC NR.3" }, All.otherData.PCName);
+    }
+
+    [Fact]
     public void BuildAPcInsertReplaceChooseAndTakeOut()
     {
         Load(0);
