@@ -1365,12 +1365,12 @@ public class UIManager: MonoBehaviour
         else if (start_year < 2009)
             start_year = 2009;
 
-        // If the current day is past the month's length in monthDayTemplate (one more in a leap-year
+        // If the current day is past the month's length in monthDayTemplate (29 in a leap-year
         // February), the day is pulled back to that length.
         if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthDayTemplate[this.start_month] + 1;
+                this.start_day = 29;
             else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
@@ -1395,7 +1395,7 @@ public class UIManager: MonoBehaviour
         if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthDayTemplate[this.start_month] + 1;
+                this.start_day = 29;
             else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
@@ -1413,7 +1413,7 @@ public class UIManager: MonoBehaviour
         if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthDayTemplate[this.start_month] + 1;
+                this.start_day = 29;
             else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
