@@ -87,10 +87,10 @@ public class letter : MonoBehaviour, IPointerDownHandler
         {
             case 100: //The item shipping letter
                 // Delivery letters replace the text with the saved parts list, one part per line.
-                container.GetChild(0).GetComponent<Text>().text = "Hi, your shipping is here. Take a look what we brought" + "\n\n";
+                container.GetChild(0).GetChild(0).GetComponent<Text>().text = "Hi, your shipping is here. Take a look what we brought" + "\n\n";
                 for (int i = 0; i < PlayerPrefsX.GetStringArray(AllItems.instance.currentSaveName + "parts1").Length; i++)
                 {
-                    container.GetChild(0).GetComponent<Text>().text += PlayerPrefsX.GetStringArray(AllItems.instance.currentSaveName + "parts1")[i] + "\n";
+                    container.GetChild(0).GetChild(0).GetComponent<Text>().text += PlayerPrefsX.GetStringArray(AllItems.instance.currentSaveName + "parts1")[i] + "\n";
                 }
                 
                 isOpen = false;

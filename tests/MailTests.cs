@@ -35,4 +35,15 @@ public class MailTests : GameTest
         Assert.Equal(1, List.childCount);
         Assert.Equal(first.message, List.GetChild(0).GetComponent<letter>().message);
     }
+
+    [Fact]
+    public void AShippingLetterListsTheDeliveredParts()
+    {
+        PlayerPrefs.SetInt("PCS1_ungeneratedLetters", 1);
+        PlayerPrefsX.SetIntArray("PCS1_ungeneratedIDs", new[] { 100 });
+        PlayerPrefsX.SetStringArray("PCS1_parts1", new[] { "GPU A", "CPU B" });
+        Load(5);
+        List.GetChild(0).GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("Hi, your shipping is here. Take a look what we brought\n\nGPU A\nCPU B\n", Panel.GetChild(0).GetChild(0).GetComponent<Text>().text);
+    }
 }
