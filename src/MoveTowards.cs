@@ -41,17 +41,17 @@ public class MoveTowards : MonoBehaviour
         // one axis from the current position.
         if (startPosition == new Vector2(0, 0))
         {
-            startPosition = transform.localPosition;
+            startPosition = rect.anchoredPosition;
         }
         else
         {
             if (leaveX)
             {
-                startPosition.x = transform.localPosition.x;
+                startPosition.x = rect.anchoredPosition.x;
             }
             if (leaveY)
             {
-                startPosition.y = transform.localPosition.y;
+                startPosition.y = rect.anchoredPosition.y;
             }
         }
     }
@@ -60,16 +60,16 @@ public class MoveTowards : MonoBehaviour
     {
         if (moveforward)
         {
-            // Forward motion uses anchoredPosition while backward uses localPosition, so the two
-            // targets are in different spaces.
+            // Both directions move anchoredPosition, the space startPosition and movePosition are
+            // in.
             rect.anchoredPosition = Vector2.MoveTowards(rect.anchoredPosition, movePosition, Time.deltaTime * speed);
         }
         if (movebackward)
         {
-            transform.localPosition = Vector2.MoveTowards(transform.localPosition, startPosition, Time.deltaTime * speed);
+            rect.anchoredPosition = Vector2.MoveTowards(rect.anchoredPosition, startPosition, Time.deltaTime * speed);
 
             if (optimise)
-                if (Vector2.Distance(transform.localPosition, startPosition) <= 0.05)
+                if (Vector2.Distance(rect.anchoredPosition, startPosition) <= 0.05)
                 {
                     // With optimise, the object hides itself on arriving back; MoveForward
                     // reactivates it.
