@@ -153,8 +153,8 @@ public class UIManager: MonoBehaviour
     void Update()
     {
         // Escape first returns to the first slot group of the selected build. Only when that group
-        // is already showing does it close the build view.
-        if (Input.GetKeyDown(KeyCode.Escape))
+        // is already showing does it close the build view. With no build open it does nothing.
+        if (Input.GetKeyDown(KeyCode.Escape) && openedPC != -1)
         {
             if (!InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[0].activeInHierarchy)
             {
@@ -779,6 +779,8 @@ public class UIManager: MonoBehaviour
         BTCMinedSpec.text = "0";
         HighScoreSpec.text = "0";
 
+        // Only the open build's stats are reset; with no build open there are none to reset.
+        if (openedPC != -1)
         for (int i = 0; i < 3; i++)
         {
             AllItems.instance.otherData.PCName[openedPC] = string.Empty;
@@ -1363,12 +1365,12 @@ public class UIManager: MonoBehaviour
         else if (start_year < 2009)
             start_year = 2009;
 
-        // If the current day is past the month's length in monthDayTemplate (one more in a leap-year
+        // If the current day is past the month's length in monthDayTemplate (29 in a leap-year
         // February), the day is pulled back to that length.
         if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthDayTemplate[this.start_month] + 1;
+                this.start_day = 29;
             else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
@@ -1393,7 +1395,7 @@ public class UIManager: MonoBehaviour
         if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthDayTemplate[this.start_month] + 1;
+                this.start_day = 29;
             else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();
@@ -1411,7 +1413,7 @@ public class UIManager: MonoBehaviour
         if (DateScript.monthDayTemplate[this.start_month] < this.start_day)
         {
             if (this.start_year % 4 == 0 && this.start_month == 2)
-                this.start_day = DateScript.monthDayTemplate[this.start_month] + 1;
+                this.start_day = 29;
             else this.start_day = DateScript.monthDayTemplate[this.start_month];
 
             dayField.text = this.start_day.ToString();

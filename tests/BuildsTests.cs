@@ -57,6 +57,16 @@ public class BuildsTests : GameTest
     }
 
     [Fact]
+    public void EscapeAndResetWithNoBuildOpenDoNothing()
+    {
+        Load(0);
+        Tap(Room(1));
+        Play("key Escape", "key Escape", "click Canvas/BuildInfo/PCSpecs/ResetSpecs");
+        Assert.Equal(-1, Inv.selectedPC);
+        Assert.Equal(new[] { "PC NR.1", "PC NR.2", "PC NR.3" }, All.otherData.PCName);
+    }
+
+    [Fact]
     public void BuildAPcInsertReplaceChooseAndTakeOut()
     {
         Load(0);
@@ -102,6 +112,18 @@ public class BuildsTests : GameTest
         Assert.Equal(pc.Select(name), All.ItemsInSlots[0].Select(name));
         Assert.Equal(3, Inv.ItemButtons[1].Count + Inv.ItemButtons[5].Count);
         Assert.True(Home.represent.PCOneParts[2].activeSelf);
+    }
+
+    [Fact]
+    public void RemovingTheLastShownPcClearsItsOwnPicture()
+    {
+        Load(0);
+        Home.ui.HACK_GENERATEPC();
+        Restart(0);
+        Home.represent.RemovePC(1);
+        Assert.False(Home.represent.PCOneParts[2].activeSelf);
+        Home.represent.RemovePC(0);
+        Assert.False(Home.represent.PCTwoParts[2].activeSelf);
     }
 
     [Fact]
