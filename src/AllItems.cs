@@ -2362,41 +2362,34 @@ public class AllItems : MonoBehaviour
 
     public void BckpLoadInfo()
     {
-        otherData.year = PlayerPrefs.GetInt("BckpYear");
-        otherData.month = PlayerPrefs.GetInt("BckpMonth");
-        otherData.day = PlayerPrefs.GetInt("BckpDay");
-    }
-
-    // A save's backup files carry its name. A backup made before they did is read from the old
-    // unnamed file until this save makes its own.
-    private string BckpFileName(string filename)
-    {
-        return File.Exists(Application.persistentDataPath + "/" + currentSaveName + filename + ".dat") ? currentSaveName + filename : filename;
+        otherData.year = PlayerPrefs.GetInt(currentSaveName + "BckpYear");
+        otherData.month = PlayerPrefs.GetInt(currentSaveName + "BckpMonth");
+        otherData.day = PlayerPrefs.GetInt(currentSaveName + "BckpDay");
     }
 
     private void BckpLoadShopStock()
     {
         for (int i = 0; i < instance.allItems.Count; i++)
         {
-            Load(ItemsInStock[i], BckpFileName("(BCKP)IST" + i));
+            Load(ItemsInStock[i], currentSaveName + "(BCKP)IST" + i);
         }
     }
 
     private void BckpLoadShippment()
     {
-        Load2(ItemsInShippment, BckpFileName("(BCKP)ISH"));
+        Load2(ItemsInShippment, currentSaveName + "(BCKP)ISH");
     }
 
     private void BckpLoadItemsInBoxes()
     {
-        Load(ItemsInBoxes, BckpFileName("(BCKP)IBX"));
+        Load(ItemsInBoxes, currentSaveName + "(BCKP)IBX");
     }
 
     private void BckpLoadItemsInInventory()
     {
         for (int i = 0; i < instance.allItems.Count; i++)
         {
-            Load(ItemsInInventory[i], BckpFileName("(BCKP)III" + i));
+            Load(ItemsInInventory[i], currentSaveName + "(BCKP)III" + i);
         }
     }
 
@@ -2404,7 +2397,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            LoadAndAsign(ItemsInSlots[i], BckpFileName(i + "(BCKP)IISL"));
+            LoadAndAsign(ItemsInSlots[i], currentSaveName + i + "(BCKP)IISL");
         }
         for (int i = 0; i < ItemsInSlots.Count; i++)
         {
@@ -2714,9 +2707,9 @@ public class AllItems : MonoBehaviour
     public void BckpSaveInfo()
     {
         PlayerPrefs.SetFloat("BckpCSH", PlayerPrefs.GetFloat("money"));
-        PlayerPrefs.SetInt("BckpYear", otherData.year);
-        PlayerPrefs.SetInt("BckpMonth", otherData.month);
-        PlayerPrefs.SetInt("BckpDay", otherData.day);
+        PlayerPrefs.SetInt(currentSaveName + "BckpYear", otherData.year);
+        PlayerPrefs.SetInt(currentSaveName + "BckpMonth", otherData.month);
+        PlayerPrefs.SetInt(currentSaveName + "BckpDay", otherData.day);
     }
 
     public void BckpSaveShippment()

@@ -424,14 +424,14 @@ public class UIManager: MonoBehaviour
     {
         // A backup year of 0 means no backup exists. The date shown is built from the three stored
         // backup fields.
-        if(PlayerPrefs.GetInt("BckpYear", 0) != 0)
+        if(PlayerPrefs.GetInt(AllItems.instance.currentSaveName + "BckpYear", 0) != 0)
         {
             LoadBackupConfirm.SetActive(true);
 
             LoadBackupTxt.text = "Do you want to load a backup of: " +
-                PlayerPrefs.GetInt("BckpYear", 0) + '-'
-                + PlayerPrefs.GetInt("BckpMonth", 0) + '-'
-                + PlayerPrefs.GetInt("BckpDay", 0) + " (you will lose your progress that you got after that date)";
+                PlayerPrefs.GetInt(AllItems.instance.currentSaveName + "BckpYear", 0) + '-'
+                + PlayerPrefs.GetInt(AllItems.instance.currentSaveName + "BckpMonth", 0) + '-'
+                + PlayerPrefs.GetInt(AllItems.instance.currentSaveName + "BckpDay", 0) + " (you will lose your progress that you got after that date)";
         }
         else
         {

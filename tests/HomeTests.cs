@@ -125,8 +125,10 @@ public class HomeTests : GameTest
         All.ItemsInInventory[0].Add(Part(0, 5));
         Play("call Calendar CalendarScript.HACK_SkipDays 7", "click Canvas/SaveBar/Slot2/Save");
         All.ItemsInInventory[0].Add(Part(0, 6));
-        Play("call Calendar CalendarScript.HACK_SkipDays 28", "click Canvas/SaveBar/Slot1/Load", "click Backup", "click LoadBackup");
-        Assert.Equal(("PCS1_", 1), (All.currentSaveName, All.ItemsInInventory[0].Count));
+        Play("call Calendar CalendarScript.HACK_SkipDays 28", "click Canvas/SaveBar/Slot1/Load", "click Backup");
+        Assert.StartsWith("Do you want to load a backup of: 2009-2-1 ", Home.ui.LoadBackupTxt.text);
+        Play("click LoadBackup");
+        Assert.Equal(("PCS1_", 1, (2009, 2, 1)), (All.currentSaveName, All.ItemsInInventory[0].Count, Date));
     }
 
     [Fact]
