@@ -94,7 +94,8 @@ public class BenchmarkChooseUI : MonoBehaviour
 
     void Refresh_Benchmarks()
     {
-        // Rebuilt on every open. SelectedBench can still point at a copy from an earlier open.
+        // Rebuilt on every open. SelectedBench still points at a copy from an earlier open until
+        // the events carousel displays one of these.
         Benchmarks.Clear();
         for (int i = 0; i < AllItems.instance.Calendar[AllItems.instance.otherData.month][AllItems.instance.otherData.day].Count; i++)
         {
@@ -167,9 +168,11 @@ public class BenchmarkChooseUI : MonoBehaviour
         if (bench.participationCost > 0)
         {
             Info_Benchmark_GameObjects[4].transform.GetChild(0).GetComponent<Text>().text = bench.participationCost.ToString();
+            Info_Benchmark_GameObjects[4].transform.GetChild(1).GetComponent<Text>().text = string.Empty;
         }
         else
         {
+            Info_Benchmark_GameObjects[4].transform.GetChild(0).GetComponent<Text>().text = string.Empty;
             Info_Benchmark_GameObjects[4].transform.GetChild(1).GetComponent<Text>().text = "free";
         }
         //PC Budget
@@ -484,6 +487,12 @@ public class BenchmarkChooseUI : MonoBehaviour
     }
     public void DisplayInfo(BenchmarkInfo bench, int PCID)
     {
+        // The events carousel passes today's event in either state, so a reopened window never
+        // keeps an event from an earlier day. The PCs carousel passes none.
+        if (bench != null)
+        {
+            SelectedBench = bench;
+        }
         if(chooseState == 1)
         {
             DisplayBenchmarkInfo(bench);
@@ -695,7 +704,7 @@ public class BenchmarkChooseUI : MonoBehaviour
                     tempTooHigh.Add("GPU");
                 }
             }
-            if (s == 7 || s == 8 || s == 9 || s == 10 || s == 11)
+            if (s == 1 || s == 7 || s == 8 || s == 9 || s == 10 || s == 11)
             {
                 if (AllItems.instance.PartInSlotNotNull(PCID, s) && ((RAM)AllItems.instance.ItemsInSlots[PCID][s]).temp > ((RAM)AllItems.instance.ItemsInSlots[PCID][s]).maxTemp && !tempTooHigh.Contains("RAM"))
                 {

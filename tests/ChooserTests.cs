@@ -49,6 +49,18 @@ public class ChooserTests : GameTest
     }
 
     [Fact]
+    public void ClosedWhileChoosingAPCItReopensTheNextDayOnThatDaysEvent()
+    {
+        Open(4);
+        Play("click ChoosePC", "click Canvas/BenchmarkChooser/Close", "click NextDay", "wait 1", "click Benchmark", "click ConfirmPC");
+        BenchmarkInfo today = Chooser.Benchmarks[0];
+        Assert.NotEqual("Kintel Inside Cup", today.name);
+        Assert.Equal(today.name + " #" + today.nr, Chooser.Title.text);
+        Play("click Go");
+        Assert.Equal(today.name, All.benchmark.name);
+    }
+
+    [Fact]
     public void ADayWithoutEventsLeavesTheMenusBenchmarkButtonOff()
     {
         Open(2);
@@ -83,5 +95,15 @@ public class ChooserTests : GameTest
         Assert.Equal(warning, Chooser.PCFitsText.text);
         Assert.False(Chooser.Button_GoToBenchmark.interactable);
         Assert.Equal(missing, warnings);
+    }
+
+    [Fact]
+    public void ARamOverheatingInTheFirstSlotIsReported()
+    {
+        Open(10);
+        All.ItemsInSlots[0][1].temp = All.ItemsInSlots[0][1].maxTemp + 1;
+        Play("click ChoosePC", "click ConfirmPC");
+        Assert.Equal("Your PC is overheating ( RAM)", Chooser.PCFitsText.text);
+        Assert.False(Chooser.Button_GoToBenchmark.interactable);
     }
 }
