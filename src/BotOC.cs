@@ -35,8 +35,8 @@ public class BotOC : MonoBehaviour
 	public bool OCFinished;
 
 	/// <summary>
-	/// CPU heat growth per overclock step, in percent. It stays 15 when no CPU cooler is fitted,
-	/// and Overclock overwrites it only on the CPU path.
+	/// CPU heat growth per overclock step, in percent. Overclock sets it afresh only on the CPU
+	/// path: 15 when no CPU cooler is fitted, else from the cooler, then lowered by airflow.
 	/// </summary>
 	private double increaseBy = 15.0;
 
@@ -75,6 +75,7 @@ public class BotOC : MonoBehaviour
 			}
 			break;
 		case 5:
+			increaseBy = 15.0;
 			if ((Object)Current_PC[19] != (Object)null && Current_PC[19].type != -1)
 			{
 				COOLER cooler = (COOLER)(object)Current_PC[19];
@@ -248,8 +249,9 @@ public class BotOC : MonoBehaviour
 			if ((Object)Current_PC[24] != (Object)null && Current_PC[24].type != -1)
 			{
 				THERMAL thermal = (THERMAL)(object)Current_PC[24];
-				// The thermal result replaces the cooler result because both start from the raw
-				// temp, so the cooler reduction is discarded when a thermal part is present.
+				// The thermal part works on the cooled temp, as RefreshTemperatureOfPart applies it,
+				// so both reductions stack.
+				temp = cpuTemp;
 				cpuTemp = (int)((float)temp * (1f - thermal.TempReduce));
 				if (cpuTemp < 40)
 				{
@@ -355,9 +357,9 @@ public class BotOC : MonoBehaviour
 		{
 			GPU gpu = (GPU)(object)part;
 			gpu.ClockSpeed = newSpeed;
-			// The stored power is the draw from before the overclock, not OCTDP.
-			// RefreshTemperatureOfPC then recomputes both power and temp from the clock delta.
-			gpu.power = Power;
+			// The stored power is the projected draw, OCTDP. With a case, RefreshTemperatureOfPC
+			// then recomputes both power and temp from the clock delta.
+			gpu.power = OCTDP;
 			gpu.temp = temp;
 			break;
 		}
@@ -365,7 +367,7 @@ public class BotOC : MonoBehaviour
 		{
 			RAM ram = (RAM)(object)part;
 			ram.Frequency = newSpeed;
-			ram.power = Power;
+			ram.power = OCTDP;
 			ram.temp = temp;
 			break;
 		}
@@ -373,7 +375,7 @@ public class BotOC : MonoBehaviour
 		{
 			CPU cpu = (CPU)(object)part;
 			cpu.ClockSpeed = (double)newSpeed / 1000.0;
-			cpu.power = Power;
+			cpu.power = OCTDP;
 			cpu.temp = temp;
 			break;
 		}
@@ -429,6 +431,15 @@ public class BotOC : MonoBehaviour
 						caseTemp += (float)item.temp * 0.018f;
 						break;
 					case 2:
+						// The board is built from the CPU and RAM temps, so those are refreshed
+						// first; refreshing a part again gives the same values.
+						for (int s = 5; s <= 11; s++)
+						{
+							if (s != 6 && PartInSlotNotNull(PC, s))
+							{
+								RefreshTemperatureOfPart(PC, s);
+							}
+						}
 						RefreshTemperatureOfPart(PC, i);
 						caseTemp += (float)item.temp * 0.03f;
 						break;
@@ -485,7 +496,7 @@ public class BotOC : MonoBehaviour
 	public void RefreshTemperatureOfPart(Item[] PC, int itemSlotID)
 	{
 		Item item = PC[itemSlotID];
-		Item original = Object.Instantiate(AllItems.instance.allItems[item.type][item.index - 1]);
+		Item original = AllItems.instance.allItems[item.type][item.index - 1];
 		item.temp = original.temp;
 		item.power = original.power;
 		switch (itemSlotID)

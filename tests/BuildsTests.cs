@@ -311,6 +311,26 @@ public class BuildsTests : GameTest
     }
 
     [Fact]
+    public void CpuOverclockIsJudgedOnTheTempItGetsUnderCoolerAndPaste()
+    {
+        Load(0);
+        Fit(FirstPC);
+        All.SaveAll();
+        Restart(0);
+        Tap(Room(0));
+        Tap(Slot(0, 5));
+        UI.Overclock();
+        OverclockManager oc = Home.overclock;
+        CPU cpu = (CPU)All.ItemsInSlots[0][5];
+        oc.OCSlider.value = 225;
+        Assert.Equal("Stable", oc.ChanceText.text);
+        string projected = oc.TempText.text;
+        oc.Confirm();
+        Assert.Equal(2.225, cpu.ClockSpeed, 3);
+        Assert.Equal(projected, cpu.temp + " / " + cpu.maxTemp + " C");
+    }
+
+    [Fact]
     public void MineBitcoinsDayByDayUntilTheGpusGo()
     {
         Load(0);
