@@ -181,6 +181,8 @@ public static partial class Bench
         B.Text("Value", Bar("Level", marker).transform);
         B.Image("RepBar", d);
         a[10] = Bar("XP", r);
+        B.Image("Icon", a[10].transform);
+        B.Obj("None", a[10].transform);
         ui.RewardWindowAnim.gameObject.AddComponent<AsignArray>().Asigned = a;
         B.Button("Double", r, ui, "DoubleReward");
     }

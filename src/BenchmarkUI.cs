@@ -1208,7 +1208,7 @@ public class BenchmarkUI : MonoBehaviour
         if (BenchmarkScript.currentBench.repRewards.Length > BenchmarkScript.Opponents[0].place - 1 && BenchmarkScript.currentBench.repRewards[BenchmarkScript.Opponents[0].place - 1] != 0)
         {
             RewardWindowAnim.GetComponent<AsignArray>().Asigned[10].transform.GetChild(0).GetComponent<Text>().text = "+ " + BenchmarkScript.currentBench.repRewards[BenchmarkScript.Opponents[0].place - 1] + " XP";
-            RewardWindowAnim.GetComponent<AsignArray>().Asigned[8].transform.GetChild(2).gameObject.SetActive(false);
+            RewardWindowAnim.GetComponent<AsignArray>().Asigned[10].transform.GetChild(2).gameObject.SetActive(false);
             AllItems.instance.AddXP(BenchmarkScript.currentBench.repRewards[BenchmarkScript.Opponents[0].place - 1]);
         }
 
