@@ -963,6 +963,9 @@ public class BenchmarkChooseUI : MonoBehaviour
                     // storage and case-fan slots pass when empty and fail only when filled with
                     // another brand.
                     case BenchmarkInfo.SPONSOR.MORTAR:
+                        //PSU & case
+                        sponsorParts[4] = false;
+                        sponsorParts[6] = false;
                         //every
                         //set all to true
                         sponsorParts[1] = true;

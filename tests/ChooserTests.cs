@@ -86,6 +86,7 @@ public class ChooserTests : GameTest
     [InlineData(8, 0, new int[0], 1, 10, "Don't have enough cash", "")]
     [InlineData(4, 0, new int[0], 1, 400, "Sponsor incompatible( DATA; )", "")]
     [InlineData(18, 0, new[] { 0, 0, 2 }, 1, 400, "Sponsor incompatible( GPU; )", "")]
+    [InlineData(25, 0, new[] { 1, 1, 1, 3, 3, 2 }, 1, 400, "Sponsor incompatible( PSU; CASE; )", "")]
     public void APCThatDoesNotMeetTheEventGetsItsWarning(int day, int swipe, int[] change, int gpuPrice, float money, string warning, string missing)
     {
         Open(day, change, gpuPrice, money);
