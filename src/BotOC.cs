@@ -357,9 +357,9 @@ public class BotOC : MonoBehaviour
 		{
 			GPU gpu = (GPU)(object)part;
 			gpu.ClockSpeed = newSpeed;
-			// The stored power is the projected draw, OCTDP. With a case, RefreshTemperatureOfPC
-			// then recomputes both power and temp from the clock delta.
-			gpu.power = OCTDP;
+			// The stored power is the draw from before the overclock, not OCTDP.
+			// RefreshTemperatureOfPC then recomputes both power and temp from the clock delta.
+			gpu.power = Power;
 			gpu.temp = temp;
 			break;
 		}
@@ -367,7 +367,7 @@ public class BotOC : MonoBehaviour
 		{
 			RAM ram = (RAM)(object)part;
 			ram.Frequency = newSpeed;
-			ram.power = OCTDP;
+			ram.power = Power;
 			ram.temp = temp;
 			break;
 		}
@@ -375,7 +375,7 @@ public class BotOC : MonoBehaviour
 		{
 			CPU cpu = (CPU)(object)part;
 			cpu.ClockSpeed = (double)newSpeed / 1000.0;
-			cpu.power = OCTDP;
+			cpu.power = Power;
 			cpu.temp = temp;
 			break;
 		}
