@@ -79,9 +79,9 @@ public class Eshop_CartUIManager : MonoBehaviour
             // Each price is looked up again by type and index, so the total uses current prices.
             priceOfCartItems = priceOfCartItems + AllItems.instance.ReturnItem(CartItems[i].type, CartItems[i].index).currentPrice;
         }
-        // Rounds to cents through float, so large totals can lose precision: 12.345 becomes 12.35
-        // (or 12.34 after float error).
-        priceOfCartItems = Mathf.Round((float)priceOfCartItems * 100f) / 100f;
+        // Rounds to cents in double, so the total shows two decimals; a float result would show
+        // its binary error once widened, as 117.36000061035156.
+        priceOfCartItems = Math.Round(priceOfCartItems * 100) / 100;
         Text_CartPrice.text = priceOfCartItems + " $";
     }
 }

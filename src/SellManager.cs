@@ -67,7 +67,7 @@ public class SellManager : MonoBehaviour {
                         else
                         {
                             income = (item.currentPrice * 0.5);
-                            income = Mathf.Round((float)income * 100) / 100;
+                            income = System.Math.Round(income * 100) / 100;
                         }
                     }
                     else if ((month - lMonth) < 2)
@@ -83,13 +83,13 @@ public class SellManager : MonoBehaviour {
                         else
                         {
                             income = (item.currentPrice * 0.5);
-                            income = Mathf.Round((float)income * 100) / 100;
+                            income = System.Math.Round(income * 100) / 100;
                         }
                     }
                     else
                     {
                         income = (item.currentPrice * 0.5);
-                        income = Mathf.Round((float)income * 100) / 100;
+                        income = System.Math.Round(income * 100) / 100;
                     }
                 }
                 else if (month == 1 && lMonth == 12 && year == lYear + 1)
@@ -101,13 +101,13 @@ public class SellManager : MonoBehaviour {
                     else
                     {
                         income = (item.currentPrice * 0.5);
-                        income = Mathf.Round((float)income * 100) / 100;
+                        income = System.Math.Round(income * 100) / 100;
                     }
                 }
                 else
                 {
                     income = (item.currentPrice * 0.5);
-                    income = Mathf.Round((float)income * 100) / 100;
+                    income = System.Math.Round(income * 100) / 100;
                 }
             
 

@@ -179,6 +179,7 @@ public class BuildsTests : GameTest
         Tap(Slot(1, 3));
         Assert.True(Home.specs.SellFromSlotButton.activeSelf);
         UI.SellPartFromWindow();
+        Assert.Matches(@"^You will get: \d+(\.\d\d?)? \$$", Home.sell.moneyYouGetForSelling.text);
         Home.sell.ConfirmSellFromSlot();
         StandIn.Frame();
         Assert.False(All.PartInSlotNotNull(1, 3));

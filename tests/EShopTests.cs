@@ -117,6 +117,7 @@ public class EShopTests : GameTest
         Assert.Equal("3", Shop.Text_cartItemCount.text);
         double total = System.Math.Round(cart.Sum(i => i.currentPrice), 2);
         Assert.Equal(total, Shop.UIManager_Cart.priceOfCartItems, 0.001);
+        Assert.Equal(total + " $", Shop.UIManager_Cart.Text_CartPrice.text);
         Assert.Equal(cart.Select(i => i.shipmentTime.ToString()), Shell.Find("Canvas/Cart", true).GetComponentsInChildren<ShopItemFrame>().Select(f => f.Shippment.text));
 
         Play("click BuyAll");
