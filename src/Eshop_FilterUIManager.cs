@@ -110,6 +110,9 @@ public class Eshop_FilterUIManager : MonoBehaviour
             toggle.toggle.interactable = true;
         }
         allToggleFilters.Clear();
+        // Selections kept for other pages have no toggle on here, and empty fields fire nothing,
+        // so the list is refreshed once the filters are gone, or it stays filtered by them.
+        RefreshFilter();
     }
     void ResetFilters_InputFields()
     {

@@ -89,6 +89,9 @@ public class Manager_Eshop : MonoBehaviour
         // works on empty filters.
         UIManager_Filter.allToggleFilters.Clear();
         UIManager_Filter.allInputFieldFilters.Clear();
+        // A toggle page left open (the filter window closed by the back key) is closed too, so
+        // ResetFilters turning its toggles off never filters this type by another type's page.
+        UIManager_Filter.CloseWindow();
 
         UIManager_Filter.ResetFilters();
 

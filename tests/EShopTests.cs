@@ -88,6 +88,26 @@ public class EShopTests : GameTest
         Assert.Equal(expected.OrderBy(b => b.index), Cards.OrderBy(b => b.index));
     }
 
+    [Fact]
+    public void ResettingTheFiltersDropsTheTogglesOfAnotherPage()
+    {
+        Open(2011, 1, 1);
+        Play("click MOBO", "click FilterButton", "click Page1");
+        Toggle("LGA775");
+        Play("click Page2", "call Filter Eshop_FilterUIManager.ResetFilters");
+        Assert.Equal(Available(2).Count, Shop.DisplayedItems_Indexes.Count);
+    }
+
+    [Fact]
+    public void LeavingTheFiltersByTheBackKeyThenPickingAnotherTypeShowsIt()
+    {
+        Open();
+        Play("click MOBO", "click FilterButton", "click Page1");
+        Toggle("LGA775");
+        Play("key Escape", "key Escape", "click CPU");
+        Assert.Equal(Available(5).Count, Cards.Count);
+    }
+
     [Theory]
     [InlineData(0, -1)]
     [InlineData(1, 0)]
