@@ -70,9 +70,33 @@ public class ItemFrame : MonoBehaviour {
                 Text_name.text = item.name;
             }
         }
-        else if (emptySprite != null)
+        else
         {
-            GetComponent<Image>().sprite = emptySprite;
+            if (emptySprite != null)
+            {
+                GetComponent<Image>().sprite = emptySprite;
+            }
+            // An emptied frame also drops what the old part drew: the Enhanced marker, the case
+            // front and panel sprites and the name.
+            if (transform.parent != null && transform.parent.childCount > 2 && transform.parent.GetChild(2).GetComponent<Image>() != null)
+            {
+                transform.parent.GetChild(2).gameObject.SetActive(false);
+            }
+            for (int i = 0; i < 2 && i < transform.childCount; i++)
+            {
+                if (transform.GetChild(i).GetComponent<Image>() != null)
+                {
+                    transform.GetChild(i).GetComponent<Image>().sprite = null;
+                    if (transform.GetChild(i).GetComponent<DeactivateSelf>() != null)
+                    {
+                        transform.GetChild(i).GetComponent<DeactivateSelf>().Recheck();
+                    }
+                }
+            }
+            if (Text_name != null)
+            {
+                Text_name.text = string.Empty;
+            }
         }
     }
 }

@@ -193,6 +193,28 @@ public class BuildsTests : GameTest
         Assert.Empty(All.ItemsInInventory[12]);
     }
 
+    [Fact]
+    public void AnEmptiedFrameDropsTheOldPartsNameMarkerAndCaseSprites()
+    {
+        Load(0);
+        Transform slot = Build.Obj("Slot").transform;
+        ItemFrame frame = Build.Frame("Part", slot).gameObject.AddComponent<ItemFrame>();
+        frame.Text_name = Build.Add<TMPro.TextMeshProUGUI>("Name", slot);
+        GameObject marker = Build.Image("Enhanced", slot).gameObject;
+        PCCASE pcCase = New<PCCASE>(6, c => true);
+        pcCase.spriteFront = pcCase.spritePanel = Build.Blank;
+        foreach (Item part in new Item[] { New<GPU>(0, g => true), pcCase })
+        {
+            part.Enhanced = true;
+            frame.item = part;
+            frame.Recheck();
+            frame.item = null;
+            frame.Recheck();
+            Assert.Equal("", frame.Text_name.text);
+            Assert.False(marker.activeSelf || frame.transform.GetChild(0).gameObject.activeSelf || frame.transform.GetChild(1).gameObject.activeSelf);
+        }
+    }
+
     [Theory]
     [InlineData(20090128, 2009, 2, 3, true)]
     [InlineData(20090128, 2009, 2, 6, false)]
