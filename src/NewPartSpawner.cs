@@ -60,16 +60,14 @@ public class NewPartSpawner : MonoBehaviour
             isItypeDifferent = true;
         }
 
-        // Here the raw dropdown value is stored, and it is shifted below only when the type
-        // changed, so an unchanged selection above 6 leaves selectedType one lower than its real
-        // type.
+        // The raw dropdown value is stored and shifted the same way, whether or not the type
+        // changed, so selectedType always holds the real type.
         selectedType = ProductType.value;
+        if (selectedType > 6)
+            selectedType += 1;
 
         if (isItypeDifferent)
         {
-            if (selectedType > 6)
-                selectedType += 1;
-
             ShopItems = AllItems.instance.AvailableItems[selectedType];
 
             int num = ShopItems.Count < 50 ? ShopItems.Count : 50;
@@ -259,7 +257,7 @@ public class NewPartSpawner : MonoBehaviour
                 enabledSlotCount++;
             }
         }
-        else if (enabledSlotCount < (num - 1))
+        else if (enabledSlotCount < num)
         {
             for (int i = enabledSlotCount; i < num; i++)
             {
@@ -337,11 +335,12 @@ public class NewPartSpawner : MonoBehaviour
             }
             SpawnedSlots[i].GetComponent<ShopItemFrame>().Refresh();
         }
-        // Hides pooled slots beyond num, counted against the number of available items of type 5.
-        if (AllItems.instance.AvailableItems[5].Count > num)
+        // Hides pooled slots beyond num; the pool holds 50 slots, or one per available type 5 item
+        // when it was made here.
+        if (SpawnedSlots.Count > num)
         {
-            enabledSlotCount = AllItems.instance.AvailableItems[5].Count;
-            for (int i = num; i < AllItems.instance.AvailableItems[5].Count; i++)
+            enabledSlotCount = SpawnedSlots.Count;
+            for (int i = num; i < SpawnedSlots.Count; i++)
             {
                 SpawnedSlots[i].SetActive(false);
                 enabledSlotCount--;
