@@ -131,8 +131,8 @@ public class ItemBox : MonoBehaviour
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().interactable)
                         {
                         InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().state = 1;
-                        InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().RefreshColor();
                     }
+                        InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().RefreshColor();
                         break;
                     case 1:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][1].GetComponent<SlotInfo>().interactable)
@@ -322,11 +322,14 @@ public class ItemBox : MonoBehaviour
 
         transform.GetChild(2).GetComponent<Text>().text = transform.GetChild(1).GetComponent<ItemFrame>().item.name;
 
-        // Child 3 is the enhanced marker. It is only switched on, never off, so a reused box keeps
-        // it.
+        // Child 3 is the enhanced marker, shown only for an enhanced part.
         if (transform.GetChild(1).GetComponent<ItemFrame>().item.Enhanced)
         {
             transform.GetChild(3).gameObject.SetActive(true);
+        }
+        else
+        {
+            transform.GetChild(3).gameObject.SetActive(false);
         }
     }
 

@@ -183,6 +183,7 @@ public class Manager_Eshop : MonoBehaviour
             ItemsInCart_Gen.Clear();
             PressedToOpenCart();
             Text_cartItemCount.text = ItemsInCart_Gen.Count.ToString();
+            UIManager_ItemReminderBar.RefreshBars(ItemsInCart_Gen);
             cashIcon1.RefreshCash();
             cashIcon2.RefreshCash();
 

@@ -92,8 +92,8 @@ public class Manager_PartSpawner : MonoBehaviour
 
     public void OnMaxItemSlotInputFieldValueChanged(TMP_InputField inputField)
     {
-        // int.Parse throws on text that is not a number.
-        int value = int.Parse(inputField.text);
+        // Text that is not a number (or an empty field) reads as 0, so it goes to the minimum.
+        int.TryParse(inputField.text, out int value);
         // The page size is clamped to 50–200 and written back into the field.
         if (value < 50)
         {
