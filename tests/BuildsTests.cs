@@ -201,6 +201,7 @@ public class BuildsTests : GameTest
         Tap(Slot(1, 3));
         Assert.True(Home.specs.SellFromSlotButton.activeSelf);
         UI.SellPartFromWindow();
+        Assert.Matches(@"^You will get: \d+(\.\d\d?)? \$$", Home.sell.moneyYouGetForSelling.text);
         Home.sell.ConfirmSellFromSlot();
         StandIn.Frame();
         Assert.False(All.PartInSlotNotNull(1, 3));
@@ -212,6 +213,28 @@ public class BuildsTests : GameTest
         Assert.Equal(money, All.money);
         Assert.False(All.PartInSlotNotNull(1, 3));
         Assert.Empty(All.ItemsInInventory[12]);
+    }
+
+    [Fact]
+    public void AnEmptiedFrameDropsTheOldPartsNameMarkerAndCaseSprites()
+    {
+        Load(0);
+        Transform slot = Build.Obj("Slot").transform;
+        ItemFrame frame = Build.Frame("Part", slot).gameObject.AddComponent<ItemFrame>();
+        frame.Text_name = Build.Add<TMPro.TextMeshProUGUI>("Name", slot);
+        GameObject marker = Build.Image("Enhanced", slot).gameObject;
+        PCCASE pcCase = New<PCCASE>(6, c => true);
+        pcCase.spriteFront = pcCase.spritePanel = Build.Blank;
+        foreach (Item part in new Item[] { New<GPU>(0, g => true), pcCase })
+        {
+            part.Enhanced = true;
+            frame.item = part;
+            frame.Recheck();
+            frame.item = null;
+            frame.Recheck();
+            Assert.Equal("", frame.Text_name.text);
+            Assert.False(marker.activeSelf || frame.transform.GetChild(0).gameObject.activeSelf || frame.transform.GetChild(1).gameObject.activeSelf);
+        }
     }
 
     [Theory]
