@@ -93,9 +93,10 @@ public class Benchmark2 : MonoBehaviour
 
     /// <summary>
     /// Refreshes the shared catalogue and prices, takes a private copy, then builds and scores
-    /// every bot. Each attempt rebuilds all bots. An attempt fails if it is over budget, lacks a
-    /// PSU, or its PSU cannot supply the draw. A failure clears the checked opponent's slots and
-    /// lowers its difficulty by one before the next of up to 30 tries.
+    /// every bot. Each attempt rebuilds all bots. Each opponent's build is checked in turn: it
+    /// fails if it is over budget, lacks a PSU, or its PSU cannot supply the draw. A failure clears
+    /// the checked opponent's slots and lowers its difficulty by one before the next of up to 30
+    /// tries.
     /// </summary>
     private void GenerateBotPCs()
     {
@@ -115,9 +116,12 @@ public class Benchmark2 : MonoBehaviour
 
                 for (int z = 0; z < 30; z++)
                 {
-                        if (!correctPC)
+                        // The first try of each opponent checks the build already made for it;
+                        // only a failed check makes a new attempt.
+                        if (!correctPC || z == 0)
                         {
-                            GenerateBotItemList();
+                            if (!correctPC)
+                                GenerateBotItemList();
                             correctPC = true;
                             if (bestOpponent.buildPrice > currentBench.budgetLimit)
                             {

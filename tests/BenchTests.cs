@@ -170,8 +170,10 @@ public class BenchTests : GameTest
     [InlineData("bench_rvidia", 2018, 10)]
     [InlineData("bench_mortar", 2013, 8)]
     [InlineData("bench_kintel", 2018, 10)]
-    public void BotsKeepBudgetPowerAndSponsor(string dict, int year, int difficulty)
+    [InlineData("bench_budget", 2009, 10, 500)] // two bots after the first go over budget on their first try
+    public void BotsKeepBudgetPowerAndSponsor(string dict, int year, int difficulty, int budget = 0)
     {
+        if (budget > 0) Resources.LoadAll("Events", typeof(BenchmarkInfo)).OfType<BenchmarkInfo>().First(e => e.spawn_dict == dict).budgetLimit = budget;
         Benchmark2 b = Enter(dict, difficulty, year).BenchmarkScript;
         BenchmarkInfo.SPONSOR sponsor = b.currentBench.sponsor;
         string brand = sponsor.ToString().ToLower();
