@@ -581,9 +581,10 @@ public class Benchmark2 : MonoBehaviour
     //Build new PC and add to Opponents
     private void BuildPC(Opponent opponent, int contentID)
     {
-        // Each build starts from a fresh copy of the lists, with price and power totals reset to
-        // 0.
+        // Each build starts from a fresh copy of the lists and an empty PC, with price and power
+        // totals reset to 0.
         CopyToBotItems();
+        opponent.PC = new Item[opponent.PC.Length];
         opponent.buildPower = 0;
         opponent.buildPrice = 0;
         opponent.SetDifficulty(currentBench);

@@ -192,6 +192,17 @@ public class BenchTests : GameTest
         }
     }
 
+    /// <summary>A retry lowers one bot's difficulty and rebuilds every bot: none keeps parts of its last build.</summary>
+    [Fact]
+    public void ARetryRebuildsEveryBotFromAnEmptyPC()
+    {
+        Benchmark2 b = Enter("bench_budget", 10).BenchmarkScript;
+        b.Opponents[1].difficulty--;
+        b.GenerateBotItemList();
+        foreach (Opponent bot in b.Opponents.Skip(1))
+            Assert.Equal(bot.buildPrice, bot.PC.Where(p => p != null).Sum(p => p.currentPrice), 3);
+    }
+
     [Theory]
     [InlineData("bench_btc", 1)]
     [InlineData("bench_btc", 4)]
