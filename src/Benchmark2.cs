@@ -936,18 +936,18 @@ public class Benchmark2 : MonoBehaviour
                         if (BotItems[4][z].power >= buildPowerPlus)
                         {
                             // If the first strong-enough PSU is too expensive, the wattage target
-                            // drops by 50 W and the search stops for this step without adding a
-                            // PSU. The slot-4 check in GenerateBotPCs then marks the build
-                            // incorrect.
+                            // drops by 50 W and the scan restarts at index 0 (z = -1 before z++),
+                            // so a cheaper, weaker unit can be taken. A target below 0 ends the
+                            // search with no PSU, and the slot-4 check in GenerateBotPCs then marks
+                            // the build incorrect.
                             if (temporaryBudget - savedPrice <= BotItems[4][z].currentPrice)
                             {
                                 buildPowerPlus -= 50;
-                                z = 0;
+                                z = -1;
                                 if (buildPowerPlus < 0)
                                 {
                                     break;
                                 }
-                                break;
                             }
                             else
                             {
@@ -958,11 +958,11 @@ public class Benchmark2 : MonoBehaviour
                         else
                         {
                             // No PSU reached the target, so the target drops by 50 W and the scan
-                            // continues. A target below 0 ends the search with no PSU.
+                            // restarts at index 0. A target below 0 ends the search with no PSU.
                             if (z == BotItems[4].Count - 1)
                             {
                                 buildPowerPlus -= 50;
-                                z = 0;
+                                z = -1;
                                 if (buildPowerPlus < 0)
                                 {
                                     break;

@@ -955,9 +955,10 @@ public class BotTest : MonoBehaviour
 
 
                     // Walks the PSUs in list order for the first one with enough rating that is
-                    // affordable. When the list ends with no match, the wattage target drops by 50
-                    // and the walk restarts at index 0 (j = -1 before j++). It stops once the
-                    // target goes below 0.
+                    // affordable. When the first one with enough rating is too expensive, or the
+                    // list ends with no match, the wattage target drops by 50 and the walk
+                    // restarts at index 0 (j = -1 before j++). It stops once the target goes
+                    // below 0.
                     for (int j = 0; j < BotItems[step].Count; j++)
                     {
                         Debug.LogWarning("psu choosing: " + j);
@@ -974,13 +975,12 @@ public class BotTest : MonoBehaviour
                             {
                                 Debug.LogWarning("BOT CHOSEN TOO EXPENSIVE PSU!!!");
                                 wattBuffer -= 50;
-                                j = 0;
+                                j = -1;
                                 if (wattBuffer < 0)
                                 {
                                     Debug.LogWarning("DIDN'T FIND DECENT PSU");
                                     break;
                                 }
-                                break;
                             }
 
 

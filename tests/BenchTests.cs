@@ -240,4 +240,17 @@ public class BenchTests : GameTest
         Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.benchScore > 0);
         Assert.All(bt.bot.PC.Where(p => p != null), p => Assert.True(p.releaseDate < 20140101));
     }
+
+    /// <summary>On a 430 budget the first PSU with room to overclock costs too much: the bot takes a weaker one it can afford.</summary>
+    [Fact]
+    public void BotTestTakesACheaperPSUWhenTheFirstStrongEnoughOneIsTooDear()
+    {
+        Load("BotTest");
+        BotTest bt = Object.FindObjectOfType<BotTest>();
+        bt.bench = (BenchmarkInfo)All.allEvents["bench_budget"];
+        bt.bench.budgetLimit = 430;
+        Play("set BenchDifficulty 10", "set OppDifficulty 100", "set OCDifficulty 100", "set Year 2013", "click Generate");
+        Assert.Equal(100, bt.bot.difficulty);
+        Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.buildPrice <= 430, bt.bot.buildPrice + "$, " + bt.bot.buildPower + " W");
+    }
 }
