@@ -1394,7 +1394,7 @@ public class BotTest : MonoBehaviour
             //--->
             if (opponent.buildPrice > bench.budgetLimit)
             {
-                if (opponent.PC[4].power - opponent.buildPower > 100)
+                if (opponent.PC[4] != null && opponent.PC[4].power - opponent.buildPower > 100)
                 {
                     Item comparedItem = opponent.PC[4];
                     for (int j = 0; j < AllItems.instance.AvailableItems[4].Count; j++)
