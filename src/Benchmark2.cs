@@ -627,7 +627,7 @@ public class Benchmark2 : MonoBehaviour
                     }
                     BotItems[stepId].RemoveRange(randem_CPU_Cut + 1, BotItems[stepId].Count - (randem_CPU_Cut + 1));
 
-                    while (!correctCPU)
+                    while (!correctCPU && BotItems[stepId].Count > 0)
                     {
                         // Higher difficulty reaches further into the list, which was sorted
                         // ascending earlier. Example: 11 CPUs left and difficulty 70 give (11 - 1)
@@ -653,8 +653,8 @@ public class Benchmark2 : MonoBehaviour
                         else
                         {
                             // The rejected CPU is removed, and the next loop pass recomputes the
-                            // index on the shorter list. The loop ends only once some CPU fits, so
-                            // the list must not run out.
+                            // index on the shorter list. The loop ends once some CPU fits, or with
+                            // no CPU when every one has been rejected.
                             BotItems[stepId].RemoveAt(randomPercentage);
                             BotItems[2].Clear();
                             for (int z = 0; z < memSaveMobos.Count; z++)
@@ -1681,9 +1681,9 @@ public class Benchmark2 : MonoBehaviour
         if (PC[27] != null && PC[27].type != -1)
             gpuPerf += BenchmarkGPU((GPU)PC[27]) * 0.38f;
 
-        // Without a discrete GPU, the CPU's integrated graphics are scored instead. Slot 5 must
-        // then hold a CPU.
-        if (PC[0] == null || PC[0].type == -1)
+        // Without a discrete GPU, the CPU's integrated graphics are scored instead. A bot without
+        // a CPU (none fitted the budget) scores no graphics.
+        if ((PC[0] == null || PC[0].type == -1) && PC[5] != null && PC[5].type != -1)
             gpuPerf += BenchmarkIGPU((CPU)PC[5]);
 
         if (PC[1] != null && PC[1].type != -1)

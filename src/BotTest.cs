@@ -634,7 +634,7 @@ public class BotTest : MonoBehaviour
                         cpu_temp_limit = 0;
                     }
                     BotItems[step].RemoveRange(cpu_temp_limit + 1, BotItems[step].Count - (cpu_temp_limit + 1));
-                    while (!cpuFitting)
+                    while (!cpuFitting && BotItems[step].Count > 0)
                     {
                         // Integer pick scaled by difficulty across the kept list. Example: 10
                         // entries at difficulty 50 gives 9*50/100 = 4. Difficulty 100 gives the
@@ -657,7 +657,8 @@ public class BotTest : MonoBehaviour
                         else
                         {
                             // The rejected CPU is removed, so the next loop pass picks a different
-                            // one. The loop only ends once some CPU fits.
+                            // one. The loop ends once some CPU fits, or with no CPU when every one
+                            // has been rejected.
                             BotItems[step].RemoveAt(itemID);
                             //if new cpu is too expensive, restore best mobos and change cpu
                             BotItems[2].Clear();
@@ -1769,9 +1770,9 @@ public class BotTest : MonoBehaviour
             GPUScore += BenchmarkGPU((GPU)PC[27]) * 0.38f;
         }
 
-        // With no discrete GPU, the CPU's integrated graphics are scored, so a CPU must be in slot
-        // 5.
-        if(PC[0] == null || PC[0].type == -1)
+        // With no discrete GPU, the CPU's integrated graphics are scored. A build without a CPU
+        // (none fitted the budget) scores no graphics.
+        if((PC[0] == null || PC[0].type == -1) && PC[5] != null && PC[5].type != -1)
         {
             //if there is not GPU use the iGPU
             GPUScore += BenchmarkIGPU((CPU)PC[5]);
