@@ -2003,13 +2003,15 @@ public class BotTest : MonoBehaviour
 
                 //CPU
                 case 5:
-                    if (AllItems.instance.PlayerPC[0] == null || AllItems.instance.PlayerPC[0].type == -1)
+                    // With no GPU the CPU's figure starts from its integrated graphics score, as
+                    // BenchmarkPC counts it, and the CPU score is added to it.
+                    if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1)
                     {
-                        AllItems.instance.PlayerPC[5].bench_perf = BenchmarkIGPU((CPU)AllItems.instance.PlayerPC[i]);
+                        AllItems.instance.PlayerPC[5].bench_perf = AllItems.instance.PlayerPC[0] == null || AllItems.instance.PlayerPC[0].type == -1 ? BenchmarkIGPU((CPU)AllItems.instance.PlayerPC[i]) : 0;
                     }
                     if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1)
                     {
-                        AllItems.instance.PlayerPC[i].bench_perf = BenchmarkCPU((CPU)AllItems.instance.PlayerPC[i]);
+                        AllItems.instance.PlayerPC[i].bench_perf += BenchmarkCPU((CPU)AllItems.instance.PlayerPC[i]);
                     }
                     break;
 

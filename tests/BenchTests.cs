@@ -253,4 +253,21 @@ public class BenchTests : GameTest
         Assert.Equal(100, bt.bot.difficulty);
         Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.buildPrice <= 430, bt.bot.buildPrice + "$, " + bt.bot.buildPower + " W");
     }
+
+    /// <summary>The player's CPU adds its integrated graphics only when the PC has no GPU; a PC without a CPU scores the rest.</summary>
+    [Fact]
+    public void BotTestScoresThePlayersCPUWithItsGraphicsWhenThereIsNoGPU()
+    {
+        Load("BotTest");
+        All.PlayerPC = new Item[28];
+        All.PlayerPC[0] = Part(0, 0);
+        All.PlayerPC[5] = Part(5, 53); // with integrated graphics
+        Play("click Generate");
+        float cpu = All.PlayerPC[5].bench_perf;
+        All.PlayerPC[0] = null;
+        Play("click Generate");
+        Assert.True(All.PlayerPC[5].bench_perf > cpu);
+        All.PlayerPC[5] = null;
+        Play("click Generate");
+    }
 }
