@@ -1422,9 +1422,9 @@ public class BotTest : MonoBehaviour
     }
     public void RefreshBotOCDifficulty(BenchmarkInfo tBench, Opponent bot)
     {
-        // InverseLerp returns 0..1, so after the int cast this is 1 only at difficulty 100 or more
-        // and 0 otherwise.
-        bot.OCDifficulty = (int)Mathf.InverseLerp(40,100,(float)(bot.difficulty));
+        // InverseLerp returns 0..1, scaled to a percentage. Example: difficulty 70 gives 50; 40 or
+        // below gives 0 and 100 or above gives 100.
+        bot.OCDifficulty = (int)(Mathf.InverseLerp(40,100,(float)(bot.difficulty)) * 100);
 
         if (tBench.programType == BenchmarkInfo.PROGRAM_TYPE.ECO || tBench.programType == BenchmarkInfo.PROGRAM_TYPE.FPS_DOLLAR
             || tBench.programType == BenchmarkInfo.PROGRAM_TYPE.FPS_W || tBench.programType == BenchmarkInfo.PROGRAM_TYPE.POTATO

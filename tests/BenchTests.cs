@@ -270,4 +270,14 @@ public class BenchTests : GameTest
         All.PlayerPC[5] = null;
         Play("click Generate");
     }
+
+    [Fact]
+    public void BotTestOverclockEffortIsAPercentageOfTheDifficultyFrom40To100()
+    {
+        Load("BotTest");
+        BotTest bt = Object.FindObjectOfType<BotTest>();
+        Opponent bot = new Opponent { difficulty = 70 };
+        bt.RefreshBotOCDifficulty(bt.bench, bot);
+        Assert.Equal(50, bot.OCDifficulty);
+    }
 }
