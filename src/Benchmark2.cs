@@ -211,8 +211,8 @@ public class Benchmark2 : MonoBehaviour
                 if (AllItems.instance.AvailableItems[i][z] != null)
                 {
                     AvailableItems[i].Add(Instantiate(AllItems.instance.AvailableItems[i][z]));
-                    AvailableItems[i][z].GetNewerPrice();
-                    AvailableItems[i][z].boughtPrice = AvailableItems[i][z].currentPrice;
+                    AvailableItems[i].Last().GetNewerPrice();
+                    AvailableItems[i].Last().boughtPrice = AvailableItems[i].Last().currentPrice;
                 }
             }
         }

@@ -238,8 +238,8 @@ public class BotTest : MonoBehaviour
                 if (AllItems.instance.AvailableItems[i][j] != null)
                 {
                     AvailableItems[i].Add(Instantiate(AllItems.instance.AvailableItems[i][j]));
-                    AvailableItems[i][j].GetNewerPrice();
-                    AvailableItems[i][j].boughtPrice = AvailableItems[i][j].currentPrice;
+                    AvailableItems[i][AvailableItems[i].Count - 1].GetNewerPrice();
+                    AvailableItems[i][AvailableItems[i].Count - 1].boughtPrice = AvailableItems[i][AvailableItems[i].Count - 1].currentPrice;
                 }
             }
         }
