@@ -1286,7 +1286,7 @@ public class Benchmark2 : MonoBehaviour
                         if (BotItems[stepId][tempIndex].currentPrice * caseCoolersSoFar > best2CaseCoolersPrice)
                         {
                             BotItems[stepId][tempIndex].temporary--;
-                            PCBuildActions_SortBy_Temporary(BotItems, 11, true);
+                            PCBuildActions_SortBy_Temporary(BotItems, 11, false);
                         }
                         else
                         {

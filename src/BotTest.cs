@@ -1324,7 +1324,7 @@ public class BotTest : MonoBehaviour
                         if (BotItems[step][itemID].currentPrice * temp > tempBudget)
                         {
                             BotItems[step][itemID].temporary--;
-                            PCBuildActions_SortBy_Temporary(BotItems, 11, true);
+                            PCBuildActions_SortBy_Temporary(BotItems, 11, false);
 
                         }
                         else
