@@ -918,12 +918,13 @@ public class Benchmark2 : MonoBehaviour
                     // 600 left and 150 reserved means a PSU must cost less than 450.
                     double savedPrice = 0;
 
-                    // Sorting drives by price first means index 0 is the cheapest drive when its
-                    // price is reserved. The re-sort by temporary afterwards restores the
+                    // Sorting drives and cases by price first means index 0 is the cheapest one
+                    // when its price is reserved. The re-sort by temporary afterwards restores the
                     // performance order the DATA step expects.
                     PCBuildActions_SortBy_CurrentPrice(BotItems, 3, true);
                     savedPrice += BotItems[3][0].currentPrice;
                     PCBuildActions_SortBy_Temporary(BotItems, 3, true);
+                    PCBuildActions_SortBy_CurrentPrice(BotItems, 6, true);
                     savedPrice += BotItems[6][0].currentPrice;
                     savedPrice += BotItems[9][0].currentPrice;
                     savedPrice += BotItems[12][0].currentPrice;

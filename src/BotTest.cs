@@ -947,6 +947,8 @@ public class BotTest : MonoBehaviour
                     priceTempVar += BotItems[3][0].currentPrice;
 
                     PCBuildActions_SortBy_Temporary(BotItems, 3, true);
+                    // Cases too, as POTATO and ECO events list them most expensive first.
+                    PCBuildActions_SortBy_CurrentPrice(BotItems, 6, true);
                     priceTempVar += BotItems[6][0].currentPrice;
 
                     priceTempVar += BotItems[9][0].currentPrice;
