@@ -93,9 +93,10 @@ public class Benchmark2 : MonoBehaviour
 
     /// <summary>
     /// Refreshes the shared catalogue and prices, takes a private copy, then builds and scores
-    /// every bot. Each attempt rebuilds all bots. An attempt fails if it is over budget, lacks a
-    /// PSU, or its PSU cannot supply the draw. A failure clears the checked opponent's slots and
-    /// lowers its difficulty by one before the next of up to 30 tries.
+    /// every bot. Each attempt rebuilds all bots. Each opponent's build is checked in turn: it
+    /// fails if it is over budget, lacks a PSU, or its PSU cannot supply the draw. A failure clears
+    /// the checked opponent's slots and lowers its difficulty by one before the next of up to 30
+    /// tries.
     /// </summary>
     private void GenerateBotPCs()
     {
@@ -115,9 +116,12 @@ public class Benchmark2 : MonoBehaviour
 
                 for (int z = 0; z < 30; z++)
                 {
-                        if (!correctPC)
+                        // The first try of each opponent checks the build already made for it;
+                        // only a failed check makes a new attempt.
+                        if (!correctPC || z == 0)
                         {
-                            GenerateBotItemList();
+                            if (!correctPC)
+                                GenerateBotItemList();
                             correctPC = true;
                             if (bestOpponent.buildPrice > currentBench.budgetLimit)
                             {
@@ -207,8 +211,8 @@ public class Benchmark2 : MonoBehaviour
                 if (AllItems.instance.AvailableItems[i][z] != null)
                 {
                     AvailableItems[i].Add(Instantiate(AllItems.instance.AvailableItems[i][z]));
-                    AvailableItems[i][z].GetNewerPrice();
-                    AvailableItems[i][z].boughtPrice = AvailableItems[i][z].currentPrice;
+                    AvailableItems[i].Last().GetNewerPrice();
+                    AvailableItems[i].Last().boughtPrice = AvailableItems[i].Last().currentPrice;
                 }
             }
         }
@@ -577,9 +581,10 @@ public class Benchmark2 : MonoBehaviour
     //Build new PC and add to Opponents
     private void BuildPC(Opponent opponent, int contentID)
     {
-        // Each build starts from a fresh copy of the lists, with price and power totals reset to
-        // 0.
+        // Each build starts from a fresh copy of the lists and an empty PC, with price and power
+        // totals reset to 0.
         CopyToBotItems();
+        opponent.PC = new Item[opponent.PC.Length];
         opponent.buildPower = 0;
         opponent.buildPrice = 0;
         opponent.SetDifficulty(currentBench);
@@ -622,7 +627,7 @@ public class Benchmark2 : MonoBehaviour
                     }
                     BotItems[stepId].RemoveRange(randem_CPU_Cut + 1, BotItems[stepId].Count - (randem_CPU_Cut + 1));
 
-                    while (!correctCPU)
+                    while (!correctCPU && BotItems[stepId].Count > 0)
                     {
                         // Higher difficulty reaches further into the list, which was sorted
                         // ascending earlier. Example: 11 CPUs left and difficulty 70 give (11 - 1)
@@ -648,8 +653,8 @@ public class Benchmark2 : MonoBehaviour
                         else
                         {
                             // The rejected CPU is removed, and the next loop pass recomputes the
-                            // index on the shorter list. The loop ends only once some CPU fits, so
-                            // the list must not run out.
+                            // index on the shorter list. The loop ends once some CPU fits, or with
+                            // no CPU when every one has been rejected.
                             BotItems[stepId].RemoveAt(randomPercentage);
                             BotItems[2].Clear();
                             for (int z = 0; z < memSaveMobos.Count; z++)
@@ -913,12 +918,13 @@ public class Benchmark2 : MonoBehaviour
                     // 600 left and 150 reserved means a PSU must cost less than 450.
                     double savedPrice = 0;
 
-                    // Sorting drives by price first means index 0 is the cheapest drive when its
-                    // price is reserved. The re-sort by temporary afterwards restores the
+                    // Sorting drives and cases by price first means index 0 is the cheapest one
+                    // when its price is reserved. The re-sort by temporary afterwards restores the
                     // performance order the DATA step expects.
                     PCBuildActions_SortBy_CurrentPrice(BotItems, 3, true);
                     savedPrice += BotItems[3][0].currentPrice;
                     PCBuildActions_SortBy_Temporary(BotItems, 3, true);
+                    PCBuildActions_SortBy_CurrentPrice(BotItems, 6, true);
                     savedPrice += BotItems[6][0].currentPrice;
                     savedPrice += BotItems[9][0].currentPrice;
                     savedPrice += BotItems[12][0].currentPrice;
@@ -931,18 +937,18 @@ public class Benchmark2 : MonoBehaviour
                         if (BotItems[4][z].power >= buildPowerPlus)
                         {
                             // If the first strong-enough PSU is too expensive, the wattage target
-                            // drops by 50 W and the search stops for this step without adding a
-                            // PSU. The slot-4 check in GenerateBotPCs then marks the build
-                            // incorrect.
+                            // drops by 50 W and the scan restarts at index 0 (z = -1 before z++),
+                            // so a cheaper, weaker unit can be taken. A target below 0 ends the
+                            // search with no PSU, and the slot-4 check in GenerateBotPCs then marks
+                            // the build incorrect.
                             if (temporaryBudget - savedPrice <= BotItems[4][z].currentPrice)
                             {
                                 buildPowerPlus -= 50;
-                                z = 0;
+                                z = -1;
                                 if (buildPowerPlus < 0)
                                 {
                                     break;
                                 }
-                                break;
                             }
                             else
                             {
@@ -953,11 +959,11 @@ public class Benchmark2 : MonoBehaviour
                         else
                         {
                             // No PSU reached the target, so the target drops by 50 W and the scan
-                            // continues. A target below 0 ends the search with no PSU.
+                            // restarts at index 0. A target below 0 ends the search with no PSU.
                             if (z == BotItems[4].Count - 1)
                             {
                                 buildPowerPlus -= 50;
-                                z = 0;
+                                z = -1;
                                 if (buildPowerPlus < 0)
                                 {
                                     break;
@@ -1281,7 +1287,7 @@ public class Benchmark2 : MonoBehaviour
                         if (BotItems[stepId][tempIndex].currentPrice * caseCoolersSoFar > best2CaseCoolersPrice)
                         {
                             BotItems[stepId][tempIndex].temporary--;
-                            PCBuildActions_SortBy_Temporary(BotItems, 11, true);
+                            PCBuildActions_SortBy_Temporary(BotItems, 11, false);
                         }
                         else
                         {
@@ -1676,9 +1682,9 @@ public class Benchmark2 : MonoBehaviour
         if (PC[27] != null && PC[27].type != -1)
             gpuPerf += BenchmarkGPU((GPU)PC[27]) * 0.38f;
 
-        // Without a discrete GPU, the CPU's integrated graphics are scored instead. Slot 5 must
-        // then hold a CPU.
-        if (PC[0] == null || PC[0].type == -1)
+        // Without a discrete GPU, the CPU's integrated graphics are scored instead. A bot without
+        // a CPU (none fitted the budget) scores no graphics.
+        if ((PC[0] == null || PC[0].type == -1) && PC[5] != null && PC[5].type != -1)
             gpuPerf += BenchmarkIGPU((CPU)PC[5]);
 
         if (PC[1] != null && PC[1].type != -1)

@@ -238,8 +238,8 @@ public class BotTest : MonoBehaviour
                 if (AllItems.instance.AvailableItems[i][j] != null)
                 {
                     AvailableItems[i].Add(Instantiate(AllItems.instance.AvailableItems[i][j]));
-                    AvailableItems[i][j].GetNewerPrice();
-                    AvailableItems[i][j].boughtPrice = AvailableItems[i][j].currentPrice;
+                    AvailableItems[i][AvailableItems[i].Count - 1].GetNewerPrice();
+                    AvailableItems[i][AvailableItems[i].Count - 1].boughtPrice = AvailableItems[i][AvailableItems[i].Count - 1].currentPrice;
                 }
             }
         }
@@ -634,7 +634,7 @@ public class BotTest : MonoBehaviour
                         cpu_temp_limit = 0;
                     }
                     BotItems[step].RemoveRange(cpu_temp_limit + 1, BotItems[step].Count - (cpu_temp_limit + 1));
-                    while (!cpuFitting)
+                    while (!cpuFitting && BotItems[step].Count > 0)
                     {
                         // Integer pick scaled by difficulty across the kept list. Example: 10
                         // entries at difficulty 50 gives 9*50/100 = 4. Difficulty 100 gives the
@@ -657,7 +657,8 @@ public class BotTest : MonoBehaviour
                         else
                         {
                             // The rejected CPU is removed, so the next loop pass picks a different
-                            // one. The loop only ends once some CPU fits.
+                            // one. The loop ends once some CPU fits, or with no CPU when every one
+                            // has been rejected.
                             BotItems[step].RemoveAt(itemID);
                             //if new cpu is too expensive, restore best mobos and change cpu
                             BotItems[2].Clear();
@@ -946,6 +947,8 @@ public class BotTest : MonoBehaviour
                     priceTempVar += BotItems[3][0].currentPrice;
 
                     PCBuildActions_SortBy_Temporary(BotItems, 3, true);
+                    // Cases too, as POTATO and ECO events list them most expensive first.
+                    PCBuildActions_SortBy_CurrentPrice(BotItems, 6, true);
                     priceTempVar += BotItems[6][0].currentPrice;
 
                     priceTempVar += BotItems[9][0].currentPrice;
@@ -955,9 +958,10 @@ public class BotTest : MonoBehaviour
 
 
                     // Walks the PSUs in list order for the first one with enough rating that is
-                    // affordable. When the list ends with no match, the wattage target drops by 50
-                    // and the walk restarts at index 0 (j = -1 before j++). It stops once the
-                    // target goes below 0.
+                    // affordable. When the first one with enough rating is too expensive, or the
+                    // list ends with no match, the wattage target drops by 50 and the walk
+                    // restarts at index 0 (j = -1 before j++). It stops once the target goes
+                    // below 0.
                     for (int j = 0; j < BotItems[step].Count; j++)
                     {
                         Debug.LogWarning("psu choosing: " + j);
@@ -974,13 +978,12 @@ public class BotTest : MonoBehaviour
                             {
                                 Debug.LogWarning("BOT CHOSEN TOO EXPENSIVE PSU!!!");
                                 wattBuffer -= 50;
-                                j = 0;
+                                j = -1;
                                 if (wattBuffer < 0)
                                 {
                                     Debug.LogWarning("DIDN'T FIND DECENT PSU");
                                     break;
                                 }
-                                break;
                             }
 
 
@@ -1323,7 +1326,7 @@ public class BotTest : MonoBehaviour
                         if (BotItems[step][itemID].currentPrice * temp > tempBudget)
                         {
                             BotItems[step][itemID].temporary--;
-                            PCBuildActions_SortBy_Temporary(BotItems, 11, true);
+                            PCBuildActions_SortBy_Temporary(BotItems, 11, false);
 
                         }
                         else
@@ -1394,7 +1397,7 @@ public class BotTest : MonoBehaviour
             //--->
             if (opponent.buildPrice > bench.budgetLimit)
             {
-                if (opponent.PC[4].power - opponent.buildPower > 100)
+                if (opponent.PC[4] != null && opponent.PC[4].power - opponent.buildPower > 100)
                 {
                     Item comparedItem = opponent.PC[4];
                     for (int j = 0; j < AllItems.instance.AvailableItems[4].Count; j++)
@@ -1421,9 +1424,9 @@ public class BotTest : MonoBehaviour
     }
     public void RefreshBotOCDifficulty(BenchmarkInfo tBench, Opponent bot)
     {
-        // InverseLerp returns 0..1, so after the int cast this is 1 only at difficulty 100 or more
-        // and 0 otherwise.
-        bot.OCDifficulty = (int)Mathf.InverseLerp(40,100,(float)(bot.difficulty));
+        // InverseLerp returns 0..1, scaled to a percentage. Example: difficulty 70 gives 50; 40 or
+        // below gives 0 and 100 or above gives 100.
+        bot.OCDifficulty = (int)(Mathf.InverseLerp(40,100,(float)(bot.difficulty)) * 100);
 
         if (tBench.programType == BenchmarkInfo.PROGRAM_TYPE.ECO || tBench.programType == BenchmarkInfo.PROGRAM_TYPE.FPS_DOLLAR
             || tBench.programType == BenchmarkInfo.PROGRAM_TYPE.FPS_W || tBench.programType == BenchmarkInfo.PROGRAM_TYPE.POTATO
@@ -1769,9 +1772,9 @@ public class BotTest : MonoBehaviour
             GPUScore += BenchmarkGPU((GPU)PC[27]) * 0.38f;
         }
 
-        // With no discrete GPU, the CPU's integrated graphics are scored, so a CPU must be in slot
-        // 5.
-        if(PC[0] == null || PC[0].type == -1)
+        // With no discrete GPU, the CPU's integrated graphics are scored. A build without a CPU
+        // (none fitted the budget) scores no graphics.
+        if((PC[0] == null || PC[0].type == -1) && PC[5] != null && PC[5].type != -1)
         {
             //if there is not GPU use the iGPU
             GPUScore += BenchmarkIGPU((CPU)PC[5]);
@@ -2002,13 +2005,15 @@ public class BotTest : MonoBehaviour
 
                 //CPU
                 case 5:
-                    if (AllItems.instance.PlayerPC[0] == null || AllItems.instance.PlayerPC[0].type == -1)
+                    // With no GPU the CPU's figure starts from its integrated graphics score, as
+                    // BenchmarkPC counts it, and the CPU score is added to it.
+                    if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1)
                     {
-                        AllItems.instance.PlayerPC[5].bench_perf = BenchmarkIGPU((CPU)AllItems.instance.PlayerPC[i]);
+                        AllItems.instance.PlayerPC[5].bench_perf = AllItems.instance.PlayerPC[0] == null || AllItems.instance.PlayerPC[0].type == -1 ? BenchmarkIGPU((CPU)AllItems.instance.PlayerPC[i]) : 0;
                     }
                     if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1)
                     {
-                        AllItems.instance.PlayerPC[i].bench_perf = BenchmarkCPU((CPU)AllItems.instance.PlayerPC[i]);
+                        AllItems.instance.PlayerPC[i].bench_perf += BenchmarkCPU((CPU)AllItems.instance.PlayerPC[i]);
                     }
                     break;
 

@@ -186,8 +186,10 @@ public class BenchTests : GameTest
     [InlineData("bench_rvidia", 2018, 10)]
     [InlineData("bench_mortar", 2013, 8)]
     [InlineData("bench_kintel", 2018, 10)]
-    public void BotsKeepBudgetPowerAndSponsor(string dict, int year, int difficulty)
+    [InlineData("bench_budget", 2009, 10, 500)] // two bots after the first go over budget on their first try
+    public void BotsKeepBudgetPowerAndSponsor(string dict, int year, int difficulty, int budget = 0)
     {
+        if (budget > 0) Resources.LoadAll("Events", typeof(BenchmarkInfo)).OfType<BenchmarkInfo>().First(e => e.spawn_dict == dict).budgetLimit = budget;
         Benchmark2 b = Enter(dict, difficulty, year).BenchmarkScript;
         BenchmarkInfo.SPONSOR sponsor = b.currentBench.sponsor;
         string brand = sponsor.ToString().ToLower();
@@ -204,6 +206,17 @@ public class BenchTests : GameTest
             foreach (Item part in brandSlots.Select(s => bot.PC[s]).Where(p => p != null))
                 Assert.StartsWith(brand, part.name.ToLower());
         }
+    }
+
+    /// <summary>A retry lowers one bot's difficulty and rebuilds every bot: none keeps parts of its last build.</summary>
+    [Fact]
+    public void ARetryRebuildsEveryBotFromAnEmptyPC()
+    {
+        Benchmark2 b = Enter("bench_budget", 10).BenchmarkScript;
+        b.Opponents[1].difficulty--;
+        b.GenerateBotItemList();
+        foreach (Opponent bot in b.Opponents.Skip(1))
+            Assert.Equal(bot.buildPrice, bot.PC.Where(p => p != null).Sum(p => p.currentPrice), 3);
     }
 
     [Theory]
@@ -258,5 +271,45 @@ public class BenchTests : GameTest
         StandIn.Wait(3);
         Assert.True(card.gameObject.activeSelf);
         Assert.Equal(1, card.content.localScale.x);
+    }
+
+    /// <summary>On a 430 budget the first PSU with room to overclock costs too much: the bot takes a weaker one it can afford.</summary>
+    [Fact]
+    public void BotTestTakesACheaperPSUWhenTheFirstStrongEnoughOneIsTooDear()
+    {
+        Load("BotTest");
+        BotTest bt = Object.FindObjectOfType<BotTest>();
+        bt.bench = (BenchmarkInfo)All.allEvents["bench_budget"];
+        bt.bench.budgetLimit = 430;
+        Play("set BenchDifficulty 10", "set OppDifficulty 100", "set OCDifficulty 100", "set Year 2013", "click Generate");
+        Assert.Equal(100, bt.bot.difficulty);
+        Assert.True(bt.bot.PC[4].power >= bt.bot.buildPower && bt.bot.buildPrice <= 430, bt.bot.buildPrice + "$, " + bt.bot.buildPower + " W");
+    }
+
+    /// <summary>The player's CPU adds its integrated graphics only when the PC has no GPU; a PC without a CPU scores the rest.</summary>
+    [Fact]
+    public void BotTestScoresThePlayersCPUWithItsGraphicsWhenThereIsNoGPU()
+    {
+        Load("BotTest");
+        All.PlayerPC = new Item[28];
+        All.PlayerPC[0] = Part(0, 0);
+        All.PlayerPC[5] = Part(5, 53); // with integrated graphics
+        Play("click Generate");
+        float cpu = All.PlayerPC[5].bench_perf;
+        All.PlayerPC[0] = null;
+        Play("click Generate");
+        Assert.True(All.PlayerPC[5].bench_perf > cpu);
+        All.PlayerPC[5] = null;
+        Play("click Generate");
+    }
+
+    [Fact]
+    public void BotTestOverclockEffortIsAPercentageOfTheDifficultyFrom40To100()
+    {
+        Load("BotTest");
+        BotTest bt = Object.FindObjectOfType<BotTest>();
+        Opponent bot = new Opponent { difficulty = 70 };
+        bt.RefreshBotOCDifficulty(bt.bench, bot);
+        Assert.Equal(50, bot.OCDifficulty);
     }
 }
