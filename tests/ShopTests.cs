@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 10: the menu between places, the local shop, the web start page.</summary>
+/// <summary>The menu between places, the local shop, the web start page.</summary>
 public class ShopTests : GameTest
 {
     static PartButton[] Buttons() => Object.FindObjectsOfType<PartButton>();

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Issue 15: the tutorial across the scenes.</summary>
+/// <summary>The tutorial across the scenes.</summary>
 public class TutorialTests : GameTest
 {
     static int Stage => PlayerPrefs.GetInt("PCS1_tutStage");
