@@ -183,7 +183,7 @@ public class HomeTests : GameTest
         Assert.Equal(0, rep.Rep_Value.fillAmount);
     }
 
-    /// <summary>MoveScale, which no scene holds yet, on a panel of the home canvas.</summary>
+    /// <summary>MoveScale, which no scene holds, on a panel of the home canvas.</summary>
     [Theory]
     [InlineData(true)]
     [InlineData(false)]
