@@ -144,7 +144,7 @@ public class BenchmarkUI : MonoBehaviour
             // the prefab's child order must stay the same.
             if (i != BenchmarkScript.currentBench.Opponents.Count - 1)
             {
-                PCScripts.Add(Instantiate(PCScripts[0], PCScripts[0].transform.parent) as RepresentOnePC);
+                PCScripts.Add(Instantiate(PCScripts[0], PCScripts[0].transform.parent));
 
                 PCNames.Add(PCScripts[i + 1].transform.GetChild(PCScripts[i + 1].transform.childCount - 2).gameObject);
 
@@ -383,7 +383,7 @@ public class BenchmarkUI : MonoBehaviour
     {
         // The chosen part is copied so the boost changes the copy and leaves the item in the
         // player's PC untouched.
-        BoostedItem = Instantiate(item) as Item;
+        BoostedItem = Instantiate(item);
         boostSlot = Array.IndexOf(BenchmarkScript.playerPC, item);
     }
 
@@ -461,7 +461,7 @@ public class BenchmarkUI : MonoBehaviour
             case 0:
                 boostModifier = 100;
 
-                GPU tempItemGPU = (GPU)(object)BoostedItem;
+                GPU tempItemGPU = (GPU)BoostedItem;
 
                 tempItemGPU.ClockSpeed += BoostScore;
                 break;
@@ -470,7 +470,7 @@ public class BenchmarkUI : MonoBehaviour
             case 1:
                 boostModifier = 150;
 
-                RAM tempItem = (RAM)(object)BoostedItem;
+                RAM tempItem = (RAM)BoostedItem;
 
                 if (BoostScore != 0)
                 {
@@ -484,7 +484,7 @@ public class BenchmarkUI : MonoBehaviour
             case 5:
                 boostModifier = 100;
 
-                CPU tempitem = (CPU)(object)BoostedItem;
+                CPU tempitem = (CPU)BoostedItem;
 
                 if (BoostScore != 0)
                 {
