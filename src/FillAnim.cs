@@ -68,7 +68,7 @@ public class FillAnim : MonoBehaviour
 
 	private void MoveForwardCallback()
 	{
-		if ((Object)GetComponent<Button>() != (Object)null)
+		if (GetComponent<Button>() != null)
 		{
 			GetComponent<Button>().onClick.Invoke();
 		}
