@@ -458,7 +458,7 @@ public class BenchmarkUI : MonoBehaviour
         switch (BoostedItem.type)
         {
             //GPU//
-            case 0:
+            case (int)ItemType.gpu:
                 boostModifier = 100;
 
                 GPU tempItemGPU = (GPU)BoostedItem;
@@ -467,7 +467,7 @@ public class BenchmarkUI : MonoBehaviour
                 break;
 
             //RAM//
-            case 1:
+            case (int)ItemType.ram:
                 boostModifier = 150;
 
                 RAM tempItem = (RAM)BoostedItem;
@@ -481,7 +481,7 @@ public class BenchmarkUI : MonoBehaviour
                 break;
 
             //CPU//
-            case 5:
+            case (int)ItemType.cpu:
                 boostModifier = 100;
 
                 CPU tempitem = (CPU)BoostedItem;
