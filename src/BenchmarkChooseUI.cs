@@ -594,8 +594,8 @@ public class BenchmarkChooseUI : MonoBehaviour
         int return_result = 0;
 
         //check if GPU, MOBO/CPU, DDR, DATA, OS, PSU ...... are there
+        int Check_ram = 0;
         int Check_gpu = 0;
-        int Check_moboOrCPU = 0;
         int Check_storage = 0;
         int Check_allTheOtherStuff = 1;
 
@@ -621,22 +621,22 @@ public class BenchmarkChooseUI : MonoBehaviour
                 //Check RAM
                 if (s == 1 || s == 7 || s == 8 || s == 9 || s == 10 || s == 11)
                 {
-                    // Any filled RAM slot (1, 7–11) sets Check_gpu, so this flag records whether
+                    // Any filled RAM slot (1, 7–11) sets Check_ram, so this flag records whether
                     // RAM is present. The continue skips the remaining group tests for that slot.
                     if (AllItems.instance.PartInSlotNotNull(PCID, s))
                     {
-                        Check_gpu = 1;
+                        Check_ram = 1;
                         continue;
                     }
                 }
                 //Check GPU
                 if (s == 0 || s == 25 || s == 26 || s == 27)
                 {
-                    // Any filled slot among 0, 25, 26 and 27 sets Check_moboOrCPU, so this flag
+                    // Any filled slot among 0, 25, 26 and 27 sets Check_gpu, so this flag
                     // records whether there is a display source.
                     if (AllItems.instance.PartInSlotNotNull(PCID, s))
                     {
-                        Check_moboOrCPU = 1;
+                        Check_gpu = 1;
                         continue;
                     }
                 }
@@ -648,7 +648,7 @@ public class BenchmarkChooseUI : MonoBehaviour
                     // still counts when all of those slots are empty.
                     if (AllItems.instance.PartInSlotNotNull(PCID, 5) && ((CPU)AllItems.instance.ItemsInSlots[PCID][5]).integratedGraphics)
                     {
-                        Check_moboOrCPU = 1;
+                        Check_gpu = 1;
                         continue;
                     }
                 }
@@ -669,12 +669,12 @@ public class BenchmarkChooseUI : MonoBehaviour
         // RAM, display source and storage are all present.
         if(Check_allTheOtherStuff == 1)
         {
-            Check_allTheOtherStuff = Check_gpu;
+            Check_allTheOtherStuff = Check_ram;
         }
         
         if(Check_allTheOtherStuff == 1)
         {
-            Check_allTheOtherStuff = Check_moboOrCPU;
+            Check_allTheOtherStuff = Check_gpu;
         }
 
         if (Check_allTheOtherStuff == 1)
