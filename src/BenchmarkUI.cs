@@ -429,8 +429,7 @@ public class BenchmarkUI : MonoBehaviour
         BoostChooseWindow.gameObject.SetActive(false);
         // Random.Range with int bounds excludes the upper bound, so this picks 0 or 1, one of the
         // two mini-games.
-        int rand = UnityEngine.Random.Range(0, 2);
-        switch (rand)
+        switch (UnityEngine.Random.Range(0, 2))
         {
             case 0:
             //CLICKSPEED MiniGame//

@@ -17,8 +17,7 @@ public class PaddleScript : MonoBehaviour
         speed = Random.Range(3.5f, 8f);
         // The int overload excludes the upper bound, so this yields 0 or 1 and picks each
         // direction about half the time.
-        int bleh = Random.Range(0, 2);
-        if (bleh == 0)
+        if (Random.Range(0, 2) == 0)
         {
             MoveUp = true;
         }
