@@ -144,7 +144,7 @@ public class BenchmarkUI : MonoBehaviour
             // the prefab's child order must stay the same.
             if (i != BenchmarkScript.currentBench.Opponents.Count - 1)
             {
-                PCScripts.Add(Instantiate(PCScripts[0], PCScripts[0].transform.parent) as RepresentOnePC);
+                PCScripts.Add(Instantiate(PCScripts[0], PCScripts[0].transform.parent));
 
                 PCNames.Add(PCScripts[i + 1].transform.GetChild(PCScripts[i + 1].transform.childCount - 2).gameObject);
 
@@ -383,7 +383,7 @@ public class BenchmarkUI : MonoBehaviour
     {
         // The chosen part is copied so the boost changes the copy and leaves the item in the
         // player's PC untouched.
-        BoostedItem = Instantiate(item) as Item;
+        BoostedItem = Instantiate(item);
         boostSlot = Array.IndexOf(BenchmarkScript.playerPC, item);
     }
 
@@ -429,8 +429,7 @@ public class BenchmarkUI : MonoBehaviour
         BoostChooseWindow.gameObject.SetActive(false);
         // Random.Range with int bounds excludes the upper bound, so this picks 0 or 1, one of the
         // two mini-games.
-        int rand = UnityEngine.Random.Range(0, 2);
-        switch (rand)
+        switch (UnityEngine.Random.Range(0, 2))
         {
             case 0:
             //CLICKSPEED MiniGame//
@@ -458,19 +457,19 @@ public class BenchmarkUI : MonoBehaviour
         switch (BoostedItem.type)
         {
             //GPU//
-            case 0:
+            case (int)ItemType.gpu:
                 boostModifier = 100;
 
-                GPU tempItemGPU = (GPU)(object)BoostedItem;
+                GPU tempItemGPU = (GPU)BoostedItem;
 
                 tempItemGPU.ClockSpeed += BoostScore;
                 break;
 
             //RAM//
-            case 1:
+            case (int)ItemType.ram:
                 boostModifier = 150;
 
-                RAM tempItem = (RAM)(object)BoostedItem;
+                RAM tempItem = (RAM)BoostedItem;
 
                 if (BoostScore != 0)
                 {
@@ -481,10 +480,10 @@ public class BenchmarkUI : MonoBehaviour
                 break;
 
             //CPU//
-            case 5:
+            case (int)ItemType.cpu:
                 boostModifier = 100;
 
-                CPU tempitem = (CPU)(object)BoostedItem;
+                CPU tempitem = (CPU)BoostedItem;
 
                 if (BoostScore != 0)
                 {
