@@ -2553,7 +2553,7 @@ public class AllItems : MonoBehaviour
 
         if (type != -1)
         {
-            temp = Instantiate(allItems[type][id - 1]) as Item;
+            temp = Instantiate(allItems[type][id - 1]);
             temp.boughtPrice = boughtPrice;
             temp.buyDate = buyDate;
             temp.Enhanced = enhanced;
@@ -2605,7 +2605,7 @@ public class AllItems : MonoBehaviour
 
         if (type != -1)
         {
-            temp = Instantiate(allItems[type][id - 1]) as Item;
+            temp = Instantiate(allItems[type][id - 1]);
             temp.boughtPrice = boughtPrice;
             temp.buyDate = buyDate;
         }
@@ -2809,7 +2809,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < allEventsTemp.Length; i++)
         {
-            EventInfo newEvent = (EventInfo)Instantiate<EventInfo>(allEventsTemp[i]);
+            EventInfo newEvent = Instantiate<EventInfo>(allEventsTemp[i]);
             instance.allEvents.Add(newEvent.spawn_dict, newEvent);
         }
 
@@ -3042,7 +3042,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < allOpponentsTemp.Length; i++)
         {
-            Opponent newOpp = (Opponent)Instantiate<Opponent>(allOpponentsTemp[i]);
+            Opponent newOpp = Instantiate<Opponent>(allOpponentsTemp[i]);
             instance.allOpponents.Add(newOpp.spawn_dict, newOpp);
         }
         GetAllOpponentStrings();
