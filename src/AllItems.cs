@@ -580,11 +580,9 @@ public class AllItems : MonoBehaviour
         {
             if (j != 7)
             {
-                int generation = 0;
                 switch (j)
                 {
                     case 0:
-                        generation = 4;
                         instance.ItemsInStock[j].Add(allItems[j][0]);
                         instance.ItemsInStock[j].Add(allItems[j][6]);
                         instance.ItemsInStock[j].Add(allItems[j][47]);
@@ -849,23 +847,15 @@ public class AllItems : MonoBehaviour
                 switch (Categ)
                 {
                     case 0:
-                        GPU gpu = (GPU)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkGPU((GPU)allItems[Categ][i - 1], new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                     case 1:
-                        RAM ram = (RAM)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkRAM((RAM)allItems[Categ][i - 1], new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                     case 3:
-                        DATA data = (DATA)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkDATA((DATA)allItems[Categ][i - 1], new MOBO(), new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                     case 5:
-                        CPU cpu = (CPU)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkCPU((CPU)allItems[Categ][i - 1], new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                 }

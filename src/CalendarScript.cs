@@ -493,8 +493,6 @@ public class CalendarScript : MonoBehaviour
         current_month = AllItems.instance.otherData.month; // DATE LOGIC - MONTH
         current_year = AllItems.instance.otherData.year; // DATE LOGIC - YEAR
 
-		int date = (current_year * 10000) + (current_month * 100) + current_day;
-
 		// Generating Item Releases -- !! ITEMS IN SHOP MUST BE GENERATED BEFORE DOING THIS - otherwise indexes don't match !!
 		for (int j = 0; j < AllItems.instance.allItems.Count; j++) // All item types
 		{
