@@ -1652,31 +1652,31 @@ public class AllItems : MonoBehaviour
 
         PSU currentPSU = (PSU)PC[4];
 
-        float temp2 = 0;
+        float psuBonus = 0;
         if (currentPSU.power - buildPower >= 500)
         {
-            temp2 += 20;
+            psuBonus += 20;
         }
         else if (currentPSU.power - buildPower >= 400)
         {
-            temp2 += 15;
+            psuBonus += 15;
         }
         else if (currentPSU.power - buildPower >= 300)
         {
-            temp2 += 10;
+            psuBonus += 10;
         }
         else if (currentPSU.power - buildPower >= 200)
         {
-            temp2 += 5;
+            psuBonus += 5;
         }
         else if (currentPSU.power - buildPower >= 100)
         {
-            temp2 += 3;
+            psuBonus += 3;
         }
 
-        temp2 = (temp2 / 100) + 1;
+        psuBonus = (psuBonus / 100) + 1;
 
-        BitcoinGain *= temp2;
+        BitcoinGain *= psuBonus;
 
         BitcoinGain *= 10000;
 

@@ -1197,14 +1197,14 @@ public class CalendarScript : MonoBehaviour
 		}
 
 		// Instantiation of of all days this month
-		int prevMonthDays = monthDayTemplate[month];
-		for (int i = 0; i < prevMonthDays; i++)
+		int daysInMonth = monthDayTemplate[month];
+		for (int i = 0; i < daysInMonth; i++)
 		{
 			Max_CalendarDays.Add(Instantiate(CalendarDayPrefab, Max_CalendarContent));
 				Max_CalendarDays[i].GetComponent<AsignArray>().Asigned[0].GetComponent<Text>().text = (i + 1).ToString();
 		}
 
-		for (int i = 0; i < prevMonthDays; i++)
+		for (int i = 0; i < daysInMonth; i++)
 		{
 			// The loop variable is copied so each button's lambda keeps its own day number rather
 			// than the final value of i.

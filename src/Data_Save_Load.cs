@@ -157,22 +157,22 @@ public class ItemData
             switch (type[i])
             {
                 case 0:
-                    GPU currentA = (GPU)item[i];
-                    stats[i] = currentA.ClockSpeed;
-                    stats2[i] = currentA.power;
-                    maxstat[i] = currentA.MaxClockSpeed;
+                    GPU gpu = (GPU)item[i];
+                    stats[i] = gpu.ClockSpeed;
+                    stats2[i] = gpu.power;
+                    maxstat[i] = gpu.MaxClockSpeed;
                     break;
                 case 1:
-                    RAM currentB = (RAM)item[i];
-                    stats[i] = currentB.Frequency;
-                    stats2[i] = currentB.power;
-                    maxstat[i] = currentB.MaxFrequency;
+                    RAM ram = (RAM)item[i];
+                    stats[i] = ram.Frequency;
+                    stats2[i] = ram.power;
+                    maxstat[i] = ram.MaxFrequency;
                     break;
                 case 5:
-                    CPU currentC = (CPU)item[i];
-                    stats[i] = currentC.ClockSpeed;
-                    stats2[i] = currentC.power;
-                    maxstat[i] = currentC.MaxClockSpeed;
+                    CPU cpu = (CPU)item[i];
+                    stats[i] = cpu.ClockSpeed;
+                    stats2[i] = cpu.power;
+                    maxstat[i] = cpu.MaxClockSpeed;
                     break;
                 default:
                     stats[i] = 0;
