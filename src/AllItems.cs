@@ -2335,13 +2335,13 @@ public class AllItems : MonoBehaviour
         double hiddenMaxClock = 0;
         switch (type)
         {
-            case 0:
+            case (int)ItemType.gpu:
                 hiddenMaxClock = Random.Range(((GPU)allItems[type][index - 1]).ClockSpeed + 100, ((GPU)allItems[type][index - 1]).ClockSpeed + 400);
                 break;
-            case 1:
+            case (int)ItemType.ram:
                 hiddenMaxClock = Random.Range(((RAM)allItems[type][index - 1]).Frequency + 180, ((RAM)allItems[type][index - 1]).Frequency + 400);
                 break;
-            case 5:
+            case (int)ItemType.cpu:
                 hiddenMaxClock = Random.Range((int)(((CPU)allItems[type][index - 1]).ClockSpeed * 1000) + 300, (int)(((CPU)allItems[type][index - 1]).ClockSpeed * 1000) + 650);
                 hiddenMaxClock /= 1000;
                 break;
@@ -2551,21 +2551,21 @@ public class AllItems : MonoBehaviour
 
             switch (type)
             {
-                case 0:
+                case (int)ItemType.gpu:
                     GPU tempGPU = (GPU)temp;
                     tempGPU.ClockSpeed = (int)stats1;
                     tempGPU.power = stats2;
                     tempGPU.MaxClockSpeed = (int)maxstat;
                     temp = tempGPU;
                     break;
-                case 1:
+                case (int)ItemType.ram:
                     RAM tempRAM = (RAM)temp;
                     tempRAM.Frequency = (int)stats1;
                     tempRAM.power = stats2;
                     tempRAM.MaxFrequency = (int)maxstat;
                     temp = tempRAM;
                     break;
-                case 5:
+                case (int)ItemType.cpu:
                     CPU tempCPU = (CPU)temp;
                     tempCPU.ClockSpeed = stats1;
                     tempCPU.power = stats2;

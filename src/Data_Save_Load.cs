@@ -156,19 +156,19 @@ public class ItemData
             // matching the runtime class. Other types store 0 and leave maxstat at 0.
             switch (type[i])
             {
-                case 0:
+                case (int)ItemType.gpu:
                     GPU gpu = (GPU)item[i];
                     stats[i] = gpu.ClockSpeed;
                     stats2[i] = gpu.power;
                     maxstat[i] = gpu.MaxClockSpeed;
                     break;
-                case 1:
+                case (int)ItemType.ram:
                     RAM ram = (RAM)item[i];
                     stats[i] = ram.Frequency;
                     stats2[i] = ram.power;
                     maxstat[i] = ram.MaxFrequency;
                     break;
-                case 5:
+                case (int)ItemType.cpu:
                     CPU cpu = (CPU)item[i];
                     stats[i] = cpu.ClockSpeed;
                     stats2[i] = cpu.power;
