@@ -580,11 +580,9 @@ public class AllItems : MonoBehaviour
         {
             if (j != 7)
             {
-                int generation = 0;
                 switch (j)
                 {
                     case 0:
-                        generation = 4;
                         instance.ItemsInStock[j].Add(allItems[j][0]);
                         instance.ItemsInStock[j].Add(allItems[j][6]);
                         instance.ItemsInStock[j].Add(allItems[j][47]);
@@ -849,23 +847,15 @@ public class AllItems : MonoBehaviour
                 switch (Categ)
                 {
                     case 0:
-                        GPU gpu = (GPU)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkGPU((GPU)allItems[Categ][i - 1], new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                     case 1:
-                        RAM ram = (RAM)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkRAM((RAM)allItems[Categ][i - 1], new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                     case 3:
-                        DATA data = (DATA)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkDATA((DATA)allItems[Categ][i - 1], new MOBO(), new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                     case 5:
-                        CPU cpu = (CPU)thisItem;
-
                         writer.WriteLine(i + ". " + allItems[Categ][i - 1].name + " = " + BenchmarkCPU((CPU)allItems[Categ][i - 1], new BenchmarkInfo()) + "; release Price: " + thisItem.releasePrice);
                         break;
                 }
@@ -1662,31 +1652,31 @@ public class AllItems : MonoBehaviour
 
         PSU currentPSU = (PSU)PC[4];
 
-        float temp2 = 0;
+        float psuBonus = 0;
         if (currentPSU.power - buildPower >= 500)
         {
-            temp2 += 20;
+            psuBonus += 20;
         }
         else if (currentPSU.power - buildPower >= 400)
         {
-            temp2 += 15;
+            psuBonus += 15;
         }
         else if (currentPSU.power - buildPower >= 300)
         {
-            temp2 += 10;
+            psuBonus += 10;
         }
         else if (currentPSU.power - buildPower >= 200)
         {
-            temp2 += 5;
+            psuBonus += 5;
         }
         else if (currentPSU.power - buildPower >= 100)
         {
-            temp2 += 3;
+            psuBonus += 3;
         }
 
-        temp2 = (temp2 / 100) + 1;
+        psuBonus = (psuBonus / 100) + 1;
 
-        BitcoinGain *= temp2;
+        BitcoinGain *= psuBonus;
 
         BitcoinGain *= 10000;
 
@@ -2345,13 +2335,13 @@ public class AllItems : MonoBehaviour
         double hiddenMaxClock = 0;
         switch (type)
         {
-            case 0:
+            case (int)ItemType.gpu:
                 hiddenMaxClock = Random.Range(((GPU)allItems[type][index - 1]).ClockSpeed + 100, ((GPU)allItems[type][index - 1]).ClockSpeed + 400);
                 break;
-            case 1:
+            case (int)ItemType.ram:
                 hiddenMaxClock = Random.Range(((RAM)allItems[type][index - 1]).Frequency + 180, ((RAM)allItems[type][index - 1]).Frequency + 400);
                 break;
-            case 5:
+            case (int)ItemType.cpu:
                 hiddenMaxClock = Random.Range((int)(((CPU)allItems[type][index - 1]).ClockSpeed * 1000) + 300, (int)(((CPU)allItems[type][index - 1]).ClockSpeed * 1000) + 650);
                 hiddenMaxClock /= 1000;
                 break;
@@ -2553,7 +2543,7 @@ public class AllItems : MonoBehaviour
 
         if (type != -1)
         {
-            temp = Instantiate(allItems[type][id - 1]) as Item;
+            temp = Instantiate(allItems[type][id - 1]);
             temp.boughtPrice = boughtPrice;
             temp.buyDate = buyDate;
             temp.Enhanced = enhanced;
@@ -2561,21 +2551,21 @@ public class AllItems : MonoBehaviour
 
             switch (type)
             {
-                case 0:
+                case (int)ItemType.gpu:
                     GPU tempGPU = (GPU)temp;
                     tempGPU.ClockSpeed = (int)stats1;
                     tempGPU.power = stats2;
                     tempGPU.MaxClockSpeed = (int)maxstat;
                     temp = tempGPU;
                     break;
-                case 1:
+                case (int)ItemType.ram:
                     RAM tempRAM = (RAM)temp;
                     tempRAM.Frequency = (int)stats1;
                     tempRAM.power = stats2;
                     tempRAM.MaxFrequency = (int)maxstat;
                     temp = tempRAM;
                     break;
-                case 5:
+                case (int)ItemType.cpu:
                     CPU tempCPU = (CPU)temp;
                     tempCPU.ClockSpeed = stats1;
                     tempCPU.power = stats2;
@@ -2605,7 +2595,7 @@ public class AllItems : MonoBehaviour
 
         if (type != -1)
         {
-            temp = Instantiate(allItems[type][id - 1]) as Item;
+            temp = Instantiate(allItems[type][id - 1]);
             temp.boughtPrice = boughtPrice;
             temp.buyDate = buyDate;
         }
@@ -2809,7 +2799,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < allEventsTemp.Length; i++)
         {
-            EventInfo newEvent = (EventInfo)Instantiate<EventInfo>(allEventsTemp[i]);
+            EventInfo newEvent = Instantiate<EventInfo>(allEventsTemp[i]);
             instance.allEvents.Add(newEvent.spawn_dict, newEvent);
         }
 
@@ -3042,7 +3032,7 @@ public class AllItems : MonoBehaviour
     {
         for (int i = 0; i < allOpponentsTemp.Length; i++)
         {
-            Opponent newOpp = (Opponent)Instantiate<Opponent>(allOpponentsTemp[i]);
+            Opponent newOpp = Instantiate<Opponent>(allOpponentsTemp[i]);
             instance.allOpponents.Add(newOpp.spawn_dict, newOpp);
         }
         GetAllOpponentStrings();

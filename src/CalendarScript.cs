@@ -493,8 +493,6 @@ public class CalendarScript : MonoBehaviour
         current_month = AllItems.instance.otherData.month; // DATE LOGIC - MONTH
         current_year = AllItems.instance.otherData.year; // DATE LOGIC - YEAR
 
-		int date = (current_year * 10000) + (current_month * 100) + current_day;
-
 		// Generating Item Releases -- !! ITEMS IN SHOP MUST BE GENERATED BEFORE DOING THIS - otherwise indexes don't match !!
 		for (int j = 0; j < AllItems.instance.allItems.Count; j++) // All item types
 		{
@@ -1199,14 +1197,14 @@ public class CalendarScript : MonoBehaviour
 		}
 
 		// Instantiation of of all days this month
-		int prevMonthDays = monthDayTemplate[month];
-		for (int i = 0; i < prevMonthDays; i++)
+		int daysInMonth = monthDayTemplate[month];
+		for (int i = 0; i < daysInMonth; i++)
 		{
 			Max_CalendarDays.Add(Instantiate(CalendarDayPrefab, Max_CalendarContent));
 				Max_CalendarDays[i].GetComponent<AsignArray>().Asigned[0].GetComponent<Text>().text = (i + 1).ToString();
 		}
 
-		for (int i = 0; i < prevMonthDays; i++)
+		for (int i = 0; i < daysInMonth; i++)
 		{
 			// The loop variable is copied so each button's lambda keeps its own day number rather
 			// than the final value of i.

@@ -156,23 +156,23 @@ public class ItemData
             // matching the runtime class. Other types store 0 and leave maxstat at 0.
             switch (type[i])
             {
-                case 0:
-                    GPU currentA = (GPU)item[i];
-                    stats[i] = currentA.ClockSpeed;
-                    stats2[i] = currentA.power;
-                    maxstat[i] = currentA.MaxClockSpeed;
+                case (int)ItemType.gpu:
+                    GPU gpu = (GPU)item[i];
+                    stats[i] = gpu.ClockSpeed;
+                    stats2[i] = gpu.power;
+                    maxstat[i] = gpu.MaxClockSpeed;
                     break;
-                case 1:
-                    RAM currentB = (RAM)item[i];
-                    stats[i] = currentB.Frequency;
-                    stats2[i] = currentB.power;
-                    maxstat[i] = currentB.MaxFrequency;
+                case (int)ItemType.ram:
+                    RAM ram = (RAM)item[i];
+                    stats[i] = ram.Frequency;
+                    stats2[i] = ram.power;
+                    maxstat[i] = ram.MaxFrequency;
                     break;
-                case 5:
-                    CPU currentC = (CPU)item[i];
-                    stats[i] = currentC.ClockSpeed;
-                    stats2[i] = currentC.power;
-                    maxstat[i] = currentC.MaxClockSpeed;
+                case (int)ItemType.cpu:
+                    CPU cpu = (CPU)item[i];
+                    stats[i] = cpu.ClockSpeed;
+                    stats2[i] = cpu.power;
+                    maxstat[i] = cpu.MaxClockSpeed;
                     break;
                 default:
                     stats[i] = 0;
