@@ -178,11 +178,11 @@ public class RepresentOnePC : MonoBehaviour
         // overlay update itself for the new sprite, which may be null.
         if (slot == 6) //Case
         {
-            PCCASE temp = (PCCASE)Part;
+            PCCASE pccase = (PCCASE)Part;
             PCParts[6].GetComponent<Image>().sprite = Part.sprite;
-            PCParts[6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<Image>().sprite = temp.spriteFront;
+            PCParts[6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<Image>().sprite = pccase.spriteFront;
             PCParts[6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<DeactivateSelf>().Recheck();
-            PCParts[6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<Image>().sprite = temp.spritePanel;
+            PCParts[6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<Image>().sprite = pccase.spritePanel;
             PCParts[6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<DeactivateSelf>().Recheck();
             
         }
@@ -417,7 +417,6 @@ public class RepresentOnePC : MonoBehaviour
         // showed.
         if (Part.type == 2)
         {
-            MOBO mobo = (MOBO)Part;
             for (int i = 0; i < DIMMSlotGroup.transform.childCount; i++)
             {
                 DIMMSlotGroup.transform.GetChild(i).gameObject.SetActive(false);
@@ -436,7 +435,6 @@ public class RepresentOnePC : MonoBehaviour
 
         if (slot == 19)
         {
-            COOLER cooler = (COOLER)Part;
             PCParts[slot].transform.GetChild(1).gameObject.SetActive(false);
             PCParts[slot].transform.GetChild(0).gameObject.SetActive(false);
     

@@ -79,11 +79,11 @@ public class RepresentPC : MonoBehaviour
         }
         if (slot == 6) //Case
         {
-            PCCASE temp = (PCCASE)Part;
+            PCCASE pccase = (PCCASE)Part;
             PCParts[PCID][6].GetComponent<Image>().sprite = Part.sprite;
-            PCParts[PCID][6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<Image>().sprite = temp.spriteFront;
+            PCParts[PCID][6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<Image>().sprite = pccase.spriteFront;
             PCParts[PCID][6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<DeactivateSelf>().Recheck();
-            PCParts[PCID][6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<Image>().sprite = temp.spritePanel;
+            PCParts[PCID][6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<Image>().sprite = pccase.spritePanel;
             PCParts[PCID][6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<DeactivateSelf>().Recheck();
         }
 
@@ -345,7 +345,6 @@ public class RepresentPC : MonoBehaviour
 
         if (Part.type == 2)
         {
-            MOBO mobo = (MOBO)Part;
             for (int i = 0; i < DIMMSlotGroup[PCID].transform.childCount; i++)
             {
                 DIMMSlotGroup[PCID].transform.GetChild(i).gameObject.SetActive(false);
@@ -364,7 +363,6 @@ public class RepresentPC : MonoBehaviour
 
         if (slot == 19)
         {
-            COOLER cooler = (COOLER)Part;
             PCParts[PCID][slot].transform.GetChild(1).gameObject.SetActive(false);
             PCParts[PCID][slot].transform.GetChild(0).gameObject.SetActive(false);
         }
