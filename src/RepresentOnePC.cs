@@ -18,7 +18,7 @@ public class RepresentOnePC : MonoBehaviour
     public Button buildCallbackButton;
 
     public int[] PCBuildSteps;
-    private int pcBuildStage, tempStage;
+    private int pcBuildStage, buildStep;
     public float buildSpeed;
 
     public void BuildPC(Item[] PC_temp)
@@ -50,12 +50,12 @@ public class RepresentOnePC : MonoBehaviour
     {
         PC = PC_temp;
         pcBuildStage = 0;
-        tempStage = 0;
-        pcBuildStage = PCBuildSteps[tempStage];
-        BuildPCWithAnim1();
+        buildStep = 0;
+        pcBuildStage = PCBuildSteps[buildStep];
+        ScheduleBuildPCWithAnim();
     }
 
-    private void BuildPCWithAnim1()
+    private void ScheduleBuildPCWithAnim()
     {
         // A buildSpeed of zero means a random delay of 0.1 to 0.35 seconds between parts, so the
         // build looks uneven rather than metronomic.
@@ -87,12 +87,12 @@ public class RepresentOnePC : MonoBehaviour
         }
 
         // Steps 0 to 27 are placed, 28 in all; the next slot is read only while one is left.
-        tempStage++;
+        buildStep++;
 
-        if (tempStage < 28)
+        if (buildStep < 28)
         {
-            pcBuildStage = PCBuildSteps[tempStage];
-            BuildPCWithAnim1();
+            pcBuildStage = PCBuildSteps[buildStep];
+            ScheduleBuildPCWithAnim();
         }
         else
         {
