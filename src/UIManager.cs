@@ -519,15 +519,15 @@ public class UIManager: MonoBehaviour
         // default name is treated as empty and gets state 2.
         if (ChosenSlot != null)
         {
-            SlotInfo c = ChosenSlot.GetComponent<SlotInfo>();
-            if(c.interactable == true)
+            SlotInfo chosenInfo = ChosenSlot.GetComponent<SlotInfo>();
+            if(chosenInfo.interactable == true)
             {
                 ChosenSlot.GetComponent<SlotInfo>().state = 0;
                 ChosenSlot.GetComponent<SlotInfo>().RefreshColor();
             }
             else
             {
-                if(c.NameText.text == c.Name) //empty slot
+                if(chosenInfo.NameText.text == chosenInfo.Name) //empty slot
                 {
                     ChosenSlot.GetComponent<SlotInfo>().state = 2;
                     ChosenSlot.GetComponent<SlotInfo>().RefreshColor();
@@ -563,8 +563,8 @@ public class UIManager: MonoBehaviour
         BuildInfo.gameObject.SetActive(true);
         BuildInfo.MoveForward();
 
-        SlotInfo a = slot.GetComponent<SlotInfo>();
-        InventoryScript.selectedSlot = a.SlotIndex;
+        SlotInfo slotInfo = slot.GetComponent<SlotInfo>();
+        InventoryScript.selectedSlot = slotInfo.SlotIndex;
         // GoBack and then GoForward re-opens the inventory window so it shows the dropdown filter
         // set below.
         InventoryWindow.GoBack();
@@ -573,8 +573,8 @@ public class UIManager: MonoBehaviour
         // Maps a slot index to an item type. Indexes not listed keep their own value, so slots 0
         // to 6 equal their type. Examples: slot 26 gives GPU type 0, slot 14 gives storage type 3,
         // slot 12 gives type 7.
-        int ItemType = a.SlotIndex;
-        switch (a.SlotIndex)
+        int ItemType = slotInfo.SlotIndex;
+        switch (slotInfo.SlotIndex)
         {
             case 25: case 26: case 27:
                 ItemType = 0;
