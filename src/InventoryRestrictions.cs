@@ -160,7 +160,6 @@ public class InventoryRestrictions : MonoBehaviour {
 
     }
 
-    static System.Collections.Generic.Dictionary<string, int> pv;
     /// <summary>
     /// Maps a GPU architecture name to the brand string that bridges use in Support. An unknown
     /// name gives an empty string, which matches no bridge's brand unless that bridge's Support is
