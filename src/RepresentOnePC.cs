@@ -243,7 +243,7 @@ public class RepresentOnePC : MonoBehaviour
 
         // Motherboards are recognised by type 2, not by slot. Four DIMMs show one DIMM child, six
         // show two, and any other count shows none.
-        if (Part.type == 2) // Mobo
+        if (Part.type == (int)ItemType.mobo) // Mobo
         {
             MOBO mobo = (MOBO)Part;
             int DIMM_Number = -1;
@@ -415,7 +415,7 @@ public class RepresentOnePC : MonoBehaviour
 
         // Removing a motherboard hides every DIMM, PCIe and socket child, whatever counts it
         // showed.
-        if (Part.type == 2)
+        if (Part.type == (int)ItemType.mobo)
         {
             for (int i = 0; i < DIMMSlotGroup.transform.childCount; i++)
             {

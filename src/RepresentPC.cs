@@ -158,7 +158,7 @@ public class RepresentPC : MonoBehaviour
             PCParts[PCID][slot] = CaseDataSlots[CaseID - 1].transform.GetChild(slotGroupID).gameObject;
         }
 
-        if (Part.type == 2) // Mobo
+        if (Part.type == (int)ItemType.mobo) // Mobo
         {
             MOBO mobo = (MOBO)Part;
             int DIMM_Number = -1;
@@ -343,7 +343,7 @@ public class RepresentPC : MonoBehaviour
             RefreshGPUAndCooler(PCID);
         }
 
-        if (Part.type == 2)
+        if (Part.type == (int)ItemType.mobo)
         {
             for (int i = 0; i < DIMMSlotGroup[PCID].transform.childCount; i++)
             {

@@ -26,6 +26,6 @@ public class SpecsManager : MonoBehaviour
         UnableToInsertInfo.SetActive(inInventory && !insertable && pcOpened);
         SellFromInventoryButton.SetActive(inInventory);
         SellFromSlotButton.SetActive(!inInventory && slot.GetComponent<SlotInfo>().interactable);
-        OverclockButton.SetActive(!inInventory && (type == 0 || type == 1 || type == 5));
+        OverclockButton.SetActive(!inInventory && (type == (int)ItemType.gpu || type == (int)ItemType.ram || type == (int)ItemType.cpu));
     }
 }

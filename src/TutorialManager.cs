@@ -689,15 +689,15 @@ public class TutorialManager : MonoBehaviour
     /// </summary>
     public void TUT_PartInserted(int type)
     {
-        if (type == 6 && tutStage == 22)
+        if (type == (int)ItemType.pcCase && tutStage == 22)
         {
             NextStage();
         }
-        else if (type == 2 && tutStage == 23)
+        else if (type == (int)ItemType.mobo && tutStage == 23)
         {
             NextStage();
         }
-        else if (type == 4 && tutStage == 25)
+        else if (type == (int)ItemType.psu && tutStage == 25)
         {
             NextStage();
         }

@@ -647,27 +647,27 @@ public class UIManager: MonoBehaviour
         // This is the reverse of the SlotSelected mapping. Single-slot types jump to their fixed
         // slot. Multi-slot types 11 and 12 go to their first slot, 21 and 24. All other types use
         // their type number as the slot index, so RAM goes to 1 and storage to 3.
-        if(SelectedItemSlot.item.type == 7)
+        if(SelectedItemSlot.item.type == (int)ItemType.skin)
         {
             InventoryScript.selectedSlot = 12;
         }
-        else if (SelectedItemSlot.item.type == 8)
+        else if (SelectedItemSlot.item.type == (int)ItemType.bridge)
         {
             InventoryScript.selectedSlot = 18;
         }
-        else if (SelectedItemSlot.item.type == 9)
+        else if (SelectedItemSlot.item.type == (int)ItemType.cpuCooler)
         {
             InventoryScript.selectedSlot = 19;
         }
-        else if (SelectedItemSlot.item.type == 10)
+        else if (SelectedItemSlot.item.type == (int)ItemType.gpuCooler)
         {
             InventoryScript.selectedSlot = 20;
         }
-        else if (SelectedItemSlot.item.type == 11)
+        else if (SelectedItemSlot.item.type == (int)ItemType.caseCooler)
         {
             InventoryScript.selectedSlot = 21;
         }
-        else if (SelectedItemSlot.item.type == 12)
+        else if (SelectedItemSlot.item.type == (int)ItemType.thermalPaste)
         {
             InventoryScript.selectedSlot = 24;
         }
@@ -1160,7 +1160,7 @@ public class UIManager: MonoBehaviour
     public void ConfirmSlot(SlotInfo slot)
     {
 
-        if (SelectedItemSlot.item.type == 1) //RAM
+        if (SelectedItemSlot.item.type == (int)ItemType.ram) //RAM
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 1;
@@ -1178,7 +1178,7 @@ public class UIManager: MonoBehaviour
             slot.transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             slot.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         }
-        else if (SelectedItemSlot.item.type == 3) //SATA
+        else if (SelectedItemSlot.item.type == (int)ItemType.data) //SATA
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 3;
@@ -1193,7 +1193,7 @@ public class UIManager: MonoBehaviour
             slot.transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             slot.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         }
-        else if (SelectedItemSlot.item.type == 0) //VGA
+        else if (SelectedItemSlot.item.type == (int)ItemType.gpu) //VGA
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 0;
@@ -1208,7 +1208,7 @@ public class UIManager: MonoBehaviour
             slot.transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             slot.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         }
-        else if (SelectedItemSlot.item.type == 11) //case cooler
+        else if (SelectedItemSlot.item.type == (int)ItemType.caseCooler) //case cooler
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 11;
