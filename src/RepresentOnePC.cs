@@ -18,7 +18,7 @@ public class RepresentOnePC : MonoBehaviour
     public Button buildCallbackButton;
 
     public int[] PCBuildSteps;
-    private int pcBuildStage, tempStage;
+    private int pcBuildStage, buildStep;
     public float buildSpeed;
 
     public void BuildPC(Item[] PC_temp)
@@ -50,12 +50,12 @@ public class RepresentOnePC : MonoBehaviour
     {
         PC = PC_temp;
         pcBuildStage = 0;
-        tempStage = 0;
-        pcBuildStage = PCBuildSteps[tempStage];
-        BuildPCWithAnim1();
+        buildStep = 0;
+        pcBuildStage = PCBuildSteps[buildStep];
+        ScheduleBuildPCWithAnim();
     }
 
-    private void BuildPCWithAnim1()
+    private void ScheduleBuildPCWithAnim()
     {
         // A buildSpeed of zero means a random delay of 0.1 to 0.35 seconds between parts, so the
         // build looks uneven rather than metronomic.
@@ -87,12 +87,12 @@ public class RepresentOnePC : MonoBehaviour
         }
 
         // Steps 0 to 27 are placed, 28 in all; the next slot is read only while one is left.
-        tempStage++;
+        buildStep++;
 
-        if (tempStage < 28)
+        if (buildStep < 28)
         {
-            pcBuildStage = PCBuildSteps[tempStage];
-            BuildPCWithAnim1();
+            pcBuildStage = PCBuildSteps[buildStep];
+            ScheduleBuildPCWithAnim();
         }
         else
         {
@@ -178,11 +178,11 @@ public class RepresentOnePC : MonoBehaviour
         // overlay update itself for the new sprite, which may be null.
         if (slot == 6) //Case
         {
-            PCCASE temp = (PCCASE)Part;
+            PCCASE pccase = (PCCASE)Part;
             PCParts[6].GetComponent<Image>().sprite = Part.sprite;
-            PCParts[6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<Image>().sprite = temp.spriteFront;
+            PCParts[6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<Image>().sprite = pccase.spriteFront;
             PCParts[6].GetComponent<AsignGameObjects>().Obj_1.gameObject.GetComponent<DeactivateSelf>().Recheck();
-            PCParts[6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<Image>().sprite = temp.spritePanel;
+            PCParts[6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<Image>().sprite = pccase.spritePanel;
             PCParts[6].GetComponent<AsignGameObjects>().Obj_2.GetComponent<DeactivateSelf>().Recheck();
             
         }
@@ -243,7 +243,7 @@ public class RepresentOnePC : MonoBehaviour
 
         // Motherboards are recognised by type 2, not by slot. Four DIMMs show one DIMM child, six
         // show two, and any other count shows none.
-        if (Part.type == 2) // Mobo
+        if (Part.type == (int)ItemType.mobo) // Mobo
         {
             MOBO mobo = (MOBO)Part;
             int DIMM_Number = -1;
@@ -415,9 +415,8 @@ public class RepresentOnePC : MonoBehaviour
 
         // Removing a motherboard hides every DIMM, PCIe and socket child, whatever counts it
         // showed.
-        if (Part.type == 2)
+        if (Part.type == (int)ItemType.mobo)
         {
-            MOBO mobo = (MOBO)Part;
             for (int i = 0; i < DIMMSlotGroup.transform.childCount; i++)
             {
                 DIMMSlotGroup.transform.GetChild(i).gameObject.SetActive(false);
@@ -436,7 +435,6 @@ public class RepresentOnePC : MonoBehaviour
 
         if (slot == 19)
         {
-            COOLER cooler = (COOLER)Part;
             PCParts[slot].transform.GetChild(1).gameObject.SetActive(false);
             PCParts[slot].transform.GetChild(0).gameObject.SetActive(false);
     

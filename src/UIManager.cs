@@ -188,44 +188,44 @@ public class UIManager: MonoBehaviour
     /// </summary>
     public void HACK_GENERATEPC()
     {
-        AllItems.instance.ItemsInSlots[0][0] = (Item)Instantiate(AllItems.instance.allItems[0][138]);
-        AllItems.instance.ItemsInSlots[0][1] = (Item)Instantiate(AllItems.instance.allItems[1][11]);
-        AllItems.instance.ItemsInSlots[0][2] = (Item)Instantiate(AllItems.instance.allItems[2][44]);
-        AllItems.instance.ItemsInSlots[0][3] = (Item)Instantiate(AllItems.instance.allItems[3][20]);
-        AllItems.instance.ItemsInSlots[0][4] = (Item)Instantiate(AllItems.instance.allItems[4][8]);
-        AllItems.instance.ItemsInSlots[0][5] = (Item)Instantiate(AllItems.instance.allItems[5][342]);
-        AllItems.instance.ItemsInSlots[0][6] = (Item)Instantiate(AllItems.instance.allItems[6][7]);
-        AllItems.instance.ItemsInSlots[0][7] = (Item)Instantiate(AllItems.instance.allItems[1][11]);
-        AllItems.instance.ItemsInSlots[0][8] = (Item)Instantiate(AllItems.instance.allItems[1][11]);
-        AllItems.instance.ItemsInSlots[0][9] = (Item)Instantiate(AllItems.instance.allItems[1][11]);
-        AllItems.instance.ItemsInSlots[0][10] = (Item)Instantiate(AllItems.instance.allItems[1][11]);
-        AllItems.instance.ItemsInSlots[0][11] = (Item)Instantiate(AllItems.instance.allItems[1][11]);
-        AllItems.instance.ItemsInSlots[0][13] = (Item)Instantiate(AllItems.instance.allItems[3][20]);
-        AllItems.instance.ItemsInSlots[0][14] = (Item)Instantiate(AllItems.instance.allItems[3][20]);
-        AllItems.instance.ItemsInSlots[0][15] = (Item)Instantiate(AllItems.instance.allItems[3][20]);
-        AllItems.instance.ItemsInSlots[0][16] = (Item)Instantiate(AllItems.instance.allItems[3][20]);
-        AllItems.instance.ItemsInSlots[0][17] = (Item)Instantiate(AllItems.instance.allItems[3][20]);
-        AllItems.instance.ItemsInSlots[0][18] = (Item)Instantiate(AllItems.instance.allItems[8][5]);
-        AllItems.instance.ItemsInSlots[0][19] = (Item)Instantiate(AllItems.instance.allItems[9][5]);
-        AllItems.instance.ItemsInSlots[0][20] = (Item)Instantiate(AllItems.instance.allItems[10][2]);
-        AllItems.instance.ItemsInSlots[0][21] = (Item)Instantiate(AllItems.instance.allItems[11][0]);
-        AllItems.instance.ItemsInSlots[0][22] = (Item)Instantiate(AllItems.instance.allItems[11][0]);
-        AllItems.instance.ItemsInSlots[0][23] = (Item)Instantiate(AllItems.instance.allItems[11][0]);
-        AllItems.instance.ItemsInSlots[0][24] = (Item)Instantiate(AllItems.instance.allItems[12][0]);
-        AllItems.instance.ItemsInSlots[0][25] = (Item)Instantiate(AllItems.instance.allItems[0][138]);
-        AllItems.instance.ItemsInSlots[0][26] = (Item)Instantiate(AllItems.instance.allItems[0][138]);
-        AllItems.instance.ItemsInSlots[0][27] = (Item)Instantiate(AllItems.instance.allItems[0][138]);
+        AllItems.instance.ItemsInSlots[0][0] = Instantiate(AllItems.instance.allItems[0][138]);
+        AllItems.instance.ItemsInSlots[0][1] = Instantiate(AllItems.instance.allItems[1][11]);
+        AllItems.instance.ItemsInSlots[0][2] = Instantiate(AllItems.instance.allItems[2][44]);
+        AllItems.instance.ItemsInSlots[0][3] = Instantiate(AllItems.instance.allItems[3][20]);
+        AllItems.instance.ItemsInSlots[0][4] = Instantiate(AllItems.instance.allItems[4][8]);
+        AllItems.instance.ItemsInSlots[0][5] = Instantiate(AllItems.instance.allItems[5][342]);
+        AllItems.instance.ItemsInSlots[0][6] = Instantiate(AllItems.instance.allItems[6][7]);
+        AllItems.instance.ItemsInSlots[0][7] = Instantiate(AllItems.instance.allItems[1][11]);
+        AllItems.instance.ItemsInSlots[0][8] = Instantiate(AllItems.instance.allItems[1][11]);
+        AllItems.instance.ItemsInSlots[0][9] = Instantiate(AllItems.instance.allItems[1][11]);
+        AllItems.instance.ItemsInSlots[0][10] = Instantiate(AllItems.instance.allItems[1][11]);
+        AllItems.instance.ItemsInSlots[0][11] = Instantiate(AllItems.instance.allItems[1][11]);
+        AllItems.instance.ItemsInSlots[0][13] = Instantiate(AllItems.instance.allItems[3][20]);
+        AllItems.instance.ItemsInSlots[0][14] = Instantiate(AllItems.instance.allItems[3][20]);
+        AllItems.instance.ItemsInSlots[0][15] = Instantiate(AllItems.instance.allItems[3][20]);
+        AllItems.instance.ItemsInSlots[0][16] = Instantiate(AllItems.instance.allItems[3][20]);
+        AllItems.instance.ItemsInSlots[0][17] = Instantiate(AllItems.instance.allItems[3][20]);
+        AllItems.instance.ItemsInSlots[0][18] = Instantiate(AllItems.instance.allItems[8][5]);
+        AllItems.instance.ItemsInSlots[0][19] = Instantiate(AllItems.instance.allItems[9][5]);
+        AllItems.instance.ItemsInSlots[0][20] = Instantiate(AllItems.instance.allItems[10][2]);
+        AllItems.instance.ItemsInSlots[0][21] = Instantiate(AllItems.instance.allItems[11][0]);
+        AllItems.instance.ItemsInSlots[0][22] = Instantiate(AllItems.instance.allItems[11][0]);
+        AllItems.instance.ItemsInSlots[0][23] = Instantiate(AllItems.instance.allItems[11][0]);
+        AllItems.instance.ItemsInSlots[0][24] = Instantiate(AllItems.instance.allItems[12][0]);
+        AllItems.instance.ItemsInSlots[0][25] = Instantiate(AllItems.instance.allItems[0][138]);
+        AllItems.instance.ItemsInSlots[0][26] = Instantiate(AllItems.instance.allItems[0][138]);
+        AllItems.instance.ItemsInSlots[0][27] = Instantiate(AllItems.instance.allItems[0][138]);
 
-        AllItems.instance.ItemsInSlots[1][0] = (Item)Instantiate(AllItems.instance.allItems[0][0]);
-        AllItems.instance.ItemsInSlots[1][1] = (Item)Instantiate(AllItems.instance.allItems[1][0]);
-        AllItems.instance.ItemsInSlots[1][2] = (Item)Instantiate(AllItems.instance.allItems[2][0]);
-        AllItems.instance.ItemsInSlots[1][3] = (Item)Instantiate(AllItems.instance.allItems[3][0]);
-        AllItems.instance.ItemsInSlots[1][4] = (Item)Instantiate(AllItems.instance.allItems[4][0]);
-        AllItems.instance.ItemsInSlots[1][5] = (Item)Instantiate(AllItems.instance.allItems[5][13]);
-        AllItems.instance.ItemsInSlots[1][6] = (Item)Instantiate(AllItems.instance.allItems[6][0]);
-        AllItems.instance.ItemsInSlots[1][7] = (Item)Instantiate(AllItems.instance.allItems[1][0]);
-        AllItems.instance.ItemsInSlots[1][19] = (Item)Instantiate(AllItems.instance.allItems[9][0]);
-        AllItems.instance.ItemsInSlots[1][24] = (Item)Instantiate(AllItems.instance.allItems[12][0]);
+        AllItems.instance.ItemsInSlots[1][0] = Instantiate(AllItems.instance.allItems[0][0]);
+        AllItems.instance.ItemsInSlots[1][1] = Instantiate(AllItems.instance.allItems[1][0]);
+        AllItems.instance.ItemsInSlots[1][2] = Instantiate(AllItems.instance.allItems[2][0]);
+        AllItems.instance.ItemsInSlots[1][3] = Instantiate(AllItems.instance.allItems[3][0]);
+        AllItems.instance.ItemsInSlots[1][4] = Instantiate(AllItems.instance.allItems[4][0]);
+        AllItems.instance.ItemsInSlots[1][5] = Instantiate(AllItems.instance.allItems[5][13]);
+        AllItems.instance.ItemsInSlots[1][6] = Instantiate(AllItems.instance.allItems[6][0]);
+        AllItems.instance.ItemsInSlots[1][7] = Instantiate(AllItems.instance.allItems[1][0]);
+        AllItems.instance.ItemsInSlots[1][19] = Instantiate(AllItems.instance.allItems[9][0]);
+        AllItems.instance.ItemsInSlots[1][24] = Instantiate(AllItems.instance.allItems[12][0]);
         
         AllItems.instance.SaveAll();
     }
@@ -519,15 +519,15 @@ public class UIManager: MonoBehaviour
         // default name is treated as empty and gets state 2.
         if (ChosenSlot != null)
         {
-            SlotInfo c = ChosenSlot.GetComponent<SlotInfo>();
-            if(c.interactable == true)
+            SlotInfo chosenInfo = ChosenSlot.GetComponent<SlotInfo>();
+            if(chosenInfo.interactable == true)
             {
                 ChosenSlot.GetComponent<SlotInfo>().state = 0;
                 ChosenSlot.GetComponent<SlotInfo>().RefreshColor();
             }
             else
             {
-                if(c.NameText.text == c.Name) //empty slot
+                if(chosenInfo.NameText.text == chosenInfo.Name) //empty slot
                 {
                     ChosenSlot.GetComponent<SlotInfo>().state = 2;
                     ChosenSlot.GetComponent<SlotInfo>().RefreshColor();
@@ -563,8 +563,8 @@ public class UIManager: MonoBehaviour
         BuildInfo.gameObject.SetActive(true);
         BuildInfo.MoveForward();
 
-        SlotInfo a = slot.GetComponent<SlotInfo>();
-        InventoryScript.selectedSlot = a.SlotIndex;
+        SlotInfo slotInfo = slot.GetComponent<SlotInfo>();
+        InventoryScript.selectedSlot = slotInfo.SlotIndex;
         // GoBack and then GoForward re-opens the inventory window so it shows the dropdown filter
         // set below.
         InventoryWindow.GoBack();
@@ -573,8 +573,8 @@ public class UIManager: MonoBehaviour
         // Maps a slot index to an item type. Indexes not listed keep their own value, so slots 0
         // to 6 equal their type. Examples: slot 26 gives GPU type 0, slot 14 gives storage type 3,
         // slot 12 gives type 7.
-        int ItemType = a.SlotIndex;
-        switch (a.SlotIndex)
+        int ItemType = slotInfo.SlotIndex;
+        switch (slotInfo.SlotIndex)
         {
             case 25: case 26: case 27:
                 ItemType = 0;
@@ -647,27 +647,27 @@ public class UIManager: MonoBehaviour
         // This is the reverse of the SlotSelected mapping. Single-slot types jump to their fixed
         // slot. Multi-slot types 11 and 12 go to their first slot, 21 and 24. All other types use
         // their type number as the slot index, so RAM goes to 1 and storage to 3.
-        if(SelectedItemSlot.item.type == 7)
+        if(SelectedItemSlot.item.type == (int)ItemType.skin)
         {
             InventoryScript.selectedSlot = 12;
         }
-        else if (SelectedItemSlot.item.type == 8)
+        else if (SelectedItemSlot.item.type == (int)ItemType.bridge)
         {
             InventoryScript.selectedSlot = 18;
         }
-        else if (SelectedItemSlot.item.type == 9)
+        else if (SelectedItemSlot.item.type == (int)ItemType.cpuCooler)
         {
             InventoryScript.selectedSlot = 19;
         }
-        else if (SelectedItemSlot.item.type == 10)
+        else if (SelectedItemSlot.item.type == (int)ItemType.gpuCooler)
         {
             InventoryScript.selectedSlot = 20;
         }
-        else if (SelectedItemSlot.item.type == 11)
+        else if (SelectedItemSlot.item.type == (int)ItemType.caseCooler)
         {
             InventoryScript.selectedSlot = 21;
         }
-        else if (SelectedItemSlot.item.type == 12)
+        else if (SelectedItemSlot.item.type == (int)ItemType.thermalPaste)
         {
             InventoryScript.selectedSlot = 24;
         }
@@ -1160,7 +1160,7 @@ public class UIManager: MonoBehaviour
     public void ConfirmSlot(SlotInfo slot)
     {
 
-        if (SelectedItemSlot.item.type == 1) //RAM
+        if (SelectedItemSlot.item.type == (int)ItemType.ram) //RAM
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 1;
@@ -1178,7 +1178,7 @@ public class UIManager: MonoBehaviour
             slot.transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             slot.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         }
-        else if (SelectedItemSlot.item.type == 3) //SATA
+        else if (SelectedItemSlot.item.type == (int)ItemType.data) //SATA
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 3;
@@ -1193,7 +1193,7 @@ public class UIManager: MonoBehaviour
             slot.transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             slot.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         }
-        else if (SelectedItemSlot.item.type == 0) //VGA
+        else if (SelectedItemSlot.item.type == (int)ItemType.gpu) //VGA
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 0;
@@ -1208,7 +1208,7 @@ public class UIManager: MonoBehaviour
             slot.transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             slot.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         }
-        else if (SelectedItemSlot.item.type == 11) //case cooler
+        else if (SelectedItemSlot.item.type == (int)ItemType.caseCooler) //case cooler
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             slot.SlotIndex = 11;
