@@ -61,7 +61,7 @@ public class Eshop_CartUIManager : MonoBehaviour
     {
         while (SpawnedSlots.Count < maxCount)
         {
-            GameObject inst = Instantiate(Prefab_CartItemSlot, Content_CartItems) as GameObject;
+            GameObject inst = Instantiate(Prefab_CartItemSlot, Content_CartItems);
             ShopItemFrame shopItem = inst.GetComponent<ShopItemFrame>();
             SpawnedSlots.Add(shopItem);
             // The index is copied into a local variable so each listener keeps its own slot number

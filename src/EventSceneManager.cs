@@ -52,7 +52,7 @@ public class EventSceneManager : MonoBehaviour
             // null item and hide on refresh.
             if (List_ItemSlots.Count <= Indx)
             {
-                List_ItemSlots.Add((Instantiate(Prefab_ItemSlot, Parent_ItemSlots) as GameObject).GetComponent<Events_ItemSlot>());
+                List_ItemSlots.Add(Instantiate(Prefab_ItemSlot, Parent_ItemSlots).GetComponent<Events_ItemSlot>());
             }
 
             List_ItemSlots[Indx].item = List_DisplayableItems[Indx];

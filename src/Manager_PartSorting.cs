@@ -105,10 +105,7 @@ public class Manager_PartSorting : MonoBehaviour
         itemListFiltered_Indexes = itemList_Indexes;
 
         AllItems.passString tmp_passString = new AllItems.passString();
-        AllItems.passInt tmp_passInt = new AllItems.passInt();
-        AllItems.passFloat tmp_passFloat = new AllItems.passFloat();
         List<string> templist;
-        bool didItHaveAnyFilters = false;
 
         // The loop walks backwards because removing from the shared list during the loop would
         // otherwise skip entries.
@@ -130,7 +127,6 @@ public class Manager_PartSorting : MonoBehaviour
                 templist = fieldInfo.Value;
                 for (int j = 0; j < templist.Count; j++)
                 {
-                    didItHaveAnyFilters = true;
                     tmp_passString.value = templist[j];
                 }
 
@@ -147,8 +143,6 @@ public class Manager_PartSorting : MonoBehaviour
     {
 
         AllItems.passString tmp_passString = new AllItems.passString();
-        AllItems.passInt tmp_passInt = new AllItems.passInt();
-        AllItems.passFloat tmp_passFloat = new AllItems.passFloat();
 
         List<string> templist;
         // Holds one flag per dictionary entry, indexed in enumeration order.
