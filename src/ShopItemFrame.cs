@@ -84,88 +84,88 @@ public class ShopItemFrame : MonoBehaviour {
 
                 // Each cast assumes item.type matches the subclass; a mismatch throws
                 // InvalidCastException.
-                GPU it0 = (GPU)item;
+                GPU gpu = (GPU)item;
                 Specs.text = "VRAM: ";
-                Specs2.text = it0.VRAM + " MB";
+                Specs2.text = gpu.VRAM + " MB";
                 Specs.text += "\nClock Speed: ";
-                Specs2.text += "\n" + it0.ClockSpeed + " MHz";
+                Specs2.text += "\n" + gpu.ClockSpeed + " MHz";
                 Specs.text += "\nShader Cores: ";
-                Specs2.text += "\n" + it0.ShaderCores;
+                Specs2.text += "\n" + gpu.ShaderCores;
                 Specs.text += "\nBandwidth: ";
-                Specs2.text += "\n" + it0.Bandwidth + " GB/s";
+                Specs2.text += "\n" + gpu.Bandwidth + " GB/s";
                 Specs.text += "\nMemory: ";
-                Specs2.text += "\n" + it0.MemoryType;
+                Specs2.text += "\n" + gpu.MemoryType;
                 Specs.text += "\nPower: ";
-                Specs2.text += "\n" + it0.power + " W";
+                Specs2.text += "\n" + gpu.power + " W";
 
                 break;
             case 1: //Ram
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
-                RAM it1 = (RAM)item;
+                RAM ram = (RAM)item;
                 Specs.text = "Type: ";
-                Specs2.text = it1.Type;
+                Specs2.text = ram.Type;
                 Specs.text += "\nCapacity: ";
-                Specs2.text += "\n" + it1.Capacity + " GB";
+                Specs2.text += "\n" + ram.Capacity + " GB";
                 Specs.text += "\nFrequency: ";
-                Specs2.text += "\n" + it1.Frequency + " MHz";
+                Specs2.text += "\n" + ram.Frequency + " MHz";
                 Specs.text += "\nPower: ";
-                Specs2.text += "\n" + it1.power + " W";
+                Specs2.text += "\n" + ram.power + " W";
                 break;
             case 2: //Mobo
 
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
-                MOBO it2 = (MOBO)item;
+                MOBO mobo = (MOBO)item;
                 Specs.text = "Overclock Boost: ";
-                if (it2.CPUOverclocking)
+                if (mobo.CPUOverclocking)
                     Specs2.text = "+";
                 else
                     Specs2.text = "-";
 
                 Specs.text += "\nSocket: ";
-                Specs2.text += "\n" + it2.CPUSocket;
+                Specs2.text += "\n" + mobo.CPUSocket;
 
                 Specs.text += "\nDIMM Type: ";
-                Specs2.text += "\n" + it2.DIMMType;
+                Specs2.text += "\n" + mobo.DIMMType;
 
                 Specs.text += "\nDIMMs: ";
-                Specs2.text += "\n" + it2.DIMMs;
+                Specs2.text += "\n" + mobo.DIMMs;
 
                 Specs.text += "\nSATA: ";
-                Specs2.text += "\n" + it2.SATA;
+                Specs2.text += "\n" + mobo.SATA;
 
                 Specs.text += "\nSATA Count: ";
-                Specs2.text += "\n" + it2.SATACount;
+                Specs2.text += "\n" + mobo.SATACount;
 
                 Specs.text += "\nPCI x16 Count: ";
-                Specs2.text += "\n" + it2.PCIx;
+                Specs2.text += "\n" + mobo.PCIx;
 
                 Specs.text += "\nPower: ";
-                Specs2.text += "\n" + it2.power + " W";
+                Specs2.text += "\n" + mobo.power + " W";
                 break;
             case 3: //Hard Drive
 
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
-                DATA it3 = (DATA)item;
+                DATA data = (DATA)item;
                 Specs.text = "Type: ";
-                Specs2.text = it3.Type;
+                Specs2.text = data.Type;
                 Specs.text += "\nStorage: ";
-                Specs2.text += "\n" + it3.Storage;
+                Specs2.text += "\n" + data.Storage;
                 // Storage has no unit of its own; StorageInGB picks the suffix, e.g. Storage 2
                 // with the flag false shows "2 TB".
-                if (it3.StorageInGB)
+                if (data.StorageInGB)
                     Specs2.text += " GB";
                 else
                     Specs2.text += " TB";
                 Specs.text += "\nSpeed: ";
-                Specs2.text += "\n" + it3.Speed;
+                Specs2.text += "\n" + data.Speed;
                 Specs.text += "\nPower: ";
-                Specs2.text += "\n" + it3.power + " W";
+                Specs2.text += "\n" + data.power + " W";
 
                 break;
             // Type 4 has no subclass cast, so only the base power field is shown.
@@ -181,9 +181,9 @@ public class ShopItemFrame : MonoBehaviour {
                 Specs.fontSize = 30;
                 Specs2.fontSize = 30;
 
-                CPU it5 = (CPU)item;
+                CPU cpu = (CPU)item;
                 Specs.text = "Hyperthreading: ";
-                if (it5.Hyperthreading)
+                if (cpu.Hyperthreading)
                     Specs2.text = "+";
                 else
                     Specs2.text = "-";
@@ -191,25 +191,25 @@ public class ShopItemFrame : MonoBehaviour {
                 // the second row.
                 Specs2.text += "\n";
                 Specs.text += "\nTurbo Boost: ";
-                if (it5.TurboBoost)
+                if (cpu.TurboBoost)
                     Specs2.text += "+";
                 else
                     Specs2.text += "-";
                 Specs.text += "\nCores: ";
-                Specs2.text += "\n" + it5.Cores;
+                Specs2.text += "\n" + cpu.Cores;
                 Specs.text += "\nPower: ";
-                Specs2.text += "\n" + it5.power + " W";
+                Specs2.text += "\n" + cpu.power + " W";
                 Specs.text += "\nClock Speed: ";
-                Specs2.text += "\n" + it5.ClockSpeed + " GHz";
+                Specs2.text += "\n" + cpu.ClockSpeed + " GHz";
                 Specs.text += "\nSocket: ";
-                Specs2.text += "\n" + it5.Socket;
+                Specs2.text += "\n" + cpu.Socket;
                 Specs.text += "\nCache: ";
-                Specs2.text += "\n" + it5.cache + " MB";
-                if (it5.integratedGraphics) {
+                Specs2.text += "\n" + cpu.cache + " MB";
+                if (cpu.integratedGraphics) {
                     Specs.text += "\niGPU Name: ";
-                    Specs2.text += "\n" + it5.igpuName;
+                    Specs2.text += "\n" + cpu.igpuName;
                     Specs.text += "\niGPU Clock Speed: ";
-                    Specs2.text += "\n" + it5.igpuClockSpeed + " Mhz";
+                    Specs2.text += "\n" + cpu.igpuClockSpeed + " Mhz";
                 }
 
                 break;
@@ -251,14 +251,14 @@ public class ShopItemFrame : MonoBehaviour {
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
-                BRIDGE it8 = (BRIDGE)item;
+                BRIDGE bridge = (BRIDGE)item;
 
                 Specs.text = "Additional GPUs: ";
                 // Ways counts every GPU joined by the bridge, so the first is subtracted, e.g.
                 // Ways 3 shows 2 additional GPUs.
-                Specs2.text = (it8.Ways-1).ToString();
+                Specs2.text = (bridge.Ways-1).ToString();
                 Specs.text += "\nSupported: ";
-                Specs2.text += "\n" + it8.Support;
+                Specs2.text += "\n" + bridge.Support;
 
                 break;
             // Types 9 and 10 share one layout and both must be COOLER items.
@@ -267,13 +267,13 @@ public class ShopItemFrame : MonoBehaviour {
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
-                COOLER it9 = (COOLER)item;
+                COOLER cooler = (COOLER)item;
 
                 Specs.text = "Air Flow Rating: ";
-                Specs2.text = (it9.TempReduce * 100f).ToString();
+                Specs2.text = (cooler.TempReduce * 100f).ToString();
                 Specs.text += "\nWater Cooler: ";
                 Specs2.text += "\n";
-                if (it9.WaterCooler)
+                if (cooler.WaterCooler)
                     Specs2.text += "+";
                 else
                     Specs2.text += "-";
@@ -281,14 +281,14 @@ public class ShopItemFrame : MonoBehaviour {
             case 11: //Fans
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
-                // Reuses the it9 variable from the cooler case; fans are COOLER items too but read
+                // Reuses the cooler variable from the cooler case; fans are COOLER items too but read
                 // airFlow instead of TempReduce.
-                it9 = (COOLER)item;
+                cooler = (COOLER)item;
                 Specs.text = "Air Flow Rating: ";
-                Specs2.text = (it9.airFlow * 100f).ToString();
+                Specs2.text = (cooler.airFlow * 100f).ToString();
                 Specs.text += "\nWater Cooler: ";
                 Specs2.text += "\n";
-                if (it9.WaterCooler)
+                if (cooler.WaterCooler)
                     Specs2.text += "+";
                 else
                     Specs2.text += "-";
