@@ -49,18 +49,18 @@ public class Manager_PartSorting : MonoBehaviour
     /// </summary>
     public List<int> SortBy_CurrentPrice(List<int> IndexList)
     {
-        double itemA, itemB;
+        double priceA, priceB;
         int tempIndex;
         for (int i = 0; i < IndexList.Count - 1; i++)
         {
             for (int j = i + 1; j < IndexList.Count; j++)
             {
-                itemB = AllItems.instance.ReturnItem(selectedItemType, IndexList[j]).currentPrice;
-                itemA = AllItems.instance.ReturnItem(selectedItemType, IndexList[i]).currentPrice;
+                priceB = AllItems.instance.ReturnItem(selectedItemType, IndexList[j]).currentPrice;
+                priceA = AllItems.instance.ReturnItem(selectedItemType, IndexList[i]).currentPrice;
 
                 // Prices are compared as floats, so doubles that differ only past float precision
                 // count as equal and keep their order.
-                if ((float)itemA > (float)itemB)
+                if ((float)priceA > (float)priceB)
                 {
                     tempIndex = IndexList[i];
                     IndexList[i] = IndexList[j];
@@ -190,9 +190,9 @@ public class Manager_PartSorting : MonoBehaviour
         }
 
         bool true_or_false = true;
-        foreach (var item_1 in allSpecsMatch)
+        foreach (var specMatch in allSpecsMatch)
         {
-            if (item_1 == false)
+            if (specMatch == false)
             {
                 true_or_false = false;
                 break;
