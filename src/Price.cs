@@ -46,15 +46,15 @@ public class Price : MonoBehaviour
         {
             int year = AllItems.instance.otherData.year;
             int month = AllItems.instance.otherData.month;
-            int year1 = gameObject.GetComponent<ReleaseDate>().year;
-            int month1 = gameObject.GetComponent<ReleaseDate>().month;
+            int releaseYear = gameObject.GetComponent<ReleaseDate>().year;
+            int releaseMonth = gameObject.GetComponent<ReleaseDate>().month;
             // This uses integer division of months, so 20 months gives 3 steps, which is 45% off.
-            int FIRST = (year * 12 + month - (year1 * 12 + month1)) / 6 ;
-            if (AllItems.instance.debug) Debug.Log(gameObject.name+ ": "+FIRST);
-            if (FIRST >= 4)
-                price = price - (double)(price * (discountAmmount*4));
+            int halfYears = (year * 12 + month - (releaseYear * 12 + releaseMonth)) / 6 ;
+            if (AllItems.instance.debug) Debug.Log(gameObject.name+ ": "+halfYears);
+            if (halfYears >= 4)
+                price = price - (price * (discountAmmount*4));
             else
-                price = price - (double)(price * (discountAmmount * FIRST));
+                price = price - (price * (discountAmmount * halfYears));
             price = Mathf.Round((float)price * 100f) / 100f;
             // This flag stops a second call from applying the discount again.
             newPrice = true;
