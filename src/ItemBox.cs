@@ -81,9 +81,9 @@ public class ItemBox : MonoBehaviour
             // PCSlots and PCRestr cannot be indexed.
             if (insertable && InventoryScript.selectedPC != -1)
             {
-                foreach (var item2 in InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups)
+                foreach (var slotGroup in InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups)
             {
-                item2.SetActive(false);
+                slotGroup.SetActive(false);
             }
             // Shows only the slot group that holds this item type, after all groups were hidden.
             // Types with no case leave every group hidden.
