@@ -184,11 +184,11 @@ public class SellManager : MonoBehaviour {
                     GameObject tempDestroy = this.gameObject;
                     // Finds the button whose frame holds this item. If none matches, tempDestroy
                     // stays this object, and removing it does nothing.
-                    foreach (GameObject item in InvScript.ItemButtons[ItemFrame.item.type])
+                    foreach (GameObject button in InvScript.ItemButtons[ItemFrame.item.type])
                     {
-                        if (item.transform.GetChild(1).GetComponent<ItemFrame>().item == ItemFrame.item)
+                        if (button.transform.GetChild(1).GetComponent<ItemFrame>().item == ItemFrame.item)
                         {
-                            tempDestroy = item;
+                            tempDestroy = button;
                         }
                     }
 
