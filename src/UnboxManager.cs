@@ -180,8 +180,8 @@ public class UnboxManager : MonoBehaviour
     public void PressedOnShippmentButton()
     {
         CloseBox1();
-        Sprite sprite2 = null;
-        Sprite sprite3 = null;
+        Sprite frontSprite = null;
+        Sprite panelSprite = null;
         Item item = AllItems.instance.ItemsInBoxes[AllItems.instance.ItemsInBoxes.Count - 1];
         Sprite sprite = item.sprite;
         string name = item.name;
@@ -233,17 +233,17 @@ public class UnboxManager : MonoBehaviour
         if (item.type == (int)ItemType.pcCase)
         {
             PCCASE pcCase = (PCCASE)item;
-            sprite2 = pcCase.spriteFront;
-            sprite3 = pcCase.spritePanel;
+            frontSprite = pcCase.spriteFront;
+            panelSprite = pcCase.spritePanel;
         }
         // Parts bought under 150 open in the knife crate, everything else in the crowbar crate.
         if (item.boughtPrice < 150f)
         {
-            OpenBox2a(sprite, sprite2, sprite3, name);
+            OpenBox2a(sprite, frontSprite, panelSprite, name);
         }
         else
         {
-            OpenBox1a(sprite, sprite2, sprite3, name);
+            OpenBox1a(sprite, frontSprite, panelSprite, name);
             UnboxingSound1a.Play();
         }
         // Adds at most one list per call, while the indexing below needs a list at every position
@@ -275,7 +275,7 @@ public class UnboxManager : MonoBehaviour
         CloseBox1();
     }
 
-    public void OpenBox1a(Sprite sprite, Sprite sprite2, Sprite sprite3, string name)
+    public void OpenBox1a(Sprite sprite, Sprite frontSprite, Sprite panelSprite, string name)
     {
         // Hides case children first so a previous case's front and panel don't show over a
         // different part.
@@ -286,19 +286,19 @@ public class UnboxManager : MonoBehaviour
         Unboxing1_Front.transform.GetChild(0).GetComponent<Text>().text = name;
         unboxType = 1;
         Box1PartAnim.gameObject.GetComponent<Image>().sprite = sprite;
-        if (sprite2 != null)
+        if (frontSprite != null)
         {
             Box1PartAnim.gameObject.transform.GetChild(0).gameObject.SetActive(true);
             Box1PartAnim.transform.GetChild(1).gameObject.SetActive(true);
-            Box1PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = sprite2;
-            Box1PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = sprite3;
+            Box1PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = frontSprite;
+            Box1PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = panelSprite;
         }
         Anim1_Crowbar.Play("CrowbarUnboxingA", 0);
         OpenBoxConfirm.SetActive(true);
         ScreenTint.SetActive(true);
     }
 
-    public void OpenBox2a(Sprite sprite, Sprite sprite2, Sprite sprite3, string name)
+    public void OpenBox2a(Sprite sprite, Sprite frontSprite, Sprite panelSprite, string name)
     {
         Box2PartAnim.gameObject.transform.GetChild(0).gameObject.SetActive(false);
         Box2PartAnim.transform.GetChild(1).gameObject.SetActive(false);
@@ -308,12 +308,12 @@ public class UnboxManager : MonoBehaviour
         unboxType = 2;
         OpenBoxConfirm2.SetActive(true);
         Box2PartAnim.gameObject.GetComponent<Image>().sprite = sprite;
-        if(sprite2 != null)
+        if(frontSprite != null)
         {
             Box2PartAnim.gameObject.transform.GetChild(0).gameObject.SetActive(true);
             Box2PartAnim.transform.GetChild(1).gameObject.SetActive(true);
-            Box2PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = sprite2;
-            Box2PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = sprite3;
+            Box2PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = frontSprite;
+            Box2PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = panelSprite;
         }
         Anim2_Knife.Play("KnifeUnboxingIdle", 0);
         Anim2_Panel.Play("Box2PanelUnboxingIdle", 0);
