@@ -105,7 +105,7 @@ public class Buying : MonoBehaviour
         // above on the next selection.
         switch (selectedItem.type)
         {
-            case 0: //GPU
+            case (int)ItemType.gpu: //GPU
                 // If an item of type 0 is not a GPU, no row text is changed.
                 if (selectedItem is GPU) {
                     GPU temp = (GPU)selectedItem;
@@ -130,7 +130,7 @@ public class Buying : MonoBehaviour
                 }
 
                 break;
-            case 1://RAM
+            case (int)ItemType.ram://RAM
                 if (selectedItem is RAM){
                     RAM temp = (RAM)selectedItem;
                     PartSpecstext[3].transform.parent.gameObject.SetActive(false);
@@ -153,7 +153,7 @@ public class Buying : MonoBehaviour
                     PartSpecstext2[2].text = temp.Frequency+" MHz";
                 }
                 break;
-            case 2://MOTHERBOARD
+            case (int)ItemType.mobo://MOTHERBOARD
                 if (selectedItem is MOBO)
                 {
 
@@ -180,7 +180,7 @@ public class Buying : MonoBehaviour
                     PartSpecstext2[7].transform.parent.gameObject.SetActive(false);
                 }
                 break;
-            case 3://Storage
+            case (int)ItemType.data://Storage
                 if (selectedItem is DATA)
                 {
                     DATA temp = (DATA)selectedItem;
@@ -212,7 +212,7 @@ public class Buying : MonoBehaviour
                     PartSpecstext2[7].transform.parent.gameObject.SetActive(false);
                 }
                 break;
-            case 4://POWER
+            case (int)ItemType.psu://POWER
                 if (selectedItem is PSU)
                 {
                     PSU temp = (PSU)selectedItem;
@@ -234,7 +234,7 @@ public class Buying : MonoBehaviour
                     PartSpecstext2[0].text = temp.power + " W";
                 }
                 break;
-            case 5: //CPU
+            case (int)ItemType.cpu: //CPU
                 if (selectedItem is CPU)
                 {
                     CPU temp = (CPU)selectedItem;
@@ -276,7 +276,7 @@ public class Buying : MonoBehaviour
                     
                 }
                 break;
-            case 6:
+            case (int)ItemType.pcCase:
                 PCCASE cases = (PCCASE)selectedItem;
                 PartSpecstext[0].text = "Max DATAs supported: ";
                 PartSpecstext2[0].text = cases.supportedDATACount.ToString();
@@ -319,7 +319,7 @@ public class Buying : MonoBehaviour
                 PartSpecstext[7].transform.parent.gameObject.SetActive(false);
                 PartSpecstext2[7].transform.parent.gameObject.SetActive(false);
                 break;
-            case 8:
+            case (int)ItemType.bridge:
                 if (selectedItem is BRIDGE)
                 {
                     BRIDGE temp = (BRIDGE)selectedItem;
@@ -344,7 +344,7 @@ public class Buying : MonoBehaviour
                     PartSpecstext2[7].transform.parent.gameObject.SetActive(false);
                 }
                 break;
-            case 9:
+            case (int)ItemType.cpuCooler:
                 COOLER cooler = (COOLER)selectedItem;
                 PartSpecstext[0].text = "Air Flow Rating: ";
                 // The rating comes from TempReduce scaled by 100, so 0.2 shows as 20.
@@ -365,7 +365,7 @@ public class Buying : MonoBehaviour
                 PartSpecstext[7].transform.parent.gameObject.SetActive(false);
                 PartSpecstext2[7].transform.parent.gameObject.SetActive(false);
                 break;
-            case 10:
+            case (int)ItemType.gpuCooler:
                 cooler = (COOLER)selectedItem;
                 PartSpecstext[0].text = "Air Flow Rating: ";
                 PartSpecstext2[0].text = (cooler.TempReduce * 100).ToString();
@@ -385,7 +385,7 @@ public class Buying : MonoBehaviour
                 PartSpecstext[7].transform.parent.gameObject.SetActive(false);
                 PartSpecstext2[7].transform.parent.gameObject.SetActive(false);
                 break;
-            case 11:
+            case (int)ItemType.caseCooler:
                 cooler = (COOLER)selectedItem;
                 if (selectedItem is COOLER)
                 {
@@ -411,7 +411,7 @@ public class Buying : MonoBehaviour
                 }
 
                 break;
-            case 12:
+            case (int)ItemType.thermalPaste:
                 if (selectedItem is THERMAL)
                 {
                     // Thermal items show no spec rows. Only price, power and temperature remain
