@@ -78,7 +78,7 @@ public class ShopItemFrame : MonoBehaviour {
             // Specs holds labels and Specs2 the values; each label line must be matched by one
             // line in Specs2 or the two columns misalign.
             switch (item.type) {
-            case 0: //Gpu
+            case (int)ItemType.gpu: //Gpu
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
@@ -99,7 +99,7 @@ public class ShopItemFrame : MonoBehaviour {
                 Specs2.text += "\n" + gpu.power + " W";
 
                 break;
-            case 1: //Ram
+            case (int)ItemType.ram: //Ram
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
@@ -113,7 +113,7 @@ public class ShopItemFrame : MonoBehaviour {
                 Specs.text += "\nPower: ";
                 Specs2.text += "\n" + ram.power + " W";
                 break;
-            case 2: //Mobo
+            case (int)ItemType.mobo: //Mobo
 
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
@@ -146,7 +146,7 @@ public class ShopItemFrame : MonoBehaviour {
                 Specs.text += "\nPower: ";
                 Specs2.text += "\n" + mobo.power + " W";
                 break;
-            case 3: //Hard Drive
+            case (int)ItemType.data: //Hard Drive
 
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
@@ -169,14 +169,14 @@ public class ShopItemFrame : MonoBehaviour {
 
                 break;
             // Type 4 has no subclass cast, so only the base power field is shown.
-            case 4:
+            case (int)ItemType.psu:
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
                 Specs.text = "Power: ";
                 Specs2.text = item.power + " W";
                 break;
-            case 5: //Cpu
+            case (int)ItemType.cpu: //Cpu
                 // CPU lists up to nine rows with integrated graphics, hence the smaller font.
                 Specs.fontSize = 30;
                 Specs2.fontSize = 30;
@@ -213,7 +213,7 @@ public class ShopItemFrame : MonoBehaviour {
                 }
 
                 break;
-            case 6: // PCCASE
+            case (int)ItemType.pcCase: // PCCASE
                 image2.gameObject.SetActive(true);
                 image3.gameObject.SetActive(true);
 
@@ -247,7 +247,7 @@ public class ShopItemFrame : MonoBehaviour {
                 else
                     Specs2.text += "-";
                 break;
-            case 8: //GpuBridge
+            case (int)ItemType.bridge: //GpuBridge
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
@@ -262,8 +262,8 @@ public class ShopItemFrame : MonoBehaviour {
 
                 break;
             // Types 9 and 10 share one layout and both must be COOLER items.
-            case 10: //Cooler
-            case 9: //Cooler
+            case (int)ItemType.gpuCooler: //Cooler
+            case (int)ItemType.cpuCooler: //Cooler
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
 
@@ -278,7 +278,7 @@ public class ShopItemFrame : MonoBehaviour {
                 else
                     Specs2.text += "-";
                 break;
-            case 11: //Fans
+            case (int)ItemType.caseCooler: //Fans
                 Specs.fontSize = 35;
                 Specs2.fontSize = 35;
                 // Reuses the cooler variable from the cooler case; fans are COOLER items too but read
