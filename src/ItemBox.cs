@@ -89,27 +89,27 @@ public class ItemBox : MonoBehaviour
             // Types with no case leave every group hidden.
             switch (item.type)
             {
-                case 2:
-                case 4:
-                case 6:
-                case 7:
-                case 11:
+                case (int)ItemType.mobo:
+                case (int)ItemType.psu:
+                case (int)ItemType.pcCase:
+                case (int)ItemType.skin:
+                case (int)ItemType.caseCooler:
                     InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[1].SetActive(true);
                     break;
-                case 5:
-                case 9:
-                case 12:
+                case (int)ItemType.cpu:
+                case (int)ItemType.cpuCooler:
+                case (int)ItemType.thermalPaste:
                     InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[2].SetActive(true);
                     break;
-                case 0:
-                case 8:
-                case 10:
+                case (int)ItemType.gpu:
+                case (int)ItemType.bridge:
+                case (int)ItemType.gpuCooler:
                     InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[3].SetActive(true);
                     break;
-                case 1:
+                case (int)ItemType.ram:
                     InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[4].SetActive(true);
                     break;
-                case 3:
+                case (int)ItemType.data:
                     InventoryScript.PCRestr[InventoryScript.selectedPC].SlotGroups[5].SetActive(true);
                     break;
 
@@ -124,17 +124,17 @@ public class ItemBox : MonoBehaviour
                 // other types map to fixed index ranges.
                 switch (item.type)
                 {
-                    case 2:
-                    case 4:
-                    case 5:
-                    case 6:
+                    case (int)ItemType.mobo:
+                    case (int)ItemType.psu:
+                    case (int)ItemType.cpu:
+                    case (int)ItemType.pcCase:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().interactable)
                         {
                         InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().state = 1;
                     }
                         InventoryScript.PCSlots[InventoryScript.selectedPC][item.type].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 1:
+                    case (int)ItemType.ram:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][1].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][1].GetComponent<SlotInfo>().state = 1;
@@ -168,7 +168,7 @@ public class ItemBox : MonoBehaviour
                         InventoryScript.PCSlots[InventoryScript.selectedPC][10].GetComponent<SlotInfo>().RefreshColor();
                         InventoryScript.PCSlots[InventoryScript.selectedPC][11].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 3:
+                    case (int)ItemType.data:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][3].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][3].GetComponent<SlotInfo>().state = 1;
@@ -200,7 +200,7 @@ public class ItemBox : MonoBehaviour
                         InventoryScript.PCSlots[InventoryScript.selectedPC][16].GetComponent<SlotInfo>().RefreshColor();
                         InventoryScript.PCSlots[InventoryScript.selectedPC][17].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 0:
+                    case (int)ItemType.gpu:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][0].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][0].GetComponent<SlotInfo>().state = 1;
@@ -222,7 +222,7 @@ public class ItemBox : MonoBehaviour
                         InventoryScript.PCSlots[InventoryScript.selectedPC][26].GetComponent<SlotInfo>().RefreshColor();
                         InventoryScript.PCSlots[InventoryScript.selectedPC][27].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 11:
+                    case (int)ItemType.caseCooler:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][21].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][21].GetComponent<SlotInfo>().state = 1;
@@ -239,35 +239,35 @@ public class ItemBox : MonoBehaviour
                         InventoryScript.PCSlots[InventoryScript.selectedPC][22].GetComponent<SlotInfo>().RefreshColor();
                         InventoryScript.PCSlots[InventoryScript.selectedPC][23].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 7:
+                    case (int)ItemType.skin:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][12].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][12].GetComponent<SlotInfo>().state = 1;
                         }
                         InventoryScript.PCSlots[InventoryScript.selectedPC][12].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 8:
+                    case (int)ItemType.bridge:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][18].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][18].GetComponent<SlotInfo>().state = 1;
                         }
                         InventoryScript.PCSlots[InventoryScript.selectedPC][18].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 9:
+                    case (int)ItemType.cpuCooler:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][19].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][19].GetComponent<SlotInfo>().state = 1;
                         }
                         InventoryScript.PCSlots[InventoryScript.selectedPC][19].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 10:
+                    case (int)ItemType.gpuCooler:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][20].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][20].GetComponent<SlotInfo>().state = 1;
                         }
                         InventoryScript.PCSlots[InventoryScript.selectedPC][20].GetComponent<SlotInfo>().RefreshColor();
                         break;
-                    case 12:
+                    case (int)ItemType.thermalPaste:
                         if (InventoryScript.PCSlots[InventoryScript.selectedPC][24].GetComponent<SlotInfo>().interactable)
                         {
                             InventoryScript.PCSlots[InventoryScript.selectedPC][24].GetComponent<SlotInfo>().state = 1;
