@@ -99,7 +99,7 @@ public class ItemInfoSlot : MonoBehaviour
             // Types 9 to 11 never show bar 2, so it stays hidden from the reset loop above.
             switch (Item.type)
             {
-                case 0:
+                case (int)ItemType.gpu:
                     SpecsContentBars[2].SetActive(true);
                     SpecsContentBars[2].transform.GetChild(0).GetComponent<Text>().text = "Temperature";
                     SpecsContentBars[2].transform.GetChild(1).GetComponent<Text>().text = Item.temp.ToString();
@@ -142,7 +142,7 @@ public class ItemInfoSlot : MonoBehaviour
                     SpecsContentBars[7].transform.GetChild(0).GetComponent<Text>().text = "Bandwith";
                     SpecsContentBars[7].transform.GetChild(1).GetComponent<Text>().text = ((GPU)Item).Bandwidth.ToString();
                     break;
-                case 1:
+                case (int)ItemType.ram:
                     SpecsContentBars[2].SetActive(true);
                     SpecsContentBars[2].transform.GetChild(0).GetComponent<Text>().text = "Temperature";
                     SpecsContentBars[2].transform.GetChild(1).GetComponent<Text>().text = Item.temp.ToString();
@@ -175,7 +175,7 @@ public class ItemInfoSlot : MonoBehaviour
                     SpecsContentBars[5].transform.GetChild(0).GetComponent<Text>().text = "Storage: ";
                     SpecsContentBars[5].transform.GetChild(1).GetComponent<Text>().text = ((RAM)Item).Capacity + " GB";
                     break;
-                case 2:
+                case (int)ItemType.mobo:
                     SpecsContentBars[2].SetActive(true);
                     SpecsContentBars[2].transform.GetChild(0).GetComponent<Text>().text = "Temperature";
                     SpecsContentBars[2].transform.GetChild(1).GetComponent<Text>().text = Item.temp.ToString();
@@ -196,7 +196,7 @@ public class ItemInfoSlot : MonoBehaviour
                     SpecsContentBars[7].transform.GetChild(0).GetComponent<Text>().text = "CPU Overclocking";
                     SpecsContentBars[7].transform.GetChild(1).GetComponent<Text>().text = ((MOBO)Item).CPUOverclocking ? "+" : "-";
                     break;
-                case 3:
+                case (int)ItemType.data:
                     SpecsContentBars[2].SetActive(true);
                     SpecsContentBars[2].transform.GetChild(0).GetComponent<Text>().text = "Temperature";
                     SpecsContentBars[2].transform.GetChild(1).GetComponent<Text>().text = Item.temp.ToString();
@@ -218,7 +218,7 @@ public class ItemInfoSlot : MonoBehaviour
                     SpecsContentBars[4].transform.GetChild(1).GetComponent<Text>().text = ((DATA)Item).Speed.ToString();
                     break;
 
-                case 4:
+                case (int)ItemType.psu:
                     SpecsContentBars[2].SetActive(true);
                     SpecsContentBars[2].transform.GetChild(0).GetComponent<Text>().text = "Temperature";
                     SpecsContentBars[2].transform.GetChild(1).GetComponent<Text>().text = Item.temp.ToString();
@@ -230,7 +230,7 @@ public class ItemInfoSlot : MonoBehaviour
                     SpecsContentBars[3].transform.GetChild(1).GetComponent<Text>().text = ((PSU)Item).power.ToString();
                     break;
 
-                case 5:
+                case (int)ItemType.cpu:
                     SpecsContentBars[2].SetActive(true);
                     SpecsContentBars[2].transform.GetChild(0).GetComponent<Text>().text = "Temperature";
                     SpecsContentBars[2].transform.GetChild(1).GetComponent<Text>().text = Item.temp.ToString();
@@ -275,7 +275,7 @@ public class ItemInfoSlot : MonoBehaviour
                         SpecsContentBars[7].transform.GetChild(1).GetComponent<Text>().text = ((CPU)Item).igpuClockSpeed.ToString();
                     }
                     break;
-                case 6:
+                case (int)ItemType.pcCase:
                     // ItemImage must have at least two children, each with an Image and a
                     // DeactivateSelf component. Recheck is called after the sprite is assigned, so
                     // it sees the new sprite.
@@ -294,26 +294,26 @@ public class ItemInfoSlot : MonoBehaviour
                     // Ratios are shown times 100, so an airFlow of 0.35 reads "35".
                     SpecsContentBars[3].transform.GetChild(1).GetComponent<Text>().text = (((PCCASE)Item).airFlow * 100d).ToString();
                     break;
-                case 9:
+                case (int)ItemType.cpuCooler:
                     SpecsContentBars[3].SetActive(true);
                     SpecsContentBars[3].transform.GetChild(0).GetComponent<Text>().text = "Air flow rating: ";
                     // Types 9 and 10 show TempReduce under the "Air flow rating" label; type 11
                     // shows airFlow.
                     SpecsContentBars[3].transform.GetChild(1).GetComponent<Text>().text = (((COOLER)Item).TempReduce * 100d).ToString();
                     break;
-                case 10:
+                case (int)ItemType.gpuCooler:
                     SpecsContentBars[3].SetActive(true);
                     SpecsContentBars[3].transform.GetChild(0).GetComponent<Text>().text = "Air flow rating: ";
                     SpecsContentBars[3].transform.GetChild(1).GetComponent<Text>().text = (((COOLER)Item).TempReduce * 100d).ToString();
                     break;
-                case 11:
+                case (int)ItemType.caseCooler:
                     SpecsContentBars[3].SetActive(true);
                     SpecsContentBars[3].transform.GetChild(0).GetComponent<Text>().text = "Air flow rating: ";
                     SpecsContentBars[3].transform.GetChild(1).GetComponent<Text>().text = (((COOLER)Item).airFlow * 100d).ToString();
                     break;
-                case 7:
-                case 8:
-                case 12:
+                case (int)ItemType.skin:
+                case (int)ItemType.bridge:
+                case (int)ItemType.thermalPaste:
                     // These types have no specs, so the more-info button is disabled instead.
                     MoreInfoButton.interactable = false;
                     break;
