@@ -35,7 +35,7 @@ public class ItemFrame : MonoBehaviour {
             }
             // Types 0, 1 and 5 (GPU, RAM, CPU in the inventory rows) show an Enhanced marker on
             // the parent's third child when that child exists and has an Image.
-            if (item.type == 0 || item.type == 1 || item.type == 5)
+            if (item.type == (int)ItemType.gpu || item.type == (int)ItemType.ram || item.type == (int)ItemType.cpu)
             {
                 if (transform.parent.childCount > 2 && transform.parent.GetChild(2) != null && transform.parent.GetChild(2).GetComponent<Image>() != null)
                 {
@@ -51,7 +51,7 @@ public class ItemFrame : MonoBehaviour {
             }
             // Case items draw their front and panel sprites on children 0 and 1. The cast assumes
             // every type 6 item is a PCCASE.
-            if (item.type == 6)
+            if (item.type == (int)ItemType.pcCase)
             {
                 PCCASE temp = (PCCASE)item;
                 transform.GetChild(0).GetComponent<Image>().sprite = temp.spriteFront;
