@@ -64,9 +64,9 @@ public class OverclockManager : BotOC
     {
         switch (part.type)
         {
-            case 0:
+            case (int)ItemType.gpu:
                 return ((GPU)part).MaxClockSpeed;
-            case 1:
+            case (int)ItemType.ram:
                 return ((RAM)part).MaxFrequency;
             default:
                 return (int)(((CPU)part).MaxClockSpeed * 1000);

@@ -137,7 +137,7 @@ public class SellManager : MonoBehaviour {
                     // The slot is cleared before the PC is resynced and the restrictions are
                     // rechecked, so those see the part as gone.
                     AllItems.instance.ItemsInSlots[InvScript.selectedPC][InvScript.selectedSlot] = null;
-                    if (ItemFrame.item.type == 6)
+                    if (ItemFrame.item.type == (int)ItemType.pcCase)
                     {
                         ItemFrame.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite = null;
                         ItemFrame.transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
@@ -149,7 +149,7 @@ public class SellManager : MonoBehaviour {
                     // part.
                     InvScript.PCRepr.RemovedPartFromPC(ItemFrame.item, InvScript.selectedSlot, InvScript.selectedPC);
 
-                    if (ItemFrame.item.type == 0 || ItemFrame.item.type == 1 || ItemFrame.item.type == 5)
+                    if (ItemFrame.item.type == (int)ItemType.gpu || ItemFrame.item.type == (int)ItemType.ram || ItemFrame.item.type == (int)ItemType.cpu)
                     {
                         if(ItemFrame.transform.parent.GetChild(2) != null)
                         {
