@@ -189,16 +189,16 @@ public class Manager_PartSorting : MonoBehaviour
             index++;
         }
 
-        bool true_or_false = true;
+        bool allMatch = true;
         foreach (var specMatch in allSpecsMatch)
         {
             if (specMatch == false)
             {
-                true_or_false = false;
+                allMatch = false;
                 break;
             }
         }
-        return true_or_false;
+        return allMatch;
     }
     /// <summary>
     /// Removes items that fail any input-field filter. If the toggle pass left nothing, the list is
@@ -280,7 +280,7 @@ public class Manager_PartSorting : MonoBehaviour
     private bool CheckIfItemHasThisSpec(FilterType filterBy, CompareType compareType, Item item, AllItems.PassableFilterInfo compareWithThisInfo)
     {
 
-        bool true_Or_False = false;
+        bool hasSpec = false;
         AllItems.PassableFilterInfo itemSpec = AllItems.instance.GetItemSpec(filterBy, item);
         if (compareWithThisInfo.infoType != itemSpec.infoType) { Debug.LogError("compareWithThisInfo.infoType != itemSpec.infoType"); return false; }
         switch (itemSpec.infoType)
@@ -292,12 +292,12 @@ public class Manager_PartSorting : MonoBehaviour
                     // lowercase to match.
                     if (((AllItems.passString)itemSpec).value.ToLower().Contains(((AllItems.passString)compareWithThisInfo).value))
                     {
-                        true_Or_False = true;
+                        hasSpec = true;
                     }
                 }
                 else if (((AllItems.passString)itemSpec).value == ((AllItems.passString)compareWithThisInfo).value)
                 {
-                    true_Or_False = true;
+                    hasSpec = true;
                 }
                 break;
 
@@ -307,19 +307,19 @@ public class Manager_PartSorting : MonoBehaviour
                     case CompareType.isEqual:
                         if (((AllItems.passInt)itemSpec).value == ((AllItems.passInt)compareWithThisInfo).value)
                         {
-                            true_Or_False = true;
+                            hasSpec = true;
                         }
                         break;
                     case CompareType.isMore:
                         if (((AllItems.passInt)itemSpec).value > ((AllItems.passInt)compareWithThisInfo).value)
                         {
-                            true_Or_False = true;
+                            hasSpec = true;
                         }
                         break;
                     case CompareType.isLess:
                         if (((AllItems.passInt)itemSpec).value < ((AllItems.passInt)compareWithThisInfo).value)
                         {
-                            true_Or_False = true;
+                            hasSpec = true;
                         }
                         break;
                 }
@@ -341,19 +341,19 @@ public class Manager_PartSorting : MonoBehaviour
                             // down, but both sides reach the same units.
                             if (Mathf.Approximately(((AllItems.passFloat)itemSpec).value * 100f, ((AllItems.passFloat)compareWithThisInfo).value))
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isMore:
                             if (((AllItems.passFloat)itemSpec).value > ((AllItems.passFloat)compareWithThisInfo).value / 100f)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isLess:
                             if (((AllItems.passFloat)itemSpec).value < ((AllItems.passFloat)compareWithThisInfo).value / 100f)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                     }
@@ -367,19 +367,19 @@ public class Manager_PartSorting : MonoBehaviour
                             // identical float.
                             if (((AllItems.passFloat)itemSpec).value == ((AllItems.passFloat)compareWithThisInfo).value)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isMore:
                             if (((AllItems.passFloat)itemSpec).value > ((AllItems.passFloat)compareWithThisInfo).value)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isLess:
                             if (((AllItems.passFloat)itemSpec).value < ((AllItems.passFloat)compareWithThisInfo).value)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                     }
@@ -387,7 +387,7 @@ public class Manager_PartSorting : MonoBehaviour
                 break;
         }
 
-        return true_Or_False;
+        return hasSpec;
     }
     #endregion
     // ----------------------------------
