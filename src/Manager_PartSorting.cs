@@ -49,18 +49,18 @@ public class Manager_PartSorting : MonoBehaviour
     /// </summary>
     public List<int> SortBy_CurrentPrice(List<int> IndexList)
     {
-        double itemA, itemB;
+        double priceA, priceB;
         int tempIndex;
         for (int i = 0; i < IndexList.Count - 1; i++)
         {
             for (int j = i + 1; j < IndexList.Count; j++)
             {
-                itemB = AllItems.instance.ReturnItem(selectedItemType, IndexList[j]).currentPrice;
-                itemA = AllItems.instance.ReturnItem(selectedItemType, IndexList[i]).currentPrice;
+                priceB = AllItems.instance.ReturnItem(selectedItemType, IndexList[j]).currentPrice;
+                priceA = AllItems.instance.ReturnItem(selectedItemType, IndexList[i]).currentPrice;
 
                 // Prices are compared as floats, so doubles that differ only past float precision
                 // count as equal and keep their order.
-                if ((float)itemA > (float)itemB)
+                if ((float)priceA > (float)priceB)
                 {
                     tempIndex = IndexList[i];
                     IndexList[i] = IndexList[j];
@@ -105,10 +105,7 @@ public class Manager_PartSorting : MonoBehaviour
         itemListFiltered_Indexes = itemList_Indexes;
 
         AllItems.passString tmp_passString = new AllItems.passString();
-        AllItems.passInt tmp_passInt = new AllItems.passInt();
-        AllItems.passFloat tmp_passFloat = new AllItems.passFloat();
         List<string> templist;
-        bool didItHaveAnyFilters = false;
 
         // The loop walks backwards because removing from the shared list during the loop would
         // otherwise skip entries.
@@ -130,7 +127,6 @@ public class Manager_PartSorting : MonoBehaviour
                 templist = fieldInfo.Value;
                 for (int j = 0; j < templist.Count; j++)
                 {
-                    didItHaveAnyFilters = true;
                     tmp_passString.value = templist[j];
                 }
 
@@ -147,8 +143,6 @@ public class Manager_PartSorting : MonoBehaviour
     {
 
         AllItems.passString tmp_passString = new AllItems.passString();
-        AllItems.passInt tmp_passInt = new AllItems.passInt();
-        AllItems.passFloat tmp_passFloat = new AllItems.passFloat();
 
         List<string> templist;
         // Holds one flag per dictionary entry, indexed in enumeration order.
@@ -195,16 +189,16 @@ public class Manager_PartSorting : MonoBehaviour
             index++;
         }
 
-        bool true_or_false = true;
-        foreach (var item_1 in allSpecsMatch)
+        bool allMatch = true;
+        foreach (var specMatch in allSpecsMatch)
         {
-            if (item_1 == false)
+            if (specMatch == false)
             {
-                true_or_false = false;
+                allMatch = false;
                 break;
             }
         }
-        return true_or_false;
+        return allMatch;
     }
     /// <summary>
     /// Removes items that fail any input-field filter. If the toggle pass left nothing, the list is
@@ -286,7 +280,7 @@ public class Manager_PartSorting : MonoBehaviour
     private bool CheckIfItemHasThisSpec(FilterType filterBy, CompareType compareType, Item item, AllItems.PassableFilterInfo compareWithThisInfo)
     {
 
-        bool true_Or_False = false;
+        bool hasSpec = false;
         AllItems.PassableFilterInfo itemSpec = AllItems.instance.GetItemSpec(filterBy, item);
         if (compareWithThisInfo.infoType != itemSpec.infoType) { Debug.LogError("compareWithThisInfo.infoType != itemSpec.infoType"); return false; }
         switch (itemSpec.infoType)
@@ -298,12 +292,12 @@ public class Manager_PartSorting : MonoBehaviour
                     // lowercase to match.
                     if (((AllItems.passString)itemSpec).value.ToLower().Contains(((AllItems.passString)compareWithThisInfo).value))
                     {
-                        true_Or_False = true;
+                        hasSpec = true;
                     }
                 }
                 else if (((AllItems.passString)itemSpec).value == ((AllItems.passString)compareWithThisInfo).value)
                 {
-                    true_Or_False = true;
+                    hasSpec = true;
                 }
                 break;
 
@@ -313,19 +307,19 @@ public class Manager_PartSorting : MonoBehaviour
                     case CompareType.isEqual:
                         if (((AllItems.passInt)itemSpec).value == ((AllItems.passInt)compareWithThisInfo).value)
                         {
-                            true_Or_False = true;
+                            hasSpec = true;
                         }
                         break;
                     case CompareType.isMore:
                         if (((AllItems.passInt)itemSpec).value > ((AllItems.passInt)compareWithThisInfo).value)
                         {
-                            true_Or_False = true;
+                            hasSpec = true;
                         }
                         break;
                     case CompareType.isLess:
                         if (((AllItems.passInt)itemSpec).value < ((AllItems.passInt)compareWithThisInfo).value)
                         {
-                            true_Or_False = true;
+                            hasSpec = true;
                         }
                         break;
                 }
@@ -347,19 +341,19 @@ public class Manager_PartSorting : MonoBehaviour
                             // down, but both sides reach the same units.
                             if (Mathf.Approximately(((AllItems.passFloat)itemSpec).value * 100f, ((AllItems.passFloat)compareWithThisInfo).value))
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isMore:
                             if (((AllItems.passFloat)itemSpec).value > ((AllItems.passFloat)compareWithThisInfo).value / 100f)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isLess:
                             if (((AllItems.passFloat)itemSpec).value < ((AllItems.passFloat)compareWithThisInfo).value / 100f)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                     }
@@ -373,19 +367,19 @@ public class Manager_PartSorting : MonoBehaviour
                             // identical float.
                             if (((AllItems.passFloat)itemSpec).value == ((AllItems.passFloat)compareWithThisInfo).value)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isMore:
                             if (((AllItems.passFloat)itemSpec).value > ((AllItems.passFloat)compareWithThisInfo).value)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                         case CompareType.isLess:
                             if (((AllItems.passFloat)itemSpec).value < ((AllItems.passFloat)compareWithThisInfo).value)
                             {
-                                true_Or_False = true;
+                                hasSpec = true;
                             }
                             break;
                     }
@@ -393,7 +387,7 @@ public class Manager_PartSorting : MonoBehaviour
                 break;
         }
 
-        return true_Or_False;
+        return hasSpec;
     }
     #endregion
     // ----------------------------------
