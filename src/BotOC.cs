@@ -63,22 +63,22 @@ public class BotOC : MonoBehaviour
 		{
 		case 0:
 			// A ceiling of 0 means unset, so it becomes stock clock plus 300. Once set it is kept.
-			if (((GPU)(object)Part).MaxClockSpeed == 0)
+			if (((GPU)Part).MaxClockSpeed == 0)
 			{
-				((GPU)(object)Part).MaxClockSpeed = ((GPU)(object)Part).ClockSpeed + 300;
+				((GPU)Part).MaxClockSpeed = ((GPU)Part).ClockSpeed + 300;
 			}
 			break;
 		case 1:
-			if (((RAM)(object)Part).MaxFrequency == 0)
+			if (((RAM)Part).MaxFrequency == 0)
 			{
-				((RAM)(object)Part).MaxFrequency = ((RAM)(object)Part).Frequency + 500;
+				((RAM)Part).MaxFrequency = ((RAM)Part).Frequency + 500;
 			}
 			break;
 		case 5:
 			increaseBy = 15.0;
 			if ((Object)Current_PC[19] != (Object)null && Current_PC[19].type != -1)
 			{
-				COOLER cooler = (COOLER)(object)Current_PC[19];
+				COOLER cooler = (COOLER)Current_PC[19];
 				// Each 0.01 of cooler TempReduce lowers the rate by 0.8. For example, TempReduce
 				// 0.1 gives (100 - 40) * 20 / 100 = 12, and TempReduce 0.25 or more gives zero or
 				// a negative rate.
@@ -87,19 +87,19 @@ public class BotOC : MonoBehaviour
 			double totalAirFlow = 0.0;
 			if ((Object)Current_PC[6] != (Object)null && Current_PC[6].type != -1)
 			{
-				totalAirFlow += ((PCCASE)(object)Current_PC[6]).airFlow;
+				totalAirFlow += ((PCCASE)Current_PC[6]).airFlow;
 			}
 			if ((Object)Current_PC[21] != (Object)null && Current_PC[21].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)Current_PC[21]).airFlow;
+				totalAirFlow += ((COOLER)Current_PC[21]).airFlow;
 			}
 			if ((Object)Current_PC[22] != (Object)null && Current_PC[22].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)Current_PC[22]).airFlow;
+				totalAirFlow += ((COOLER)Current_PC[22]).airFlow;
 			}
 			if ((Object)Current_PC[23] != (Object)null && Current_PC[23].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)Current_PC[23]).airFlow;
+				totalAirFlow += ((COOLER)Current_PC[23]).airFlow;
 			}
 			// Combined airflow is capped at 1 and then divided by 3.33, so airflow can cut the
 			// heat rate by about 30% at most. For example, airflow 1.0 gives a factor of 1 - 0.3 =
@@ -110,38 +110,38 @@ public class BotOC : MonoBehaviour
 			}
 			totalAirFlow /= 3.33;
 			increaseBy *= 1.0 - totalAirFlow;
-			if (((CPU)(object)Part).MaxClockSpeed == 0.0)
+			if (((CPU)Part).MaxClockSpeed == 0.0)
 			{
 				// The CPU headroom in GHz depends on the launch price. At 100 or below no tier
 				// matches, so MaxClockSpeed stays 0 and every positive offset fails the speed
 				// check.
-				if (((Item)Part).releasePrice > 1200.0)
+				if (Part.releasePrice > 1200.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 1.3f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 1.3f;
 				}
-				else if (((Item)Part).releasePrice > 1000.0)
+				else if (Part.releasePrice > 1000.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 1f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 1f;
 				}
-				else if (((Item)Part).releasePrice > 700.0)
+				else if (Part.releasePrice > 700.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.85f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.85f;
 				}
-				else if (((Item)Part).releasePrice > 500.0)
+				else if (Part.releasePrice > 500.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.75f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.75f;
 				}
-				else if (((Item)Part).releasePrice > 300.0)
+				else if (Part.releasePrice > 300.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.6f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.6f;
 				}
-				else if (((Item)Part).releasePrice > 200.0)
+				else if (Part.releasePrice > 200.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.5f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.5f;
 				}
-				else if (((Item)Part).releasePrice > 100.0)
+				else if (Part.releasePrice > 100.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.3f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.3f;
 				}
 			}
 			break;
@@ -152,24 +152,24 @@ public class BotOC : MonoBehaviour
 		switch (Part.type)
 		{
 		case 0:
-			infoBeforeOC = ((GPU)(object)PartReference).ClockSpeed;
-			Power = ((GPU)(object)Part).power;
-			OCSliderValue = ((GPU)(object)Part).ClockSpeed;
+			infoBeforeOC = ((GPU)PartReference).ClockSpeed;
+			Power = ((GPU)Part).power;
+			OCSliderValue = ((GPU)Part).ClockSpeed;
 			break;
 		case 1:
-			infoBeforeOC = ((RAM)(object)PartReference).Frequency;
-			Power = ((RAM)(object)Part).power;
-			OCSliderValue = ((RAM)(object)Part).Frequency;
+			infoBeforeOC = ((RAM)PartReference).Frequency;
+			Power = ((RAM)Part).power;
+			OCSliderValue = ((RAM)Part).Frequency;
 			break;
 		case 5:
 			// CPU clocks are held in GHz and converted to integer MHz here. For example, 3.6
 			// becomes 3600.
-			infoBeforeOC = (int)(((CPU)(object)PartReference).ClockSpeed * 1000.0);
-			Power = ((CPU)(object)Part).power;
-			OCSliderValue = (int)(((CPU)(object)Part).ClockSpeed * 1000.0);
+			infoBeforeOC = (int)(((CPU)PartReference).ClockSpeed * 1000.0);
+			Power = ((CPU)Part).power;
+			OCSliderValue = (int)(((CPU)Part).ClockSpeed * 1000.0);
 			break;
 		}
-		PSU psu = (PSU)(object)Current_PC[4];
+		PSU psu = (PSU)Current_PC[4];
 		CountOverclockChance();
 	}
 
@@ -183,7 +183,7 @@ public class BotOC : MonoBehaviour
 		switch (part.type)
 		{
 		case 0:
-			if (((GPU)(object)part).Enhanced)
+			if (((GPU)part).Enhanced)
 			{
 				// Power grows quadratically: (p + d) squared / p. For example, p 200 and OC 500
 				// give d 85, and 285 * 285 / 200 = 406 in integer math.
@@ -199,7 +199,7 @@ public class BotOC : MonoBehaviour
 			}
 			if ((Object)Current_PC[20] != (Object)null && Current_PC[20].type != -1)
 			{
-				COOLER gpuCooler = (COOLER)(object)Current_PC[20];
+				COOLER gpuCooler = (COOLER)Current_PC[20];
 				int gpuTemp = (int)((double)temp * (1.0 - gpuCooler.TempReduce));
 				if (gpuTemp < 30)
 				{
@@ -211,7 +211,7 @@ public class BotOC : MonoBehaviour
 			}
 			break;
 		case 1:
-			if (((RAM)(object)part).Enhanced)
+			if (((RAM)part).Enhanced)
 			{
 				OCTDP = (int)(((float)PartReference.power + (float)(OC - 300) * 1.7f / 100f) * ((float)PartReference.power + (float)(OC - 300) * 1.7f / 100f) / (float)PartReference.power);
 				temp = PartReference.temp + ((OC - 300) * 10 / 100 * (PartReference.temp + ((OC - 300) * 10 / 100)) / PartReference.temp);
@@ -223,7 +223,7 @@ public class BotOC : MonoBehaviour
 			}
 			break;
 		case 5:
-			if (((CPU)(object)part).Enhanced)
+			if (((CPU)part).Enhanced)
 			{
 				OCTDP = (PartReference.power + ((OC - 250) * 15 / 100)) * (PartReference.power + ((OC - 250) * 15 / 100)) / PartReference.power;
 				temp = (int)((double)PartReference.temp + (double)(OC - 250) * increaseBy / 100.0 * ((double)PartReference.temp + (double)(OC - 250) * increaseBy / 100.0) / (double)PartReference.temp);
@@ -240,7 +240,7 @@ public class BotOC : MonoBehaviour
 				temp *= 3;
 				break;
 			}
-			COOLER cpuCooler = (COOLER)(object)Current_PC[19];
+			COOLER cpuCooler = (COOLER)Current_PC[19];
 			int cpuTemp = (int)((double)temp * (1.0 - cpuCooler.TempReduce));
 			if (cpuTemp < 40)
 			{
@@ -248,7 +248,7 @@ public class BotOC : MonoBehaviour
 			}
 			if ((Object)Current_PC[24] != (Object)null && Current_PC[24].type != -1)
 			{
-				THERMAL thermal = (THERMAL)(object)Current_PC[24];
+				THERMAL thermal = (THERMAL)Current_PC[24];
 				// The thermal part works on the cooled temp, as RefreshTemperatureOfPart applies it,
 				// so both reductions stack.
 				temp = cpuTemp;
@@ -274,13 +274,13 @@ public class BotOC : MonoBehaviour
 		switch (part.type)
 		{
 		case 0:
-			maxSpeed = ((GPU)(object)part).MaxClockSpeed;
+			maxSpeed = ((GPU)part).MaxClockSpeed;
 			break;
 		case 1:
-			maxSpeed = ((RAM)(object)part).MaxFrequency;
+			maxSpeed = ((RAM)part).MaxFrequency;
 			break;
 		case 5:
-			maxSpeed = ((CPU)(object)part).MaxClockSpeed * 1000.0;
+			maxSpeed = ((CPU)part).MaxClockSpeed * 1000.0;
 			break;
 		}
 		if ((double)targetSpeed > maxSpeed)
@@ -313,13 +313,13 @@ public class BotOC : MonoBehaviour
 		switch (part.type)
 		{
 		case 0:
-			maxSpeed = ((GPU)(object)part).MaxClockSpeed;
+			maxSpeed = ((GPU)part).MaxClockSpeed;
 			break;
 		case 1:
-			maxSpeed = ((RAM)(object)part).MaxFrequency;
+			maxSpeed = ((RAM)part).MaxFrequency;
 			break;
 		case 5:
-			maxSpeed = ((CPU)(object)part).MaxClockSpeed * 1000.0;
+			maxSpeed = ((CPU)part).MaxClockSpeed * 1000.0;
 			break;
 		}
 		if ((double)targetSpeed <= maxSpeed)
@@ -350,12 +350,12 @@ public class BotOC : MonoBehaviour
 	private void OverclockSuccessful()
 	{
 		int newSpeed = OC + infoBeforeOC;
-		Debug.Log((object)"SUCCSESSFUL");
+		Debug.Log("SUCCSESSFUL");
 		switch (part.type)
 		{
 		case 0:
 		{
-			GPU gpu = (GPU)(object)part;
+			GPU gpu = (GPU)part;
 			gpu.ClockSpeed = newSpeed;
 			// The stored power is the draw from before the overclock, not OCTDP.
 			// RefreshTemperatureOfPC then recomputes both power and temp from the clock delta.
@@ -365,7 +365,7 @@ public class BotOC : MonoBehaviour
 		}
 		case 1:
 		{
-			RAM ram = (RAM)(object)part;
+			RAM ram = (RAM)part;
 			ram.Frequency = newSpeed;
 			ram.power = Power;
 			ram.temp = temp;
@@ -373,7 +373,7 @@ public class BotOC : MonoBehaviour
 		}
 		case 5:
 		{
-			CPU cpu = (CPU)(object)part;
+			CPU cpu = (CPU)part;
 			cpu.ClockSpeed = (double)newSpeed / 1000.0;
 			cpu.power = Power;
 			cpu.temp = temp;
@@ -385,7 +385,7 @@ public class BotOC : MonoBehaviour
 
 	private void OverclockUnsuccssesful()
 	{
-		Debug.Log((object)"UNSUCCSESSFUL");
+		Debug.Log("UNSUCCSESSFUL");
 	}
 
 	/// <summary>
@@ -459,7 +459,7 @@ public class BotOC : MonoBehaviour
 						RefreshTemperatureOfPart(PC, i);
 						if (PartInSlotNotNull(PC, 19))
 						{
-							if (((COOLER)(object)PC[19]).WaterCooler)
+							if (((COOLER)PC[19]).WaterCooler)
 							{
 								// A water cooler lets less CPU heat into the case than an air
 								// cooler. Having no cooler at all gives the middle weight of 10%.
@@ -506,7 +506,7 @@ public class BotOC : MonoBehaviour
 		case 26:
 		case 27:
 		{
-			int clockDelta = ((GPU)(object)item).ClockSpeed - ((GPU)(object)original).ClockSpeed;
+			int clockDelta = ((GPU)item).ClockSpeed - ((GPU)original).ClockSpeed;
 			if (item.Enhanced)
 			{
 				clockDelta -= 200;
@@ -515,7 +515,7 @@ public class BotOC : MonoBehaviour
 			item.power = (original.power + (clockDelta * 17 / 100)) * (original.power + (clockDelta * 17 / 100)) / original.power;
 			if ((Object)PC[20] != (Object)null && PC[20].type != -1)
 			{
-				COOLER cooler = (COOLER)(object)PC[20];
+				COOLER cooler = (COOLER)PC[20];
 				int cooledTemp = (int)((double)item.temp * (1.0 - cooler.TempReduce));
 				if (cooledTemp < 30)
 				{
@@ -532,7 +532,7 @@ public class BotOC : MonoBehaviour
 		case 10:
 		case 11:
 		{
-			int frequencyDelta = ((RAM)(object)item).Frequency - ((RAM)(object)original).Frequency;
+			int frequencyDelta = ((RAM)item).Frequency - ((RAM)original).Frequency;
 			if (item.Enhanced)
 			{
 				frequencyDelta -= 300;
@@ -546,25 +546,25 @@ public class BotOC : MonoBehaviour
 			double increase = 15.0;
 			if ((Object)PC[19] != (Object)null && PC[19].type != -1)
 			{
-				COOLER cooler = (COOLER)(object)PC[19];
+				COOLER cooler = (COOLER)PC[19];
 				increase = (100.0 - cooler.TempReduce * 100.0 * 4.0) * 20.0 / 100.0;
 			}
 			double totalAirFlow = 0.0;
 			if ((Object)PC[6] != (Object)null && PC[6].type != -1)
 			{
-				totalAirFlow += ((PCCASE)(object)PC[6]).airFlow;
+				totalAirFlow += ((PCCASE)PC[6]).airFlow;
 			}
 			if ((Object)PC[21] != (Object)null && PC[21].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)PC[21]).airFlow;
+				totalAirFlow += ((COOLER)PC[21]).airFlow;
 			}
 			if ((Object)PC[22] != (Object)null && PC[22].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)PC[22]).airFlow;
+				totalAirFlow += ((COOLER)PC[22]).airFlow;
 			}
 			if ((Object)PC[23] != (Object)null && PC[23].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)PC[23]).airFlow;
+				totalAirFlow += ((COOLER)PC[23]).airFlow;
 			}
 			if (totalAirFlow > 1.0)
 			{
@@ -574,7 +574,7 @@ public class BotOC : MonoBehaviour
 			increase *= 1.0 - totalAirFlow;
 			// The GHz-to-MHz difference is truncated to an int. For example, 3.9 vs 3.6 gives 300
 			// or 299 depending on floating-point rounding.
-			int clockDelta = (int)(((CPU)(object)item).ClockSpeed * 1000.0 - ((CPU)(object)original).ClockSpeed * 1000.0);
+			int clockDelta = (int)(((CPU)item).ClockSpeed * 1000.0 - ((CPU)original).ClockSpeed * 1000.0);
 			if (item.Enhanced)
 			{
 				clockDelta -= 250;
@@ -583,7 +583,7 @@ public class BotOC : MonoBehaviour
 			item.power = (original.power + (clockDelta * 15 / 100)) * (original.power + (clockDelta * 15 / 100)) / original.power;
 			if ((Object)PC[19] != (Object)null && PC[19].type != -1)
 			{
-				COOLER cpuCooler = (COOLER)(object)PC[19];
+				COOLER cpuCooler = (COOLER)PC[19];
 				int cooledTemp = (int)((double)item.temp * (1.0 - cpuCooler.TempReduce));
 				if (cooledTemp < 40)
 				{
@@ -592,7 +592,7 @@ public class BotOC : MonoBehaviour
 				item.temp = cooledTemp;
 				if ((Object)PC[24] != (Object)null && PC[24].type != -1)
 				{
-					THERMAL thermal = (THERMAL)(object)PC[24];
+					THERMAL thermal = (THERMAL)PC[24];
 					cooledTemp = (int)((float)item.temp * (1f - thermal.TempReduce));
 					if (cooledTemp < 40)
 					{
@@ -668,12 +668,12 @@ public class BotOC : MonoBehaviour
 		int fanCount = 0;
 		if ((Object)PC[6] != (Object)null && PC[6].type != -1)
 		{
-			airFlow = ((PCCASE)(object)PC[6]).airFlow;
+			airFlow = ((PCCASE)PC[6]).airFlow;
 		}
 		if ((Object)PC[21] != (Object)null && PC[21].type != -1)
 		{
 			fanCount++;
-			airFlow += ((COOLER)(object)PC[21]).airFlow;
+			airFlow += ((COOLER)PC[21]).airFlow;
 			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.015f);
@@ -698,7 +698,7 @@ public class BotOC : MonoBehaviour
 		if ((Object)PC[22] != (Object)null && PC[22].type != -1)
 		{
 			fanCount++;
-			airFlow += ((COOLER)(object)PC[22]).airFlow;
+			airFlow += ((COOLER)PC[22]).airFlow;
 			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.02f);
@@ -747,7 +747,7 @@ public class BotOC : MonoBehaviour
 		if ((Object)PC[23] != (Object)null && PC[23].type != -1)
 		{
 			fanCount++;
-			airFlow += ((COOLER)(object)PC[23]).airFlow;
+			airFlow += ((COOLER)PC[23]).airFlow;
 			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.03f);
