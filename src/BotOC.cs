@@ -76,7 +76,7 @@ public class BotOC : MonoBehaviour
 			break;
 		case 5:
 			increaseBy = 15.0;
-			if ((Object)Current_PC[19] != (Object)null && Current_PC[19].type != -1)
+			if (Current_PC[19] != null && Current_PC[19].type != -1)
 			{
 				COOLER cooler = (COOLER)Current_PC[19];
 				// Each 0.01 of cooler TempReduce lowers the rate by 0.8. For example, TempReduce
@@ -85,19 +85,19 @@ public class BotOC : MonoBehaviour
 				increaseBy = (100.0 - cooler.TempReduce * 100.0 * 4.0) * 20.0 / 100.0;
 			}
 			double totalAirFlow = 0.0;
-			if ((Object)Current_PC[6] != (Object)null && Current_PC[6].type != -1)
+			if (Current_PC[6] != null && Current_PC[6].type != -1)
 			{
 				totalAirFlow += ((PCCASE)Current_PC[6]).airFlow;
 			}
-			if ((Object)Current_PC[21] != (Object)null && Current_PC[21].type != -1)
+			if (Current_PC[21] != null && Current_PC[21].type != -1)
 			{
 				totalAirFlow += ((COOLER)Current_PC[21]).airFlow;
 			}
-			if ((Object)Current_PC[22] != (Object)null && Current_PC[22].type != -1)
+			if (Current_PC[22] != null && Current_PC[22].type != -1)
 			{
 				totalAirFlow += ((COOLER)Current_PC[22]).airFlow;
 			}
-			if ((Object)Current_PC[23] != (Object)null && Current_PC[23].type != -1)
+			if (Current_PC[23] != null && Current_PC[23].type != -1)
 			{
 				totalAirFlow += ((COOLER)Current_PC[23]).airFlow;
 			}
@@ -197,7 +197,7 @@ public class BotOC : MonoBehaviour
 				OCTDP = (PartReference.power + (OC * 17 / 100)) * (PartReference.power + (OC * 17 / 100)) / PartReference.power;
 				temp = PartReference.temp + (OC * 20 / 100 * (PartReference.temp + (OC * 20 / 100)) / PartReference.temp);
 			}
-			if ((Object)Current_PC[20] != (Object)null && Current_PC[20].type != -1)
+			if (Current_PC[20] != null && Current_PC[20].type != -1)
 			{
 				COOLER gpuCooler = (COOLER)Current_PC[20];
 				int gpuTemp = (int)((double)temp * (1.0 - gpuCooler.TempReduce));
@@ -233,7 +233,7 @@ public class BotOC : MonoBehaviour
 				OCTDP = (PartReference.power + (OC * 15 / 100)) * (PartReference.power + (OC * 15 / 100)) / PartReference.power;
 				temp = (int)((double)PartReference.temp + (double)OC * increaseBy / 100.0 * ((double)PartReference.temp + (double)OC * increaseBy / 100.0) / (double)PartReference.temp);
 			}
-			if ((Object)Current_PC[19] == (Object)null || ((Object)Current_PC[19] != (Object)null && Current_PC[19].type == -1))
+			if (Current_PC[19] == null || (Current_PC[19] != null && Current_PC[19].type == -1))
 			{
 				// With no CPU cooler the projected CPU temperature triples, which most likely
 				// exceeds maxTemp.
@@ -246,7 +246,7 @@ public class BotOC : MonoBehaviour
 			{
 				cpuTemp = ((temp >= 40) ? 40 : ((int)((float)temp * 0.85f)));
 			}
-			if ((Object)Current_PC[24] != (Object)null && Current_PC[24].type != -1)
+			if (Current_PC[24] != null && Current_PC[24].type != -1)
 			{
 				THERMAL thermal = (THERMAL)Current_PC[24];
 				// The thermal part works on the cooled temp, as RefreshTemperatureOfPart applies it,
@@ -400,7 +400,7 @@ public class BotOC : MonoBehaviour
 		{
 			for (int i = 0; i < PC.Length; i++)
 			{
-				if (!((Object)PC[i] == (Object)null) && PC[i].type != -1)
+				if (!(PC[i] == null) && PC[i].type != -1)
 				{
 					Item item = PC[i];
 					switch (i)
@@ -513,7 +513,7 @@ public class BotOC : MonoBehaviour
 			}
 			item.temp = original.temp + (clockDelta * 20 / 100 * (original.temp + (clockDelta * 20 / 100))) / original.temp;
 			item.power = (original.power + (clockDelta * 17 / 100)) * (original.power + (clockDelta * 17 / 100)) / original.power;
-			if ((Object)PC[20] != (Object)null && PC[20].type != -1)
+			if (PC[20] != null && PC[20].type != -1)
 			{
 				COOLER cooler = (COOLER)PC[20];
 				int cooledTemp = (int)((double)item.temp * (1.0 - cooler.TempReduce));
@@ -544,25 +544,25 @@ public class BotOC : MonoBehaviour
 		case 5:
 		{
 			double increase = 15.0;
-			if ((Object)PC[19] != (Object)null && PC[19].type != -1)
+			if (PC[19] != null && PC[19].type != -1)
 			{
 				COOLER cooler = (COOLER)PC[19];
 				increase = (100.0 - cooler.TempReduce * 100.0 * 4.0) * 20.0 / 100.0;
 			}
 			double totalAirFlow = 0.0;
-			if ((Object)PC[6] != (Object)null && PC[6].type != -1)
+			if (PC[6] != null && PC[6].type != -1)
 			{
 				totalAirFlow += ((PCCASE)PC[6]).airFlow;
 			}
-			if ((Object)PC[21] != (Object)null && PC[21].type != -1)
+			if (PC[21] != null && PC[21].type != -1)
 			{
 				totalAirFlow += ((COOLER)PC[21]).airFlow;
 			}
-			if ((Object)PC[22] != (Object)null && PC[22].type != -1)
+			if (PC[22] != null && PC[22].type != -1)
 			{
 				totalAirFlow += ((COOLER)PC[22]).airFlow;
 			}
-			if ((Object)PC[23] != (Object)null && PC[23].type != -1)
+			if (PC[23] != null && PC[23].type != -1)
 			{
 				totalAirFlow += ((COOLER)PC[23]).airFlow;
 			}
@@ -581,7 +581,7 @@ public class BotOC : MonoBehaviour
 			}
 			item.temp = (int)((double)original.temp + (double)clockDelta * increase / 100.0 * ((double)original.temp + (double)clockDelta * increase / 100.0) / (double)original.temp);
 			item.power = (original.power + (clockDelta * 15 / 100)) * (original.power + (clockDelta * 15 / 100)) / original.power;
-			if ((Object)PC[19] != (Object)null && PC[19].type != -1)
+			if (PC[19] != null && PC[19].type != -1)
 			{
 				COOLER cpuCooler = (COOLER)PC[19];
 				int cooledTemp = (int)((double)item.temp * (1.0 - cpuCooler.TempReduce));
@@ -590,7 +590,7 @@ public class BotOC : MonoBehaviour
 					cooledTemp = ((item.temp >= 40) ? 40 : ((int)((float)item.temp * 0.85f)));
 				}
 				item.temp = cooledTemp;
-				if ((Object)PC[24] != (Object)null && PC[24].type != -1)
+				if (PC[24] != null && PC[24].type != -1)
 				{
 					THERMAL thermal = (THERMAL)PC[24];
 					cooledTemp = (int)((float)item.temp * (1f - thermal.TempReduce));
@@ -621,35 +621,35 @@ public class BotOC : MonoBehaviour
 			// Slot 2 gets no heat of its own and is built only from shares of the CPU (28%), the
 			// GPU in slot 0 (7.5%) and each RAM slot (1%).
 			item.temp = 0;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				item.temp += (int)((float)PC[5].temp * 0.28f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				item.temp += (int)((float)PC[0].temp * 0.075f);
 			}
-			if ((Object)PC[1] != (Object)null && PC[1].type != -1)
+			if (PC[1] != null && PC[1].type != -1)
 			{
 				item.temp += (int)((float)PC[1].temp * 0.01f);
 			}
-			if ((Object)PC[7] != (Object)null && PC[7].type != -1)
+			if (PC[7] != null && PC[7].type != -1)
 			{
 				item.temp += (int)((float)PC[7].temp * 0.01f);
 			}
-			if ((Object)PC[8] != (Object)null && PC[8].type != -1)
+			if (PC[8] != null && PC[8].type != -1)
 			{
 				item.temp += (int)((float)PC[8].temp * 0.01f);
 			}
-			if ((Object)PC[9] != (Object)null && PC[9].type != -1)
+			if (PC[9] != null && PC[9].type != -1)
 			{
 				item.temp += (int)((float)PC[9].temp * 0.01f);
 			}
-			if ((Object)PC[10] != (Object)null && PC[10].type != -1)
+			if (PC[10] != null && PC[10].type != -1)
 			{
 				item.temp += (int)((float)PC[10].temp * 0.01f);
 			}
-			if ((Object)PC[11] != (Object)null && PC[11].type != -1)
+			if (PC[11] != null && PC[11].type != -1)
 			{
 				item.temp += (int)((float)PC[11].temp * 0.01f);
 			}
@@ -666,105 +666,105 @@ public class BotOC : MonoBehaviour
 	{
 		double airFlow = 0.0;
 		int fanCount = 0;
-		if ((Object)PC[6] != (Object)null && PC[6].type != -1)
+		if (PC[6] != null && PC[6].type != -1)
 		{
 			airFlow = ((PCCASE)PC[6]).airFlow;
 		}
-		if ((Object)PC[21] != (Object)null && PC[21].type != -1)
+		if (PC[21] != null && PC[21].type != -1)
 		{
 			fanCount++;
 			airFlow += ((COOLER)PC[21]).airFlow;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.015f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp -= (int)((float)PC[0].temp * 0.03f);
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp -= (int)((float)PC[25].temp * 0.025f);
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp -= (int)((float)PC[26].temp * 0.02f);
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp -= (int)((float)PC[27].temp * 0.013f);
 			}
 		}
-		if ((Object)PC[22] != (Object)null && PC[22].type != -1)
+		if (PC[22] != null && PC[22].type != -1)
 		{
 			fanCount++;
 			airFlow += ((COOLER)PC[22]).airFlow;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.02f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp -= (int)((float)PC[0].temp * 0.02f);
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp -= (int)((float)PC[25].temp * 0.018f);
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp -= (int)((float)PC[26].temp * 0.014f);
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp -= (int)((float)PC[27].temp * 0.01f);
 			}
-			if ((Object)PC[3] != (Object)null && PC[3].type != -1)
+			if (PC[3] != null && PC[3].type != -1)
 			{
 				PC[3].temp -= (int)((float)PC[3].temp * 0.024f);
 			}
-			if ((Object)PC[13] != (Object)null && PC[13].type != -1)
+			if (PC[13] != null && PC[13].type != -1)
 			{
 				PC[13].temp -= (int)((float)PC[13].temp * 0.05f);
 			}
-			if ((Object)PC[14] != (Object)null && PC[14].type != -1)
+			if (PC[14] != null && PC[14].type != -1)
 			{
 				PC[14].temp -= (int)((float)PC[14].temp * 0.05f);
 			}
-			if ((Object)PC[15] != (Object)null && PC[15].type != -1)
+			if (PC[15] != null && PC[15].type != -1)
 			{
 				PC[15].temp -= (int)((float)PC[15].temp * 0.05f);
 			}
-			if ((Object)PC[16] != (Object)null && PC[16].type != -1)
+			if (PC[16] != null && PC[16].type != -1)
 			{
 				PC[16].temp -= (int)((float)PC[16].temp * 0.05f);
 			}
-			if ((Object)PC[17] != (Object)null && PC[17].type != -1)
+			if (PC[17] != null && PC[17].type != -1)
 			{
 				PC[17].temp -= (int)((float)PC[17].temp * 0.05f);
 			}
 		}
-		if ((Object)PC[23] != (Object)null && PC[23].type != -1)
+		if (PC[23] != null && PC[23].type != -1)
 		{
 			fanCount++;
 			airFlow += ((COOLER)PC[23]).airFlow;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.03f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp -= (int)((float)PC[0].temp * 0.015f);
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp -= (int)((float)PC[25].temp * 0.01f);
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp -= (int)((float)PC[26].temp * 0.007f);
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp -= (int)((float)PC[27].temp * 0.004f);
 			}
@@ -783,7 +783,7 @@ public class BotOC : MonoBehaviour
 			airFlow *= 0.7f;
 			break;
 		}
-		if ((Object)PC[6] != (Object)null && PC[6].type != -1)
+		if (PC[6] != null && PC[6].type != -1)
 		{
 			// Airflow above 1 could push the temp negative, so the case is clamped to a 20 floor.
 			PC[6].temp -= (int)((double)PC[6].temp * airFlow);
@@ -794,22 +794,22 @@ public class BotOC : MonoBehaviour
 		}
 		int gpuTempSum = 0;
 		int gpuCount = 0;
-		if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+		if (PC[0] != null && PC[0].type != -1)
 		{
 			gpuTempSum += PC[0].temp;
 			gpuCount++;
 		}
-		if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+		if (PC[25] != null && PC[25].type != -1)
 		{
 			gpuTempSum += PC[25].temp;
 			gpuCount++;
 		}
-		if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+		if (PC[26] != null && PC[26].type != -1)
 		{
 			gpuTempSum += PC[26].temp;
 			gpuCount++;
 		}
-		if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+		if (PC[27] != null && PC[27].type != -1)
 		{
 			gpuTempSum += PC[27].temp;
 			gpuCount++;
@@ -827,26 +827,26 @@ public class BotOC : MonoBehaviour
 		if (gpuCount > 1)
 		{
 			gpuTempSum /= gpuCount;
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp += gpuTempSum;
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp += gpuTempSum;
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp += gpuTempSum;
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp += gpuTempSum;
 			}
 		}
 		// The GPU in slot 27 and the CPU heat each other. The slot 27 update comes first, so the
 		// CPU gets 10% of the already raised value.
-		if ((Object)PC[5] != (Object)null && PC[5].type != -1 && (Object)PC[27] != (Object)null && PC[27].type != -1)
+		if (PC[5] != null && PC[5].type != -1 && PC[27] != null && PC[27].type != -1)
 		{
 			if (PC[27].temp < PC[5].temp)
 			{
@@ -858,7 +858,7 @@ public class BotOC : MonoBehaviour
 
 	public bool PartInSlotNotNull(Item[] PC, int slotID)
 	{
-		if ((Object)PC[slotID] != (Object)null && !(PC[slotID].type == -1))
+		if (PC[slotID] != null && !(PC[slotID].type == -1))
 		{
 			return true;
 		}
