@@ -61,20 +61,20 @@ public class BotOC : MonoBehaviour
 		Current_PC = PC_t;
 		switch (Part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 			// A ceiling of 0 means unset, so it becomes stock clock plus 300. Once set it is kept.
 			if (((GPU)Part).MaxClockSpeed == 0)
 			{
 				((GPU)Part).MaxClockSpeed = ((GPU)Part).ClockSpeed + 300;
 			}
 			break;
-		case 1:
+		case (int)ItemType.ram:
 			if (((RAM)Part).MaxFrequency == 0)
 			{
 				((RAM)Part).MaxFrequency = ((RAM)Part).Frequency + 500;
 			}
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			increaseBy = 15.0;
 			if (Current_PC[19] != null && Current_PC[19].type != -1)
 			{
@@ -151,17 +151,17 @@ public class BotOC : MonoBehaviour
 		PartReference = Object.Instantiate(AllItems.instance.allItems[part.type][part.index - 1]);
 		switch (Part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 			infoBeforeOC = ((GPU)PartReference).ClockSpeed;
 			Power = ((GPU)Part).power;
 			OCSliderValue = ((GPU)Part).ClockSpeed;
 			break;
-		case 1:
+		case (int)ItemType.ram:
 			infoBeforeOC = ((RAM)PartReference).Frequency;
 			Power = ((RAM)Part).power;
 			OCSliderValue = ((RAM)Part).Frequency;
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			// CPU clocks are held in GHz and converted to integer MHz here. For example, 3.6
 			// becomes 3600.
 			infoBeforeOC = (int)(((CPU)PartReference).ClockSpeed * 1000.0);
@@ -182,7 +182,7 @@ public class BotOC : MonoBehaviour
 	{
 		switch (part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 			if (((GPU)part).Enhanced)
 			{
 				// Power grows quadratically: (p + d) squared / p. For example, p 200 and OC 500
@@ -210,7 +210,7 @@ public class BotOC : MonoBehaviour
 				temp = gpuTemp;
 			}
 			break;
-		case 1:
+		case (int)ItemType.ram:
 			if (((RAM)part).Enhanced)
 			{
 				OCTDP = (int)(((float)PartReference.power + (float)(OC - 300) * 1.7f / 100f) * ((float)PartReference.power + (float)(OC - 300) * 1.7f / 100f) / (float)PartReference.power);
@@ -222,7 +222,7 @@ public class BotOC : MonoBehaviour
 				temp = PartReference.temp + (OC * 10 / 100 * (PartReference.temp + (OC * 10 / 100)) / PartReference.temp);
 			}
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			if (((CPU)part).Enhanced)
 			{
 				OCTDP = (PartReference.power + ((OC - 250) * 15 / 100)) * (PartReference.power + ((OC - 250) * 15 / 100)) / PartReference.power;
@@ -273,13 +273,13 @@ public class BotOC : MonoBehaviour
 		int targetSpeed = OC + infoBeforeOC;
 		switch (part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 			maxSpeed = ((GPU)part).MaxClockSpeed;
 			break;
-		case 1:
+		case (int)ItemType.ram:
 			maxSpeed = ((RAM)part).MaxFrequency;
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			maxSpeed = ((CPU)part).MaxClockSpeed * 1000.0;
 			break;
 		}
@@ -312,13 +312,13 @@ public class BotOC : MonoBehaviour
 		int targetSpeed = OC + infoBeforeOC;
 		switch (part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 			maxSpeed = ((GPU)part).MaxClockSpeed;
 			break;
-		case 1:
+		case (int)ItemType.ram:
 			maxSpeed = ((RAM)part).MaxFrequency;
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			maxSpeed = ((CPU)part).MaxClockSpeed * 1000.0;
 			break;
 		}
@@ -353,7 +353,7 @@ public class BotOC : MonoBehaviour
 		Debug.Log("SUCCSESSFUL");
 		switch (part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 		{
 			GPU gpu = (GPU)part;
 			gpu.ClockSpeed = newSpeed;
@@ -363,7 +363,7 @@ public class BotOC : MonoBehaviour
 			gpu.temp = temp;
 			break;
 		}
-		case 1:
+		case (int)ItemType.ram:
 		{
 			RAM ram = (RAM)part;
 			ram.Frequency = newSpeed;
@@ -371,7 +371,7 @@ public class BotOC : MonoBehaviour
 			ram.temp = temp;
 			break;
 		}
-		case 5:
+		case (int)ItemType.cpu:
 		{
 			CPU cpu = (CPU)part;
 			cpu.ClockSpeed = (double)newSpeed / 1000.0;
