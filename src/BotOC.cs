@@ -169,7 +169,6 @@ public class BotOC : MonoBehaviour
 			OCSliderValue = (int)(((CPU)Part).ClockSpeed * 1000.0);
 			break;
 		}
-		PSU psu = (PSU)Current_PC[4];
 		CountOverclockChance();
 	}
 
