@@ -603,7 +603,7 @@ public class Benchmark2 : MonoBehaviour
         for (int i = 0; i < Steps.Length; i++)
         {
             int stepId = Steps[i];
-            int randomPercentage = 0;
+            int itemID = 0;
             // filtering
             switch (stepId)
             {
@@ -633,21 +633,21 @@ public class Benchmark2 : MonoBehaviour
                         // ascending earlier. Example: 11 CPUs left and difficulty 70 give (11 - 1)
                         // * 70 / 100 = 7. A negative difficulty would give a negative index, so it
                         // is clamped to 0.
-                        randomPercentage = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
-                        if (randomPercentage < 0)
+                        itemID = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
+                        if (itemID < 0)
                         {
-                            randomPercentage = 0;
+                            itemID = 0;
                         }
 
                         //Filter MOBO - cpu socket - CPU
-                        BotItemActions_Filter_MOBO_ByCPU(((CPU)BotItems[stepId][randomPercentage]).Socket);
+                        BotItemActions_Filter_MOBO_ByCPU(((CPU)BotItems[stepId][itemID]).Socket);
                         // BotItems[2] was sorted by ascending price in GenerateBotItemList, so
                         // index 0 is the cheapest compatible board. The CPU is accepted only if it
                         // and that board together cost at most half the budget. Example: with a
                         // budget of 1000, a 380 CPU and a 110 board pass (490 ≤ 500).
-                        if (BotItems[2].Count > 0 && BotItems[2][0].currentPrice + BotItems[stepId][randomPercentage].currentPrice <= currentBench.budgetLimit * 0.5f)
+                        if (BotItems[2].Count > 0 && BotItems[2][0].currentPrice + BotItems[stepId][itemID].currentPrice <= currentBench.budgetLimit * 0.5f)
                         {
-                            AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 5);
+                            AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 5);
                             correctCPU = true;
                         }
                         else
@@ -655,7 +655,7 @@ public class Benchmark2 : MonoBehaviour
                             // The rejected CPU is removed, and the next loop pass recomputes the
                             // index on the shorter list. The loop ends once some CPU fits, or with
                             // no CPU when every one has been rejected.
-                            BotItems[stepId].RemoveAt(randomPercentage);
+                            BotItems[stepId].RemoveAt(itemID);
                             BotItems[2].Clear();
                             for (int z = 0; z < memSaveMobos.Count; z++)
                             {
@@ -672,15 +672,15 @@ public class Benchmark2 : MonoBehaviour
                     {
                         predicted_GPU_Cut = 0;
                     }
-                    randomPercentage = predicted_GPU_Cut * opponent.difficulty / 100;
-                    if (randomPercentage < 0)
+                    itemID = predicted_GPU_Cut * opponent.difficulty / 100;
+                    if (itemID < 0)
                     {
-                        randomPercentage = 0;
+                        itemID = 0;
                     }
 
                     // The predicted card count is capped by the bot's MaxSLI, so no board is
                     // required to offer more slots than the bot is allowed to fill.
-                    int maxSLI = (int)BotItems[0][randomPercentage].temporary;
+                    int maxSLI = (int)BotItems[0][itemID].temporary;
                     if (maxSLI > opponent.MaxSLI)
                         maxSLI = opponent.MaxSLI;
 
@@ -691,17 +691,17 @@ public class Benchmark2 : MonoBehaviour
                     {
                         predicted_RAM_Cut = 0;
                     }
-                    randomPercentage = predicted_RAM_Cut * opponent.difficulty / 100;
-                    if (randomPercentage < 0)
+                    itemID = predicted_RAM_Cut * opponent.difficulty / 100;
+                    if (itemID < 0)
                     {
-                        randomPercentage = 0;
+                        itemID = 0;
                     }
 
-                    int maxRAM = (int)BotItems[1][randomPercentage].temporary;
+                    int maxRAM = (int)BotItems[1][itemID].temporary;
                     if (maxRAM > opponent.MaxRAM)
                         maxRAM = opponent.MaxRAM;
 
-                    randomPercentage = -1;
+                    itemID = -1;
                     // Takes the first board, in ascending price order, whose PCIx and DIMMs both
                     // cover the predicted counts. This is the cheapest board that can hold the
                     // predicted multi-GPU and multi-stick setup.
@@ -709,18 +709,18 @@ public class Benchmark2 : MonoBehaviour
                     {
                         if (((MOBO)BotItems[2][z]).PCIx >= maxSLI && ((MOBO)BotItems[2][z]).DIMMs >= maxRAM)
                         {
-                            randomPercentage = z;
+                            itemID = z;
                             break;
                         }
                     }
                     // If no board meets both counts, the last entry is used. That is the most
                     // expensive remaining board.
-                    if (randomPercentage == -1)
+                    if (itemID == -1)
                     {
-                        randomPercentage = BotItems[stepId].Count - 1;
+                        itemID = BotItems[stepId].Count - 1;
                     }
 
-                    AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 2);
+                    AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 2);
 
                     // Once the board is fixed, RAM of other DIMM types is dropped. The RAM step
                     // therefore has to run after this step, or it could pick sticks the board
@@ -776,32 +776,32 @@ public class Benchmark2 : MonoBehaviour
                     // Same cut as for CPUs: keeps the first (int)(Count * ItemMaxLimit[1]) items,
                     // with a minimum of one.
                     BotItems[stepId].RemoveRange(randem_RAM_Cut + 1, BotItems[stepId].Count - (randem_RAM_Cut + 1));
-                    randomPercentage = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
-                    if (randomPercentage < 0)
+                    itemID = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
+                    if (itemID < 0)
                     {
-                        randomPercentage = 0;
+                        itemID = 0;
                     }
                     // temporary is the stick count set during the motherboard step or in
                     // GenerateBotItemList. It is at least 1, so a bot always gets one stick even
                     // when limitPrice[1] is below the stick price.
-                    int RAMsNeeded = (int)BotItems[stepId][randomPercentage].temporary;
+                    int RAMsNeeded = (int)BotItems[stepId][itemID].temporary;
                     if (RAMsNeeded < 1)
                         RAMsNeeded = 1;
 
                     // RAM sticks go in slots 1, 7, 8, 9, 10 and 11, in that order. A count of 3
                     // fills 1, 7 and 8. Scoring and overclocking read exactly these six slots.
                     if (RAMsNeeded >= 1)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 1);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 1);
                     if (RAMsNeeded >= 2)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 7);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 7);
                     if (RAMsNeeded >= 3)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 8);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 8);
                     if (RAMsNeeded >= 4)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 9);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 9);
                     if (RAMsNeeded >= 5)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 10);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 10);
                     if (RAMsNeeded >= 6)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 11);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 11);
                     break;
                 case 0:
                     //GPU
@@ -813,15 +813,15 @@ public class Benchmark2 : MonoBehaviour
                     }
                     BotItems[stepId].RemoveRange(randem_GPU_Cut + 1, BotItems[stepId].Count - (randem_GPU_Cut + 1));
 
-                    randomPercentage = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
-                    if (randomPercentage < 0)
+                    itemID = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
+                    if (itemID < 0)
                     {
-                        randomPercentage = 0;
+                        itemID = 0;
                     }
 
                     // temporary here is the number of identical cards to install, forced to at
                     // least 1.
-                    int gpuSLIsofar = (int)BotItems[stepId][randomPercentage].temporary;
+                    int gpuSLIsofar = (int)BotItems[stepId][itemID].temporary;
                     if (gpuSLIsofar < 1)
                         gpuSLIsofar = 1;
 
@@ -829,13 +829,13 @@ public class Benchmark2 : MonoBehaviour
                     // 0.38 in that order. The PSU check at the end of each step removes them in
                     // reverse order.
                     if (gpuSLIsofar >= 1)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 0);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 0);
                     if (gpuSLIsofar >= 2)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 25);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 25);
                     if (gpuSLIsofar >= 3)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 26);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 26);
                     if (gpuSLIsofar >= 4)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 27);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 27);
 
                     // PC_gpuCount selects the case pool in step 6, so this GPU step has to run
                     // before the case step.
@@ -1149,37 +1149,37 @@ public class Benchmark2 : MonoBehaviour
 
 
                     int amountHDDs;
-                    randomPercentage = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
-                    if (randomPercentage < 0)
+                    itemID = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
+                    if (itemID < 0)
                     {
-                        randomPercentage = 0;
+                        itemID = 0;
                     }
                     // At index 0, a count of 0 is raised to 1 so that at least one drive is added.
                     // At other indices a count of 0 adds no drive.
-                    if (randomPercentage == 0)
+                    if (itemID == 0)
                     {
-                        if (BotItems[stepId][randomPercentage].temporary == 0)
+                        if (BotItems[stepId][itemID].temporary == 0)
                         {
-                            BotItems[stepId][randomPercentage].temporary = 1;
+                            BotItems[stepId][itemID].temporary = 1;
                         }
                     }
-                    amountHDDs = (int)BotItems[stepId][randomPercentage].temporary;
+                    amountHDDs = (int)BotItems[stepId][itemID].temporary;
                     if (amountHDDs > opponent.MaxDATA)
                         amountHDDs = opponent.MaxDATA;
                     // Drives fill slots 3, 13, 14, 15, 16 and 17, in that order. BenchmarkPC
                     // scores each one against the board in slot 2.
                     if (amountHDDs >= 1)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 3);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 3);
                     if (amountHDDs >= 2)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 13);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 13);
                     if (amountHDDs >= 3)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 14);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 14);
                     if (amountHDDs >= 4)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 15);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 15);
                     if (amountHDDs >= 5)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 16);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 16);
                     if (amountHDDs >= 6)
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 17);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 17);
                     break;
                 case 9:
                     //MONITOR
@@ -1221,12 +1221,12 @@ public class Benchmark2 : MonoBehaviour
                     if (currentBench.type == EventInfo.EVENT_TYPE.B_FPS_DOLLAR)
                     {
                         PCBuildActions_SortBy_CurrentPrice(BotItems, stepId, false);
-                        randomPercentage = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
-                        if (randomPercentage < 0)
+                        itemID = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
+                        if (itemID < 0)
                         {
-                            randomPercentage = 0;
+                            itemID = 0;
                         }
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 19);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 19);
                     }
                     // In power-scored events, monitors are ordered highest power first. Higher
                     // difficulty moves toward lower-power monitors.
@@ -1234,12 +1234,12 @@ public class Benchmark2 : MonoBehaviour
                         || currentBench.type == EventInfo.EVENT_TYPE.B_FPS_W)
                     {
                         PCBuildActions_SortBy_Power(BotItems, stepId, false);
-                        randomPercentage = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
-                        if (randomPercentage < 0)
+                        itemID = (BotItems[stepId].Count - 1) * opponent.difficulty / 100;
+                        if (itemID < 0)
                         {
-                            randomPercentage = 0;
+                            itemID = 0;
                         }
-                        AddPartToOpponentPC(BotItems[stepId][randomPercentage], opponent, 19);
+                        AddPartToOpponentPC(BotItems[stepId][itemID], opponent, 19);
                     }
 
 
