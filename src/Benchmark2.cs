@@ -1336,11 +1336,11 @@ public class Benchmark2 : MonoBehaviour
                 Item bestPer_PSU = opponent.PC[4];
                 // Candidates come from the shared AvailableItems catalogue, not the bot's filtered
                 // copy. Sponsor and price cuts on the bot list do not apply to this swap.
-                for (int i_1 = 0; i_1 < AllItems.instance.AvailableItems[4].Count; i_1++)
+                for (int j = 0; j < AllItems.instance.AvailableItems[4].Count; j++)
                 {
-                    if (AllItems.instance.AvailableItems[4][i_1].power < bestPer_PSU.power && AllItems.instance.AvailableItems[4][i_1].power > opponent.buildPower)
+                    if (AllItems.instance.AvailableItems[4][j].power < bestPer_PSU.power && AllItems.instance.AvailableItems[4][j].power > opponent.buildPower)
                     {
-                        bestPer_PSU = AllItems.instance.AvailableItems[4][i_1];
+                        bestPer_PSU = AllItems.instance.AvailableItems[4][j];
                     }
                 }
                 if (bestPer_PSU != opponent.PC[4])
@@ -1774,9 +1774,9 @@ public class Benchmark2 : MonoBehaviour
                 {
                     if (Opponents[i].benchScore > Opponents[z].benchScore)
                     {
-                        Opponent bufferOpponentName = Opponents[i];
+                        Opponent bufferOpponent = Opponents[i];
                         Opponents[i] = Opponents[z];
-                        Opponents[z] = bufferOpponentName;
+                        Opponents[z] = bufferOpponent;
                     }
                 }
             }
@@ -1789,9 +1789,9 @@ public class Benchmark2 : MonoBehaviour
                 {
                     if (Opponents[i].benchScore > Opponents[z].benchScore)
                     {
-                        Opponent bufferOpponentName = Opponents[i];
+                        Opponent bufferOpponent = Opponents[i];
                         Opponents[i] = Opponents[z];
-                        Opponents[z] = bufferOpponentName;
+                        Opponents[z] = bufferOpponent;
                     }
                 }
             }
