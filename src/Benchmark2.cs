@@ -1662,7 +1662,6 @@ public class Benchmark2 : MonoBehaviour
         float gpuPerf = 0;
         float ramPerf = 0;
         float cpuPerf = 0;
-        float cpuiPerf = 0;
 
         // Power and price sums skip slot 4, because a PSU's power is its capacity, not its draw.
         // The loop covers as many slots as ItemsInSlots[0] has.
@@ -2474,8 +2473,7 @@ public class Benchmark2 : MonoBehaviour
         Slots.Clear();
         for (int i = 0; i < Items[type].Count; i++)
         {
-            GameObject tempGO1 = Instantiate(tempGO, tempcontent[contentID].transform);
-            Slots.Add(tempGO1);
+            Slots.Add(Instantiate(tempGO, tempcontent[contentID].transform));
             Slots[i].transform.GetChild(0).GetComponent<ItemFrame>().item = Items[type][i];
             Slots[i].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
             Slots[i].transform.GetChild(1).GetComponent<Text>().text = i.ToString();
@@ -2503,8 +2501,7 @@ public class Benchmark2 : MonoBehaviour
         {
             if (PC[i] != null)
             {
-                GameObject tempGO1 = Instantiate(tempGO, tempcontent[contentID].transform);
-                Slots.Add(tempGO1);
+                Slots.Add(Instantiate(tempGO, tempcontent[contentID].transform));
                 Slots[listI].transform.GetChild(0).GetComponent<ItemFrame>().item = PC[i];
                 Slots[listI].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
                 Slots[listI].transform.GetChild(1).GetComponent<Text>().text = i.ToString();
