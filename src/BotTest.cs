@@ -775,12 +775,12 @@ public class BotTest : MonoBehaviour
                 case 1:
                     // Same fraction cut and difficulty pick as the CPU. temporary is a stick count
                     // at most 6, filling slots 1, 7, 8, 9, 10 and 11 in that order.
-                    int tempLimit2 = (int)(BotItems[step].Count * bench.ItemMaxLimit[step]) - 1;
-                    if (tempLimit2 < 0)
+                    int ram_temp_limit = (int)(BotItems[step].Count * bench.ItemMaxLimit[step]) - 1;
+                    if (ram_temp_limit < 0)
                     {
-                        tempLimit2 = 0;
+                        ram_temp_limit = 0;
                     }
-                    BotItems[step].RemoveRange(tempLimit2 + 1, BotItems[step].Count - (tempLimit2 + 1));
+                    BotItems[step].RemoveRange(ram_temp_limit + 1, BotItems[step].Count - (ram_temp_limit + 1));
                     itemID = (BotItems[step].Count - 1) * opponent.difficulty / 100;
                     if (itemID < 0)
                     {
@@ -824,12 +824,12 @@ public class BotTest : MonoBehaviour
                 case 0:
                     // A count of n fills GPU slots 0, then 25, 26 and 27. A count of 0 adds no
                     // card, and BenchmarkPC then scores the CPU's integrated graphics.
-                    int tempLimit3 = (int)(BotItems[step].Count * bench.ItemMaxLimit[step]) - 1;
-                    if (tempLimit3 < 0)
+                    int gpu_temp_limit = (int)(BotItems[step].Count * bench.ItemMaxLimit[step]) - 1;
+                    if (gpu_temp_limit < 0)
                     {
-                        tempLimit3 = 0;
+                        gpu_temp_limit = 0;
                     }
-                    BotItems[step].RemoveRange(tempLimit3 + 1, BotItems[step].Count - (tempLimit3 + 1));
+                    BotItems[step].RemoveRange(gpu_temp_limit + 1, BotItems[step].Count - (gpu_temp_limit + 1));
                     itemID = (BotItems[step].Count - 1) * opponent.difficulty / 100;
                     if (itemID < 0)
                     {
@@ -2040,34 +2040,34 @@ public class BotTest : MonoBehaviour
     {
         // A type of -1 means "score the CPU list by its integrated graphics" and uses list index
         // 5.
-        int te = type1;
-        if (te == -1)
+        int type = type1;
+        if (type == -1)
         {
-            te = 5;
+            type = 5;
         }
 
-        for (int i = 0; i < Items[te].Count; i++) //items
+        for (int i = 0; i < Items[type].Count; i++) //items
         {
-            switch (te)
+            switch (type)
             {
 
                 case 0://GPU
-                    Items[te][i].bench_perf = BenchmarkGPU((GPU)Items[te][i]);
+                    Items[type][i].bench_perf = BenchmarkGPU((GPU)Items[type][i]);
                     break;
                 case 1://RAM
-                    Items[te][i].bench_perf = BenchmarkRAM((RAM)Items[te][i]);
+                    Items[type][i].bench_perf = BenchmarkRAM((RAM)Items[type][i]);
                     break;
                 case 3://DATA
-                    Items[te][i].bench_perf = BenchmarkDATA((DATA)Items[te][i], (MOBO)bestTempMOBO);
+                    Items[type][i].bench_perf = BenchmarkDATA((DATA)Items[type][i], (MOBO)bestTempMOBO);
                     break;
                 case 5://CPU
                     if (type1 == 5)
                     {
-                        Items[te][i].bench_perf = BenchmarkCPU((CPU)Items[te][i]);
+                        Items[type][i].bench_perf = BenchmarkCPU((CPU)Items[type][i]);
                     }
                     else
                     {
-                        Items[te][i].bench_perf = BenchmarkIGPU((CPU)Items[te][i]);
+                        Items[type][i].bench_perf = BenchmarkIGPU((CPU)Items[type][i]);
 
                     }
                     break;
@@ -2078,18 +2078,18 @@ public class BotTest : MonoBehaviour
             if (bench.type == EventInfo.EVENT_TYPE.B_FPS_DOLLAR)
             {
                 // Per-price value, rounded to 2 decimals. Example: 3000 at price 250 gives 12.00.
-                Items[te][i].bench_perf /= (float)Items[te][i].currentPrice;
-                Items[te][i].bench_perf = (float)Mathf.Round((float)Items[te][i].bench_perf * 100f) / 100f;
+                Items[type][i].bench_perf /= (float)Items[type][i].currentPrice;
+                Items[type][i].bench_perf = (float)Mathf.Round((float)Items[type][i].bench_perf * 100f) / 100f;
             }
             if (bench.type == EventInfo.EVENT_TYPE.B_FPS_W)
             {
-                Items[te][i].bench_perf /= Items[te][i].power;
-                Items[te][i].bench_perf = (float)Mathf.Round((float)Items[te][i].bench_perf * 100f) / 100f;
+                Items[type][i].bench_perf /= Items[type][i].power;
+                Items[type][i].bench_perf = (float)Mathf.Round((float)Items[type][i].bench_perf * 100f) / 100f;
             }
 
             if (bench.programType == BenchmarkInfo.PROGRAM_TYPE.BTC)
             {
-                Items[te][i].bench_perf = 0;
+                Items[type][i].bench_perf = 0;
             }
         }
     }
@@ -2198,13 +2198,13 @@ public class BotTest : MonoBehaviour
     private void PCBuildActions_Get_MultiplePartPerformance_FPSperDollar(List<List<Item>> Items, int type)
     {
         int temp = 0;
-        float tempFriendCounter = 0;
-        float tempMoneyCounter = 0;
+        float currentPrice = 0;
+        float lastPerf = 0;
         for (int i = 0; i < Items[type].Count; i++)//items
         {
             temp = 0;
-            tempMoneyCounter = 0;
-            tempFriendCounter = 0;
+            lastPerf = 0;
+            currentPrice = 0;
             switch (type)
             {
                 //GPU
@@ -2224,23 +2224,23 @@ public class BotTest : MonoBehaviour
                     // after the first.
                     for (int x = 1; x < 7; x++)
                     {
-                        float newerTempMoneyCounter = 0;
-                        newerTempMoneyCounter = Items[type][i].bench_perf;
+                        float currentPerf = 0;
+                        currentPerf = Items[type][i].bench_perf;
 
                         if (x == 1)//first time
                         {
-                            tempMoneyCounter += newerTempMoneyCounter;
-                            tempFriendCounter += (float)Items[type][i].currentPrice;
+                            lastPerf += currentPerf;
+                            currentPrice += (float)Items[type][i].currentPrice;
                             temp++;
                         }
                         else
                         {
-                            double ps = (tempMoneyCounter + newerTempMoneyCounter) / (tempFriendCounter + Items[type][i].currentPrice);
-                            float pb = tempMoneyCounter / tempFriendCounter;
-                            if (ps > pb)
+                            double newRatio = (lastPerf + currentPerf) / (currentPrice + Items[type][i].currentPrice);
+                            float lastRatio = lastPerf / currentPrice;
+                            if (newRatio > lastRatio)
                             {
-                                tempMoneyCounter += newerTempMoneyCounter;
-                                tempFriendCounter += (float)Items[type][i].currentPrice;
+                                lastPerf += currentPerf;
+                                currentPrice += (float)Items[type][i].currentPrice;
                                 temp++;
                             }
                             else
@@ -2254,30 +2254,30 @@ public class BotTest : MonoBehaviour
 
 
 
-                    Items[type][i].temporary = tempMoneyCounter / tempFriendCounter;
+                    Items[type][i].temporary = lastPerf / currentPrice;
                     Items[type][i].temporary = (float)Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
                     break;
 
                 case 3:
                     for (int x = 1; x < 7; x++)
                     {
-                        float newerTempMoneyCounter = 0;
-                        newerTempMoneyCounter = Items[type][i].bench_perf;
+                        float currentPerf = 0;
+                        currentPerf = Items[type][i].bench_perf;
 
                         if (x == 1)//first time
                         {
-                            tempMoneyCounter += newerTempMoneyCounter;
-                            tempFriendCounter += (float)Items[type][i].currentPrice;
+                            lastPerf += currentPerf;
+                            currentPrice += (float)Items[type][i].currentPrice;
                             temp++;
                         }
                         else
                         {
-                            double ps = (tempMoneyCounter + newerTempMoneyCounter) / (tempFriendCounter + Items[type][i].currentPrice);
-                            float pb = tempMoneyCounter / tempFriendCounter;
-                            if (ps > pb)
+                            double newRatio = (lastPerf + currentPerf) / (currentPrice + Items[type][i].currentPrice);
+                            float lastRatio = lastPerf / currentPrice;
+                            if (newRatio > lastRatio)
                             {
-                                tempMoneyCounter += newerTempMoneyCounter;
-                                tempFriendCounter += (float)Items[type][i].currentPrice;
+                                lastPerf += currentPerf;
+                                currentPrice += (float)Items[type][i].currentPrice;
                                 temp++;
                             }
                             else
@@ -2289,7 +2289,7 @@ public class BotTest : MonoBehaviour
                     }
                     Items[type][i].bench_multiPerf = temp;
 
-                    Items[type][i].temporary = tempMoneyCounter / tempFriendCounter;
+                    Items[type][i].temporary = lastPerf / currentPrice;
                     Items[type][i].temporary = (float)Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
                     break;
 
@@ -3333,10 +3333,10 @@ public class BotTest : MonoBehaviour
         benchScore += gpu.Bandwidth / 2; //+bonus
 
         //REVERSE LOGARITHM TWICE!
-        double debugstart = Mathf.Log(benchScore, 1.1f);
+        double tempResult = Mathf.Log(benchScore, 1.1f);
         // Example: a sum of 1000 gives log1.1 of about 72.5, then 72.5^2*0.8 is about 4205, then
         // /100000*0.16 is about 0.0067.
-        benchScore = (float)(debugstart * debugstart * 0.8f);
+        benchScore = (float)(tempResult * tempResult * 0.8f);
 
         benchScore /= 100000; //RATE IN RL IS 0.16 per COIN/SEC
         benchScore *= 0.16f;
