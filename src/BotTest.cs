@@ -1555,7 +1555,6 @@ public class BotTest : MonoBehaviour
 
         OCManager.Current_buildPower = bot.buildPower;
         OCManager.Current_PC = bot.PC;
-        int ocValue = 0; bool possibleOC = false;
         // The starting difficulty is saved because TryToOCPart lowers bot.OCDifficulty for each
         // part.
         int OCDifficultyBackup = bot.OCDifficulty;
@@ -1712,10 +1711,6 @@ public class BotTest : MonoBehaviour
             switch (bench.programType)
             {
                 case BenchmarkInfo.PROGRAM_TYPE.BALANCED://BALANCED
-                    double gpuOC = ((GPU)bot.PC[0]).MaxClockSpeed;
-                    int temp = bot.PC[4].power - (bot.buildPower - bot.PC[0].power); // LEFTOVER WATTS
-                    int maxTemp = bot.PC[0].maxTemp; //INT
-                    Item ai = AllItems.instance.allItems[0][bot.PC[0].index - 1]; //NEWER PART
                     break;
                 case BenchmarkInfo.PROGRAM_TYPE.GAMES://GAMES
                     break;
@@ -2692,10 +2687,9 @@ public class BotTest : MonoBehaviour
 
         //MEMORY BANDWIDTH BENCHMARK
         int tempMemoryBandwidthValue = gpu.Bandwidth * 11;
-        int tempBandKiloBytesGDDR = gpu.VRAM;
 
         // VRAM sizes not listed keep factor 1 and log an error.
-        switch (tempBandKiloBytesGDDR)
+        switch (gpu.VRAM)
         {
             case 512:
                 tempMemoryBandwidthValue = (int)(tempMemoryBandwidthValue * 1.0000); break;
