@@ -1560,7 +1560,7 @@ public class BotTest : MonoBehaviour
         int OCDifficultyBackup = bot.OCDifficulty;
         if (bot.OCDifficulty > 0)
         {
-            if ((int)bench.programType == 0) // BALANCED
+            if (bench.programType == BenchmarkInfo.PROGRAM_TYPE.BALANCED) // BALANCED
             {
                 TryToOCPart(bot.PC, 5, OCDifficultyBackup);
                 TryToOCPart(bot.PC, 1, OCDifficultyBackup);
@@ -2016,12 +2016,12 @@ public class BotTest : MonoBehaviour
             if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1 && bench.type == EventInfo.EVENT_TYPE.B_FPS_DOLLAR)
             {
                 AllItems.instance.PlayerPC[i].bench_perf /= (float)AllItems.instance.PlayerPC[i].currentPrice;
-                AllItems.instance.PlayerPC[i].bench_perf = (float)Mathf.Round((float)AllItems.instance.PlayerPC[i].bench_perf * 100f) / 100f;
+                AllItems.instance.PlayerPC[i].bench_perf = Mathf.Round(AllItems.instance.PlayerPC[i].bench_perf * 100f) / 100f;
             }
             if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1 && bench.type == EventInfo.EVENT_TYPE.B_FPS_W)
             {
                 AllItems.instance.PlayerPC[i].bench_perf /= AllItems.instance.PlayerPC[i].power;
-                AllItems.instance.PlayerPC[i].bench_perf = (float)Mathf.Round((float)AllItems.instance.PlayerPC[i].bench_perf * 100f) / 100f;
+                AllItems.instance.PlayerPC[i].bench_perf = Mathf.Round(AllItems.instance.PlayerPC[i].bench_perf * 100f) / 100f;
             }
             if (AllItems.instance.PlayerPC[i] != null && AllItems.instance.PlayerPC[i].type != -1 && bench.programType == BenchmarkInfo.PROGRAM_TYPE.BTC)
             {
@@ -2074,12 +2074,12 @@ public class BotTest : MonoBehaviour
             {
                 // Per-price value, rounded to 2 decimals. Example: 3000 at price 250 gives 12.00.
                 Items[type][i].bench_perf /= (float)Items[type][i].currentPrice;
-                Items[type][i].bench_perf = (float)Mathf.Round((float)Items[type][i].bench_perf * 100f) / 100f;
+                Items[type][i].bench_perf = Mathf.Round(Items[type][i].bench_perf * 100f) / 100f;
             }
             if (bench.type == EventInfo.EVENT_TYPE.B_FPS_W)
             {
                 Items[type][i].bench_perf /= Items[type][i].power;
-                Items[type][i].bench_perf = (float)Mathf.Round((float)Items[type][i].bench_perf * 100f) / 100f;
+                Items[type][i].bench_perf = Mathf.Round(Items[type][i].bench_perf * 100f) / 100f;
             }
 
             if (bench.programType == BenchmarkInfo.PROGRAM_TYPE.BTC)
@@ -2206,7 +2206,7 @@ public class BotTest : MonoBehaviour
                 case 0:
 
                     Items[type][i].temporary = (Items[type][i].bench_perf / Items[type][i].currentPrice);
-                    Items[type][i].temporary = (float)Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
+                    Items[type][i].temporary = Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
                     Items[type][i].bench_multiPerf = 1;
                     break;
 
@@ -2250,7 +2250,7 @@ public class BotTest : MonoBehaviour
 
 
                     Items[type][i].temporary = lastPerf / currentPrice;
-                    Items[type][i].temporary = (float)Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
+                    Items[type][i].temporary = Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
                     break;
 
                 case 3:
@@ -2285,7 +2285,7 @@ public class BotTest : MonoBehaviour
                     Items[type][i].bench_multiPerf = temp;
 
                     Items[type][i].temporary = lastPerf / currentPrice;
-                    Items[type][i].temporary = (float)Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
+                    Items[type][i].temporary = Mathf.Round((float)Items[type][i].temporary * 100f) / 100f;
                     break;
 
 
@@ -2785,7 +2785,7 @@ public class BotTest : MonoBehaviour
                 benchValue = (int)(benchValue * 1.35f);
                 break;
             case BenchmarkInfo.PROGRAM_TYPE.CPU_1_THREAD:
-                benchValue = (int)(benchValue / 6);
+                benchValue = benchValue / 6;
                 break;
         }
 
@@ -2860,7 +2860,7 @@ public class BotTest : MonoBehaviour
     private int BenchmarkCPU(CPU cpu) //RATIO 10/40 + 10/5
     {
         //BENCHMARK ->CLOCK(ALREADY IN MHz) -> CORES -> THREADS -> TURBO(+13%) -> SOCKET
-        int benchValue = (int)((double)cpu.ClockSpeed * 1000);
+        int benchValue = (int)(cpu.ClockSpeed * 1000);
 
 
         //CORES
@@ -3093,7 +3093,7 @@ public class BotTest : MonoBehaviour
                 benchValue = (int)(benchValue * 0.65f);
                 break;
             case BenchmarkInfo.PROGRAM_TYPE.CPU_1_THREAD:
-                benchValue = (int)(benchValue * 3);
+                benchValue = benchValue * 3;
                 break;
         }
 
@@ -3108,7 +3108,7 @@ public class BotTest : MonoBehaviour
         int benchValue = 0;
 
         //FREQUENCY BASED
-        benchValue = (int)(ram.Frequency);
+        benchValue = ram.Frequency;
         //DDR GENERATION
         switch (ram.Type)
         {
