@@ -1009,7 +1009,7 @@ public class Benchmark2 : MonoBehaviour
                         // pool. A difficulty of exactly 100 gives 0 and picks the first entry.
                         // Example: with three cases and difficulty 70, the index is (3 - 1) * 1 =
                         // 2.
-                        AddPartToOpponentPC(casePool[(int)((casePool.Count - 1) * (1 - opponent.difficulty / 100))], opponent, 6);
+                        AddPartToOpponentPC(casePool[(casePool.Count - 1) * (1 - opponent.difficulty / 100)], opponent, 6);
 
                     }
                     else
@@ -1055,7 +1055,7 @@ public class Benchmark2 : MonoBehaviour
                         // With six cases and any difficulty below 100, tempI = 5, the last entry.
                         // The check below catches an empty pool, which happens when PC_gpuCount is
                         // outside 1 to 4.
-                        int tempI = (int)((casePool.Count - 1) * (1 - opponent.difficulty / 100));
+                        int tempI = (casePool.Count - 1) * (1 - opponent.difficulty / 100);
                         if (casePool.Count <= tempI || casePool.Count == 0)
                         {
                             Debug.LogError("BOT ERROR!!! DIDN'T FIND PC CASE");
@@ -1063,7 +1063,7 @@ public class Benchmark2 : MonoBehaviour
                         }
                         else
                         {
-                            AddPartToOpponentPC(casePool[(int)((casePool.Count - 1) * (1 - opponent.difficulty / 100))], opponent, 6);
+                            AddPartToOpponentPC(casePool[(casePool.Count - 1) * (1 - opponent.difficulty / 100)], opponent, 6);
                         }
                     }
 
