@@ -61,45 +61,45 @@ public class BotOC : MonoBehaviour
 		Current_PC = PC_t;
 		switch (Part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 			// A ceiling of 0 means unset, so it becomes stock clock plus 300. Once set it is kept.
-			if (((GPU)(object)Part).MaxClockSpeed == 0)
+			if (((GPU)Part).MaxClockSpeed == 0)
 			{
-				((GPU)(object)Part).MaxClockSpeed = ((GPU)(object)Part).ClockSpeed + 300;
+				((GPU)Part).MaxClockSpeed = ((GPU)Part).ClockSpeed + 300;
 			}
 			break;
-		case 1:
-			if (((RAM)(object)Part).MaxFrequency == 0)
+		case (int)ItemType.ram:
+			if (((RAM)Part).MaxFrequency == 0)
 			{
-				((RAM)(object)Part).MaxFrequency = ((RAM)(object)Part).Frequency + 500;
+				((RAM)Part).MaxFrequency = ((RAM)Part).Frequency + 500;
 			}
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			increaseBy = 15.0;
-			if ((Object)Current_PC[19] != (Object)null && Current_PC[19].type != -1)
+			if (Current_PC[19] != null && Current_PC[19].type != -1)
 			{
-				COOLER cooler = (COOLER)(object)Current_PC[19];
+				COOLER cooler = (COOLER)Current_PC[19];
 				// Each 0.01 of cooler TempReduce lowers the rate by 0.8. For example, TempReduce
 				// 0.1 gives (100 - 40) * 20 / 100 = 12, and TempReduce 0.25 or more gives zero or
 				// a negative rate.
 				increaseBy = (100.0 - cooler.TempReduce * 100.0 * 4.0) * 20.0 / 100.0;
 			}
 			double totalAirFlow = 0.0;
-			if ((Object)Current_PC[6] != (Object)null && Current_PC[6].type != -1)
+			if (Current_PC[6] != null && Current_PC[6].type != -1)
 			{
-				totalAirFlow += ((PCCASE)(object)Current_PC[6]).airFlow;
+				totalAirFlow += ((PCCASE)Current_PC[6]).airFlow;
 			}
-			if ((Object)Current_PC[21] != (Object)null && Current_PC[21].type != -1)
+			if (Current_PC[21] != null && Current_PC[21].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)Current_PC[21]).airFlow;
+				totalAirFlow += ((COOLER)Current_PC[21]).airFlow;
 			}
-			if ((Object)Current_PC[22] != (Object)null && Current_PC[22].type != -1)
+			if (Current_PC[22] != null && Current_PC[22].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)Current_PC[22]).airFlow;
+				totalAirFlow += ((COOLER)Current_PC[22]).airFlow;
 			}
-			if ((Object)Current_PC[23] != (Object)null && Current_PC[23].type != -1)
+			if (Current_PC[23] != null && Current_PC[23].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)Current_PC[23]).airFlow;
+				totalAirFlow += ((COOLER)Current_PC[23]).airFlow;
 			}
 			// Combined airflow is capped at 1 and then divided by 3.33, so airflow can cut the
 			// heat rate by about 30% at most. For example, airflow 1.0 gives a factor of 1 - 0.3 =
@@ -110,38 +110,38 @@ public class BotOC : MonoBehaviour
 			}
 			totalAirFlow /= 3.33;
 			increaseBy *= 1.0 - totalAirFlow;
-			if (((CPU)(object)Part).MaxClockSpeed == 0.0)
+			if (((CPU)Part).MaxClockSpeed == 0.0)
 			{
 				// The CPU headroom in GHz depends on the launch price. At 100 or below no tier
 				// matches, so MaxClockSpeed stays 0 and every positive offset fails the speed
 				// check.
-				if (((Item)Part).releasePrice > 1200.0)
+				if (Part.releasePrice > 1200.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 1.3f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 1.3f;
 				}
-				else if (((Item)Part).releasePrice > 1000.0)
+				else if (Part.releasePrice > 1000.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 1f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 1f;
 				}
-				else if (((Item)Part).releasePrice > 700.0)
+				else if (Part.releasePrice > 700.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.85f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.85f;
 				}
-				else if (((Item)Part).releasePrice > 500.0)
+				else if (Part.releasePrice > 500.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.75f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.75f;
 				}
-				else if (((Item)Part).releasePrice > 300.0)
+				else if (Part.releasePrice > 300.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.6f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.6f;
 				}
-				else if (((Item)Part).releasePrice > 200.0)
+				else if (Part.releasePrice > 200.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.5f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.5f;
 				}
-				else if (((Item)Part).releasePrice > 100.0)
+				else if (Part.releasePrice > 100.0)
 				{
-					((CPU)(object)Part).MaxClockSpeed = (float)((CPU)(object)Part).ClockSpeed + 0.3f;
+					((CPU)Part).MaxClockSpeed = (float)((CPU)Part).ClockSpeed + 0.3f;
 				}
 			}
 			break;
@@ -151,25 +151,24 @@ public class BotOC : MonoBehaviour
 		PartReference = Object.Instantiate(AllItems.instance.allItems[part.type][part.index - 1]);
 		switch (Part.type)
 		{
-		case 0:
-			infoBeforeOC = ((GPU)(object)PartReference).ClockSpeed;
-			Power = ((GPU)(object)Part).power;
-			OCSliderValue = ((GPU)(object)Part).ClockSpeed;
+		case (int)ItemType.gpu:
+			infoBeforeOC = ((GPU)PartReference).ClockSpeed;
+			Power = ((GPU)Part).power;
+			OCSliderValue = ((GPU)Part).ClockSpeed;
 			break;
-		case 1:
-			infoBeforeOC = ((RAM)(object)PartReference).Frequency;
-			Power = ((RAM)(object)Part).power;
-			OCSliderValue = ((RAM)(object)Part).Frequency;
+		case (int)ItemType.ram:
+			infoBeforeOC = ((RAM)PartReference).Frequency;
+			Power = ((RAM)Part).power;
+			OCSliderValue = ((RAM)Part).Frequency;
 			break;
-		case 5:
+		case (int)ItemType.cpu:
 			// CPU clocks are held in GHz and converted to integer MHz here. For example, 3.6
 			// becomes 3600.
-			infoBeforeOC = (int)(((CPU)(object)PartReference).ClockSpeed * 1000.0);
-			Power = ((CPU)(object)Part).power;
-			OCSliderValue = (int)(((CPU)(object)Part).ClockSpeed * 1000.0);
+			infoBeforeOC = (int)(((CPU)PartReference).ClockSpeed * 1000.0);
+			Power = ((CPU)Part).power;
+			OCSliderValue = (int)(((CPU)Part).ClockSpeed * 1000.0);
 			break;
 		}
-		PSU psu = (PSU)(object)Current_PC[4];
 		CountOverclockChance();
 	}
 
@@ -182,8 +181,8 @@ public class BotOC : MonoBehaviour
 	{
 		switch (part.type)
 		{
-		case 0:
-			if (((GPU)(object)part).Enhanced)
+		case (int)ItemType.gpu:
+			if (((GPU)part).Enhanced)
 			{
 				// Power grows quadratically: (p + d) squared / p. For example, p 200 and OC 500
 				// give d 85, and 285 * 285 / 200 = 406 in integer math.
@@ -197,9 +196,9 @@ public class BotOC : MonoBehaviour
 				OCTDP = (PartReference.power + (OC * 17 / 100)) * (PartReference.power + (OC * 17 / 100)) / PartReference.power;
 				temp = PartReference.temp + (OC * 20 / 100 * (PartReference.temp + (OC * 20 / 100)) / PartReference.temp);
 			}
-			if ((Object)Current_PC[20] != (Object)null && Current_PC[20].type != -1)
+			if (Current_PC[20] != null && Current_PC[20].type != -1)
 			{
-				COOLER gpuCooler = (COOLER)(object)Current_PC[20];
+				COOLER gpuCooler = (COOLER)Current_PC[20];
 				int gpuTemp = (int)((double)temp * (1.0 - gpuCooler.TempReduce));
 				if (gpuTemp < 30)
 				{
@@ -210,8 +209,8 @@ public class BotOC : MonoBehaviour
 				temp = gpuTemp;
 			}
 			break;
-		case 1:
-			if (((RAM)(object)part).Enhanced)
+		case (int)ItemType.ram:
+			if (((RAM)part).Enhanced)
 			{
 				OCTDP = (int)(((float)PartReference.power + (float)(OC - 300) * 1.7f / 100f) * ((float)PartReference.power + (float)(OC - 300) * 1.7f / 100f) / (float)PartReference.power);
 				temp = PartReference.temp + ((OC - 300) * 10 / 100 * (PartReference.temp + ((OC - 300) * 10 / 100)) / PartReference.temp);
@@ -222,8 +221,8 @@ public class BotOC : MonoBehaviour
 				temp = PartReference.temp + (OC * 10 / 100 * (PartReference.temp + (OC * 10 / 100)) / PartReference.temp);
 			}
 			break;
-		case 5:
-			if (((CPU)(object)part).Enhanced)
+		case (int)ItemType.cpu:
+			if (((CPU)part).Enhanced)
 			{
 				OCTDP = (PartReference.power + ((OC - 250) * 15 / 100)) * (PartReference.power + ((OC - 250) * 15 / 100)) / PartReference.power;
 				temp = (int)((double)PartReference.temp + (double)(OC - 250) * increaseBy / 100.0 * ((double)PartReference.temp + (double)(OC - 250) * increaseBy / 100.0) / (double)PartReference.temp);
@@ -233,22 +232,22 @@ public class BotOC : MonoBehaviour
 				OCTDP = (PartReference.power + (OC * 15 / 100)) * (PartReference.power + (OC * 15 / 100)) / PartReference.power;
 				temp = (int)((double)PartReference.temp + (double)OC * increaseBy / 100.0 * ((double)PartReference.temp + (double)OC * increaseBy / 100.0) / (double)PartReference.temp);
 			}
-			if ((Object)Current_PC[19] == (Object)null || ((Object)Current_PC[19] != (Object)null && Current_PC[19].type == -1))
+			if (Current_PC[19] == null || (Current_PC[19] != null && Current_PC[19].type == -1))
 			{
 				// With no CPU cooler the projected CPU temperature triples, which most likely
 				// exceeds maxTemp.
 				temp *= 3;
 				break;
 			}
-			COOLER cpuCooler = (COOLER)(object)Current_PC[19];
+			COOLER cpuCooler = (COOLER)Current_PC[19];
 			int cpuTemp = (int)((double)temp * (1.0 - cpuCooler.TempReduce));
 			if (cpuTemp < 40)
 			{
 				cpuTemp = ((temp >= 40) ? 40 : ((int)((float)temp * 0.85f)));
 			}
-			if ((Object)Current_PC[24] != (Object)null && Current_PC[24].type != -1)
+			if (Current_PC[24] != null && Current_PC[24].type != -1)
 			{
-				THERMAL thermal = (THERMAL)(object)Current_PC[24];
+				THERMAL thermal = (THERMAL)Current_PC[24];
 				// The thermal part works on the cooled temp, as RefreshTemperatureOfPart applies it,
 				// so both reductions stack.
 				temp = cpuTemp;
@@ -273,14 +272,14 @@ public class BotOC : MonoBehaviour
 		int targetSpeed = OC + infoBeforeOC;
 		switch (part.type)
 		{
-		case 0:
-			maxSpeed = ((GPU)(object)part).MaxClockSpeed;
+		case (int)ItemType.gpu:
+			maxSpeed = ((GPU)part).MaxClockSpeed;
 			break;
-		case 1:
-			maxSpeed = ((RAM)(object)part).MaxFrequency;
+		case (int)ItemType.ram:
+			maxSpeed = ((RAM)part).MaxFrequency;
 			break;
-		case 5:
-			maxSpeed = ((CPU)(object)part).MaxClockSpeed * 1000.0;
+		case (int)ItemType.cpu:
+			maxSpeed = ((CPU)part).MaxClockSpeed * 1000.0;
 			break;
 		}
 		if ((double)targetSpeed > maxSpeed)
@@ -312,14 +311,14 @@ public class BotOC : MonoBehaviour
 		int targetSpeed = OC + infoBeforeOC;
 		switch (part.type)
 		{
-		case 0:
-			maxSpeed = ((GPU)(object)part).MaxClockSpeed;
+		case (int)ItemType.gpu:
+			maxSpeed = ((GPU)part).MaxClockSpeed;
 			break;
-		case 1:
-			maxSpeed = ((RAM)(object)part).MaxFrequency;
+		case (int)ItemType.ram:
+			maxSpeed = ((RAM)part).MaxFrequency;
 			break;
-		case 5:
-			maxSpeed = ((CPU)(object)part).MaxClockSpeed * 1000.0;
+		case (int)ItemType.cpu:
+			maxSpeed = ((CPU)part).MaxClockSpeed * 1000.0;
 			break;
 		}
 		if ((double)targetSpeed <= maxSpeed)
@@ -350,12 +349,12 @@ public class BotOC : MonoBehaviour
 	private void OverclockSuccessful()
 	{
 		int newSpeed = OC + infoBeforeOC;
-		Debug.Log((object)"SUCCSESSFUL");
+		Debug.Log("SUCCSESSFUL");
 		switch (part.type)
 		{
-		case 0:
+		case (int)ItemType.gpu:
 		{
-			GPU gpu = (GPU)(object)part;
+			GPU gpu = (GPU)part;
 			gpu.ClockSpeed = newSpeed;
 			// The stored power is the draw from before the overclock, not OCTDP.
 			// RefreshTemperatureOfPC then recomputes both power and temp from the clock delta.
@@ -363,17 +362,17 @@ public class BotOC : MonoBehaviour
 			gpu.temp = temp;
 			break;
 		}
-		case 1:
+		case (int)ItemType.ram:
 		{
-			RAM ram = (RAM)(object)part;
+			RAM ram = (RAM)part;
 			ram.Frequency = newSpeed;
 			ram.power = Power;
 			ram.temp = temp;
 			break;
 		}
-		case 5:
+		case (int)ItemType.cpu:
 		{
-			CPU cpu = (CPU)(object)part;
+			CPU cpu = (CPU)part;
 			cpu.ClockSpeed = (double)newSpeed / 1000.0;
 			cpu.power = Power;
 			cpu.temp = temp;
@@ -385,7 +384,7 @@ public class BotOC : MonoBehaviour
 
 	private void OverclockUnsuccssesful()
 	{
-		Debug.Log((object)"UNSUCCSESSFUL");
+		Debug.Log("UNSUCCSESSFUL");
 	}
 
 	/// <summary>
@@ -400,7 +399,7 @@ public class BotOC : MonoBehaviour
 		{
 			for (int i = 0; i < PC.Length; i++)
 			{
-				if (!((Object)PC[i] == (Object)null) && PC[i].type != -1)
+				if (!(PC[i] == null) && PC[i].type != -1)
 				{
 					Item item = PC[i];
 					switch (i)
@@ -459,7 +458,7 @@ public class BotOC : MonoBehaviour
 						RefreshTemperatureOfPart(PC, i);
 						if (PartInSlotNotNull(PC, 19))
 						{
-							if (((COOLER)(object)PC[19]).WaterCooler)
+							if (((COOLER)PC[19]).WaterCooler)
 							{
 								// A water cooler lets less CPU heat into the case than an air
 								// cooler. Having no cooler at all gives the middle weight of 10%.
@@ -506,16 +505,16 @@ public class BotOC : MonoBehaviour
 		case 26:
 		case 27:
 		{
-			int clockDelta = ((GPU)(object)item).ClockSpeed - ((GPU)(object)original).ClockSpeed;
+			int clockDelta = ((GPU)item).ClockSpeed - ((GPU)original).ClockSpeed;
 			if (item.Enhanced)
 			{
 				clockDelta -= 200;
 			}
 			item.temp = original.temp + (clockDelta * 20 / 100 * (original.temp + (clockDelta * 20 / 100))) / original.temp;
 			item.power = (original.power + (clockDelta * 17 / 100)) * (original.power + (clockDelta * 17 / 100)) / original.power;
-			if ((Object)PC[20] != (Object)null && PC[20].type != -1)
+			if (PC[20] != null && PC[20].type != -1)
 			{
-				COOLER cooler = (COOLER)(object)PC[20];
+				COOLER cooler = (COOLER)PC[20];
 				int cooledTemp = (int)((double)item.temp * (1.0 - cooler.TempReduce));
 				if (cooledTemp < 30)
 				{
@@ -532,7 +531,7 @@ public class BotOC : MonoBehaviour
 		case 10:
 		case 11:
 		{
-			int frequencyDelta = ((RAM)(object)item).Frequency - ((RAM)(object)original).Frequency;
+			int frequencyDelta = ((RAM)item).Frequency - ((RAM)original).Frequency;
 			if (item.Enhanced)
 			{
 				frequencyDelta -= 300;
@@ -544,27 +543,27 @@ public class BotOC : MonoBehaviour
 		case 5:
 		{
 			double increase = 15.0;
-			if ((Object)PC[19] != (Object)null && PC[19].type != -1)
+			if (PC[19] != null && PC[19].type != -1)
 			{
-				COOLER cooler = (COOLER)(object)PC[19];
+				COOLER cooler = (COOLER)PC[19];
 				increase = (100.0 - cooler.TempReduce * 100.0 * 4.0) * 20.0 / 100.0;
 			}
 			double totalAirFlow = 0.0;
-			if ((Object)PC[6] != (Object)null && PC[6].type != -1)
+			if (PC[6] != null && PC[6].type != -1)
 			{
-				totalAirFlow += ((PCCASE)(object)PC[6]).airFlow;
+				totalAirFlow += ((PCCASE)PC[6]).airFlow;
 			}
-			if ((Object)PC[21] != (Object)null && PC[21].type != -1)
+			if (PC[21] != null && PC[21].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)PC[21]).airFlow;
+				totalAirFlow += ((COOLER)PC[21]).airFlow;
 			}
-			if ((Object)PC[22] != (Object)null && PC[22].type != -1)
+			if (PC[22] != null && PC[22].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)PC[22]).airFlow;
+				totalAirFlow += ((COOLER)PC[22]).airFlow;
 			}
-			if ((Object)PC[23] != (Object)null && PC[23].type != -1)
+			if (PC[23] != null && PC[23].type != -1)
 			{
-				totalAirFlow += ((COOLER)(object)PC[23]).airFlow;
+				totalAirFlow += ((COOLER)PC[23]).airFlow;
 			}
 			if (totalAirFlow > 1.0)
 			{
@@ -574,25 +573,25 @@ public class BotOC : MonoBehaviour
 			increase *= 1.0 - totalAirFlow;
 			// The GHz-to-MHz difference is truncated to an int. For example, 3.9 vs 3.6 gives 300
 			// or 299 depending on floating-point rounding.
-			int clockDelta = (int)(((CPU)(object)item).ClockSpeed * 1000.0 - ((CPU)(object)original).ClockSpeed * 1000.0);
+			int clockDelta = (int)(((CPU)item).ClockSpeed * 1000.0 - ((CPU)original).ClockSpeed * 1000.0);
 			if (item.Enhanced)
 			{
 				clockDelta -= 250;
 			}
 			item.temp = (int)((double)original.temp + (double)clockDelta * increase / 100.0 * ((double)original.temp + (double)clockDelta * increase / 100.0) / (double)original.temp);
 			item.power = (original.power + (clockDelta * 15 / 100)) * (original.power + (clockDelta * 15 / 100)) / original.power;
-			if ((Object)PC[19] != (Object)null && PC[19].type != -1)
+			if (PC[19] != null && PC[19].type != -1)
 			{
-				COOLER cpuCooler = (COOLER)(object)PC[19];
+				COOLER cpuCooler = (COOLER)PC[19];
 				int cooledTemp = (int)((double)item.temp * (1.0 - cpuCooler.TempReduce));
 				if (cooledTemp < 40)
 				{
 					cooledTemp = ((item.temp >= 40) ? 40 : ((int)((float)item.temp * 0.85f)));
 				}
 				item.temp = cooledTemp;
-				if ((Object)PC[24] != (Object)null && PC[24].type != -1)
+				if (PC[24] != null && PC[24].type != -1)
 				{
-					THERMAL thermal = (THERMAL)(object)PC[24];
+					THERMAL thermal = (THERMAL)PC[24];
 					cooledTemp = (int)((float)item.temp * (1f - thermal.TempReduce));
 					if (cooledTemp < 40)
 					{
@@ -621,35 +620,35 @@ public class BotOC : MonoBehaviour
 			// Slot 2 gets no heat of its own and is built only from shares of the CPU (28%), the
 			// GPU in slot 0 (7.5%) and each RAM slot (1%).
 			item.temp = 0;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				item.temp += (int)((float)PC[5].temp * 0.28f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				item.temp += (int)((float)PC[0].temp * 0.075f);
 			}
-			if ((Object)PC[1] != (Object)null && PC[1].type != -1)
+			if (PC[1] != null && PC[1].type != -1)
 			{
 				item.temp += (int)((float)PC[1].temp * 0.01f);
 			}
-			if ((Object)PC[7] != (Object)null && PC[7].type != -1)
+			if (PC[7] != null && PC[7].type != -1)
 			{
 				item.temp += (int)((float)PC[7].temp * 0.01f);
 			}
-			if ((Object)PC[8] != (Object)null && PC[8].type != -1)
+			if (PC[8] != null && PC[8].type != -1)
 			{
 				item.temp += (int)((float)PC[8].temp * 0.01f);
 			}
-			if ((Object)PC[9] != (Object)null && PC[9].type != -1)
+			if (PC[9] != null && PC[9].type != -1)
 			{
 				item.temp += (int)((float)PC[9].temp * 0.01f);
 			}
-			if ((Object)PC[10] != (Object)null && PC[10].type != -1)
+			if (PC[10] != null && PC[10].type != -1)
 			{
 				item.temp += (int)((float)PC[10].temp * 0.01f);
 			}
-			if ((Object)PC[11] != (Object)null && PC[11].type != -1)
+			if (PC[11] != null && PC[11].type != -1)
 			{
 				item.temp += (int)((float)PC[11].temp * 0.01f);
 			}
@@ -666,105 +665,105 @@ public class BotOC : MonoBehaviour
 	{
 		double airFlow = 0.0;
 		int fanCount = 0;
-		if ((Object)PC[6] != (Object)null && PC[6].type != -1)
+		if (PC[6] != null && PC[6].type != -1)
 		{
-			airFlow = ((PCCASE)(object)PC[6]).airFlow;
+			airFlow = ((PCCASE)PC[6]).airFlow;
 		}
-		if ((Object)PC[21] != (Object)null && PC[21].type != -1)
+		if (PC[21] != null && PC[21].type != -1)
 		{
 			fanCount++;
-			airFlow += ((COOLER)(object)PC[21]).airFlow;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			airFlow += ((COOLER)PC[21]).airFlow;
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.015f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp -= (int)((float)PC[0].temp * 0.03f);
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp -= (int)((float)PC[25].temp * 0.025f);
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp -= (int)((float)PC[26].temp * 0.02f);
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp -= (int)((float)PC[27].temp * 0.013f);
 			}
 		}
-		if ((Object)PC[22] != (Object)null && PC[22].type != -1)
+		if (PC[22] != null && PC[22].type != -1)
 		{
 			fanCount++;
-			airFlow += ((COOLER)(object)PC[22]).airFlow;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			airFlow += ((COOLER)PC[22]).airFlow;
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.02f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp -= (int)((float)PC[0].temp * 0.02f);
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp -= (int)((float)PC[25].temp * 0.018f);
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp -= (int)((float)PC[26].temp * 0.014f);
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp -= (int)((float)PC[27].temp * 0.01f);
 			}
-			if ((Object)PC[3] != (Object)null && PC[3].type != -1)
+			if (PC[3] != null && PC[3].type != -1)
 			{
 				PC[3].temp -= (int)((float)PC[3].temp * 0.024f);
 			}
-			if ((Object)PC[13] != (Object)null && PC[13].type != -1)
+			if (PC[13] != null && PC[13].type != -1)
 			{
 				PC[13].temp -= (int)((float)PC[13].temp * 0.05f);
 			}
-			if ((Object)PC[14] != (Object)null && PC[14].type != -1)
+			if (PC[14] != null && PC[14].type != -1)
 			{
 				PC[14].temp -= (int)((float)PC[14].temp * 0.05f);
 			}
-			if ((Object)PC[15] != (Object)null && PC[15].type != -1)
+			if (PC[15] != null && PC[15].type != -1)
 			{
 				PC[15].temp -= (int)((float)PC[15].temp * 0.05f);
 			}
-			if ((Object)PC[16] != (Object)null && PC[16].type != -1)
+			if (PC[16] != null && PC[16].type != -1)
 			{
 				PC[16].temp -= (int)((float)PC[16].temp * 0.05f);
 			}
-			if ((Object)PC[17] != (Object)null && PC[17].type != -1)
+			if (PC[17] != null && PC[17].type != -1)
 			{
 				PC[17].temp -= (int)((float)PC[17].temp * 0.05f);
 			}
 		}
-		if ((Object)PC[23] != (Object)null && PC[23].type != -1)
+		if (PC[23] != null && PC[23].type != -1)
 		{
 			fanCount++;
-			airFlow += ((COOLER)(object)PC[23]).airFlow;
-			if ((Object)PC[5] != (Object)null && PC[5].type != -1)
+			airFlow += ((COOLER)PC[23]).airFlow;
+			if (PC[5] != null && PC[5].type != -1)
 			{
 				PC[5].temp -= (int)((float)PC[5].temp * 0.03f);
 			}
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp -= (int)((float)PC[0].temp * 0.015f);
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp -= (int)((float)PC[25].temp * 0.01f);
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp -= (int)((float)PC[26].temp * 0.007f);
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp -= (int)((float)PC[27].temp * 0.004f);
 			}
@@ -783,7 +782,7 @@ public class BotOC : MonoBehaviour
 			airFlow *= 0.7f;
 			break;
 		}
-		if ((Object)PC[6] != (Object)null && PC[6].type != -1)
+		if (PC[6] != null && PC[6].type != -1)
 		{
 			// Airflow above 1 could push the temp negative, so the case is clamped to a 20 floor.
 			PC[6].temp -= (int)((double)PC[6].temp * airFlow);
@@ -794,22 +793,22 @@ public class BotOC : MonoBehaviour
 		}
 		int gpuTempSum = 0;
 		int gpuCount = 0;
-		if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+		if (PC[0] != null && PC[0].type != -1)
 		{
 			gpuTempSum += PC[0].temp;
 			gpuCount++;
 		}
-		if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+		if (PC[25] != null && PC[25].type != -1)
 		{
 			gpuTempSum += PC[25].temp;
 			gpuCount++;
 		}
-		if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+		if (PC[26] != null && PC[26].type != -1)
 		{
 			gpuTempSum += PC[26].temp;
 			gpuCount++;
 		}
-		if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+		if (PC[27] != null && PC[27].type != -1)
 		{
 			gpuTempSum += PC[27].temp;
 			gpuCount++;
@@ -827,26 +826,26 @@ public class BotOC : MonoBehaviour
 		if (gpuCount > 1)
 		{
 			gpuTempSum /= gpuCount;
-			if ((Object)PC[0] != (Object)null && PC[0].type != -1)
+			if (PC[0] != null && PC[0].type != -1)
 			{
 				PC[0].temp += gpuTempSum;
 			}
-			if ((Object)PC[25] != (Object)null && PC[25].type != -1)
+			if (PC[25] != null && PC[25].type != -1)
 			{
 				PC[25].temp += gpuTempSum;
 			}
-			if ((Object)PC[26] != (Object)null && PC[26].type != -1)
+			if (PC[26] != null && PC[26].type != -1)
 			{
 				PC[26].temp += gpuTempSum;
 			}
-			if ((Object)PC[27] != (Object)null && PC[27].type != -1)
+			if (PC[27] != null && PC[27].type != -1)
 			{
 				PC[27].temp += gpuTempSum;
 			}
 		}
 		// The GPU in slot 27 and the CPU heat each other. The slot 27 update comes first, so the
 		// CPU gets 10% of the already raised value.
-		if ((Object)PC[5] != (Object)null && PC[5].type != -1 && (Object)PC[27] != (Object)null && PC[27].type != -1)
+		if (PC[5] != null && PC[5].type != -1 && PC[27] != null && PC[27].type != -1)
 		{
 			if (PC[27].temp < PC[5].temp)
 			{
@@ -858,7 +857,7 @@ public class BotOC : MonoBehaviour
 
 	public bool PartInSlotNotNull(Item[] PC, int slotID)
 	{
-		if ((Object)PC[slotID] != (Object)null && !(PC[slotID].type == -1))
+		if (PC[slotID] != null && !(PC[slotID].type == -1))
 		{
 			return true;
 		}
