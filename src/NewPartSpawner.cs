@@ -70,21 +70,21 @@ public class NewPartSpawner : MonoBehaviour
         {
             ShopItems = AllItems.instance.AvailableItems[selectedType];
 
-            int num = ShopItems.Count < 50 ? ShopItems.Count : 50;
+            int slotCount = ShopItems.Count < 50 ? ShopItems.Count : 50;
 
             for (int i = 0; i < 50; i++)
             {
-                if (i <= num - 1 && SpawnedSlots[i].activeSelf == false)
+                if (i <= slotCount - 1 && SpawnedSlots[i].activeSelf == false)
                 {
                     SpawnedSlots[i].SetActive(true);
                 }
-                else if (i > num - 1 && SpawnedSlots[i].activeSelf == true)
+                else if (i > slotCount - 1 && SpawnedSlots[i].activeSelf == true)
                 {
                     SpawnedSlots[i].SetActive(false);
                 }
             }
 
-            enabledSlotCount = num;
+            enabledSlotCount = slotCount;
 
             // Shows a button for each started page of 50. Example: 120 items gives 2.4, which
             // shows buttons 0–2.
@@ -180,32 +180,32 @@ public class NewPartSpawner : MonoBehaviour
     {
         page = pg;
 
-        int num = 0;
+        int slotCount = 0;
 
         // The last page shows only the remainder. Example: 120 items on page 2 gives 20.
         if ((50 * (page + 1)) > ShopItems.Count)
         {
-            num = ShopItems.Count - (50 * page);
+            slotCount = ShopItems.Count - (50 * page);
         }
         else
         {
-            num = 50;
+            slotCount = 50;
         }
-        Debug.Log(num);
+        Debug.Log(slotCount);
 
         for (int i = 0; i < 50; i++)
         {
-            if (i < num && SpawnedSlots[i].activeSelf == false)
+            if (i < slotCount && SpawnedSlots[i].activeSelf == false)
             {
                 SpawnedSlots[i].SetActive(true);
             }
-            else if (i >= num && SpawnedSlots[i].activeSelf == true)
+            else if (i >= slotCount && SpawnedSlots[i].activeSelf == true)
             {
                 SpawnedSlots[i].SetActive(false);
             }
         }
 
-        enabledSlotCount = num;
+        enabledSlotCount = slotCount;
 
         SpawnPartsOfType(selectedType, page);
     }
@@ -237,12 +237,12 @@ public class NewPartSpawner : MonoBehaviour
     public void TUTORIAL_SpawnPartsOfType(int type)
     {
 
-        int num = 3;
+        int slotCount = 3;
         switch (type)
         {
-            case 1: num = 4; break;
-            case 2: num = 3; break;
-            case 5: num = 6; break;
+            case 1: slotCount = 4; break;
+            case 2: slotCount = 3; break;
+            case 5: slotCount = 6; break;
         }
 
 
@@ -257,21 +257,21 @@ public class NewPartSpawner : MonoBehaviour
                 enabledSlotCount++;
             }
         }
-        else if (enabledSlotCount < num)
+        else if (enabledSlotCount < slotCount)
         {
-            for (int i = enabledSlotCount; i < num; i++)
+            for (int i = enabledSlotCount; i < slotCount; i++)
             {
                 SpawnedSlots[i].SetActive(true);
                 enabledSlotCount++;
             }
         }
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < slotCount; i++)
         {
             switch (type)
             {
                 case 1:
-                    num = 4;
+                    slotCount = 4;
                     if (i == 0)
                     {
                         SpawnedSlots[i].GetComponent<ShopItemFrame>().item = AllItems.instance.allItems[type][8];
@@ -290,7 +290,7 @@ public class NewPartSpawner : MonoBehaviour
                     }
                     break;
                 case 2:
-                    num = 3;
+                    slotCount = 3;
                     if (i == 0)
                     {
                         SpawnedSlots[i].GetComponent<ShopItemFrame>().item = AllItems.instance.allItems[type][1];
@@ -306,7 +306,7 @@ public class NewPartSpawner : MonoBehaviour
                     break;
 
                 case 5:
-                    num = 6;
+                    slotCount = 6;
                     if (i == 0)
                     {
                         SpawnedSlots[i].GetComponent<ShopItemFrame>().item = AllItems.instance.allItems[type][0];
@@ -335,12 +335,12 @@ public class NewPartSpawner : MonoBehaviour
             }
             SpawnedSlots[i].GetComponent<ShopItemFrame>().Refresh();
         }
-        // Hides pooled slots beyond num; the pool holds 50 slots, or one per available type 5 item
+        // Hides pooled slots beyond slotCount; the pool holds 50 slots, or one per available type 5 item
         // when it was made here.
-        if (SpawnedSlots.Count > num)
+        if (SpawnedSlots.Count > slotCount)
         {
             enabledSlotCount = SpawnedSlots.Count;
-            for (int i = num; i < SpawnedSlots.Count; i++)
+            for (int i = slotCount; i < SpawnedSlots.Count; i++)
             {
                 SpawnedSlots[i].SetActive(false);
                 enabledSlotCount--;
